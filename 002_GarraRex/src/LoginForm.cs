@@ -15,7 +15,6 @@ using GarraRex.toast;
 using GarraRex.web;
 using GarraRex.print;
 using GarraRex.lmq;
-using GarraRex.db;
 using GarraRex.sys;
 using GarraRex.manage;
 

@@ -1,5 +1,6 @@
 using Newtonsoft.Json.Linq;
 using GarraRex.util;
+using Structs = GarraRex.util.Structs;
 
 namespace GarraRex.hy
 {

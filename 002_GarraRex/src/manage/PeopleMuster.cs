@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using GarraRex.util;
+using Structs = GarraRex.util.Structs;
 using GarraRex.web;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using GarraRex.print;
 using GarraRex.util;
+using Structs = GarraRex.util.Structs;
 using GarraRex.web;
 
 namespace GarraRex.manage

@@ -1,4 +1,3 @@
-using obrezo;
 using GarraRex.util;
 using GarraRex.util.Structs;
 using System;

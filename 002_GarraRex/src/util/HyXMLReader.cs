@@ -1,4 +1,4 @@
-using GarraRex.Structs;
+using GarraRex.util.Structs;
 using System;
 using System.Collections.Generic;
 using System.Xml;

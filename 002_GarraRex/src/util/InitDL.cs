@@ -1,11 +1,9 @@
-using GarraRex.Structs;
+using GarraRex.util.Structs;
 using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 using GarraRex.web;
-using GarraRex.xcx;
-using GarraRex.main;
 
 namespace GarraRex.util
 {

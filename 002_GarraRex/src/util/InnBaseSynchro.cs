@@ -1,15 +1,11 @@
-using GarraRex.Structs;
+using GarraRex.util.Structs;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 using GarraRex.web;
-using GarraRex.xcx;
-using GarraRex.main;
 using System.Media;
-using GarraRex.CJBTL;
-using GarraRex.dal;
 
 namespace GarraRex.util
 {

@@ -1,0 +1,12 @@
+using System.Threading;
+
+namespace GarraRex.print
+{
+    //打印队列
+    public static class PrintTask
+    {
+        public static void Start(CancellationToken token)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Threading;
+
+namespace CloudStandIn
+{
+    static class Program
+    {
+        //CloudStandIn.exe [port]
+        static void Main(string[] args)
+        {
+            int port = args.Length > 0 ? int.Parse(args[0]) : 8090;
+            CloudServer server = new CloudServer(port);
+            server.Start();
+            Console.WriteLine("cloud stand-in on " + server.BaseUrl);
+            Thread.Sleep(Timeout.Infinite);
+        }
+    }
+}

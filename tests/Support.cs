@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using CloudStandIn;
+using GarraRex;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    //云端替身: 每个测试一个新的, 在空闲端口上
+    public static class Cloud
+    {
+        public const string Phone = "13800000001", Password = "123456";
+
+        public static CloudServer Start()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            CloudServer server = new CloudServer(port);
+            server.Start();
+            foreach (FieldInfo f in typeof(GlobalVar).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => f.Name.StartsWith("weburl_")))
+                f.SetValue(null, server.BaseUrl + ((string)f.GetValue(null)).Split('/').Last());
+            return server;
+        }
+    }
+
+    //界面驱动: 处理消息直到条件成立; 模态对话框由 onDialog 应答
+    public static class Ui
+    {
+        public static List<string> Messages = new List<string>();
+
+        public static void Pump(Func<bool> until, int ms = 15000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!until())
+            {
+                if (DateTime.Now > end) throw new TimeoutException();
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        //在模态循环里每50ms查看新打开的窗体; MessageBox 的文字记入 Messages 并关闭
+        public static Timer Watch(Func<Form, bool> onDialog = null)
+        {
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Visible || f.IsDisposed) continue;
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                        f.DialogResult = DialogResult.OK;
+                        f.Close();
+                    }
+                    else if (onDialog != null && f.Modal)
+                    {
+                        onDialog(f);
+                    }
+                }
+            };
+            t.Start();
+            return t;
+        }
+
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        public static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+    }
+}
