@@ -171,5 +171,17 @@ namespace CloudStandIn
         {
             acc["lastinntime"] = Now();
         }
+
+        //推送给该帐号的设备: {"type":..,"magic":..,"id":..}
+        public List<JObject> Published = new List<JObject>();
+
+        public void Publish(JObject acc, string type, string magic, object id)
+        {
+            JObject msg = new JObject { ["type"] = type, ["magic"] = magic, ["id"] = id.ToString() };
+            Published.Add(msg);
+            publishToBroker((string)acc["phone"], msg.ToString(Newtonsoft.Json.Formatting.None));
+        }
+
+        partial void publishToBroker(string phone, string content);
     }
 }
