@@ -36,6 +36,7 @@ namespace Tests
     public static class Ui
     {
         public static List<string> Messages = new List<string>();
+        public static DialogResult Answer = DialogResult.OK;
 
         public static void Pump(Func<bool> until, int ms = 15000)
         {
@@ -60,7 +61,7 @@ namespace Tests
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
-                        f.DialogResult = DialogResult.OK;
+                        f.DialogResult = Answer;
                         f.Close();
                     }
                     else if (onDialog != null && f.Modal)

@@ -87,7 +87,11 @@ namespace CloudStandIn
                 if (ctx.Request.HttpMethod == "GET")
                 {
                     body = getFile(page);
-                    if (body == null) ctx.Response.StatusCode = 404;
+                    if (body == null)
+                    {
+                        ctx.Response.StatusCode = 404;
+                        body = new byte[0];
+                    }
                 }
                 else
                 {
@@ -128,10 +132,13 @@ namespace CloudStandIn
         }
 
         //GET: files the client downloads, by path prefix ([File])
+        public List<string> Downloads = new List<string>();
+
         private byte[] getFile(string path)
         {
             lock (dataLock)
             {
+                Downloads.Add(path);
                 foreach (KeyValuePair<string, MethodInfo> kv in files)
                     if (path.StartsWith(kv.Key)) return (byte[])kv.Value.Invoke(this, new object[] { path.Substring(kv.Key.Length) });
             }
