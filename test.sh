@@ -1,7 +1,13 @@
 #!/usr/bin/env bash
-# Builds everything and runs all tests under Xvfb (the cloud stand-in runs in-process).
+# Builds everything and runs all tests under Xvfb (the cloud stand-in runs in-process; a mosquitto
+# broker on a free port serves the push messages).
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build GarraRex.slnx -nologo -v q
 cd bin/Debug
-xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" Tests.dll -noshadow "$@"
+port=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
+mosquitto -p "$port" >/dev/null 2>&1 &
+broker=$!
+trap 'kill $broker' EXIT
+sleep 0.5
+GARRAREX_BROKER_PORT=$port xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" Tests.dll -noshadow "$@"

@@ -18,14 +18,26 @@ namespace Tests
     {
         public const string Phone = "13800000001", Password = "123456";
 
-        public static CloudServer Start()
+        public static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
-            CloudServer server = new CloudServer(port);
+            return port;
+        }
+
+        //消息服务器: test.sh 为本次测试运行启动的 mosquitto
+        public static int BrokerPort()
+        {
+            return int.Parse(Environment.GetEnvironmentVariable("GARRAREX_BROKER_PORT") ?? "1883");
+        }
+
+        public static CloudServer Start()
+        {
+            CloudServer server = new CloudServer(FreePort());
             server.Start();
+            server.BrokerPort = GlobalVar.lmq_port = BrokerPort();
             foreach (FieldInfo f in typeof(GlobalVar).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => f.Name.StartsWith("weburl_")))
                 f.SetValue(null, server.BaseUrl + ((string)f.GetValue(null)).Split('/').Last());
             return server;

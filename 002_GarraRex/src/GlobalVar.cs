@@ -42,6 +42,9 @@ namespace GarraRex
         public static string last_modifiedtime_innxml = "", inn_xmlfile_url = "", huiyuan_xmlfile_url = "", photo_dir_url = "";
 
         public static AliyunLMQWorker _aliyunmns = null;
+        //消息服务器(App.config: lmqhost, lmqport)
+        public static string lmq_host = ConfigurationManager.AppSettings["lmqhost"] ?? "127.0.0.1";
+        public static int lmq_port = int.Parse(ConfigurationManager.AppSettings["lmqport"] ?? "1883");
 
         //座位状态
         public const int SS_FREE = 0;

@@ -5,11 +5,12 @@ namespace CloudStandIn
 {
     static class Program
     {
-        //CloudStandIn.exe [port]
+        //CloudStandIn.exe [port] [broker port]
         static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 8090;
             CloudServer server = new CloudServer(port);
+            if (args.Length > 1) server.BrokerPort = int.Parse(args[1]);
             server.Start();
             Console.WriteLine("cloud stand-in on " + server.BaseUrl);
             Thread.Sleep(Timeout.Infinite);
