@@ -43,7 +43,7 @@ namespace GarraRex.manage
             int row = Math.Max(0, thisFtypes.FindIndex(f => f.id == ftypeid));
             if (row < thisFtypes.Count)
             {
-                dataGridView_ftype.Rows[row].Selected = true;
+                dataGridView_ftype.CurrentCell = dataGridView_ftype.Rows[row].Cells[0];
                 loadFoods(thisFtypes[row].id, selectfood);
             }
             else
@@ -70,7 +70,7 @@ namespace GarraRex.manage
             int row = Math.Max(0, thisFoods.IndexOf(selectfood));
             if (row < thisFoods.Count)
             {
-                dataGridView_food.Rows[row].Selected = true;
+                dataGridView_food.CurrentCell = dataGridView_food.Rows[row].Cells[0];
             }
         }
 

@@ -67,7 +67,7 @@ namespace GarraRex.manage
                     || !float.TryParse(Convert.ToString(dataGridView1.Rows[i].Cells[4].Value), out price)
                     || counts <= 0 || counts >= 1000000f || price < 0)
                 {
-                    dataGridView1.Rows[i].Selected = true;
+                    dataGridView1.CurrentCell = dataGridView1.Rows[i].Cells[0];
                     MessageBox.Show("入库数量或进价不正确?", "错误");
                     return;
                 }

@@ -56,7 +56,7 @@ namespace GarraRex.manage
             int row = Math.Max(0, thisFtypes.FindIndex(f => f.id == firstftypeid));
             if (row < thisFtypes.Count)
             {
-                dataGridView_ftype.Rows[row].Selected = true;
+                dataGridView_ftype.CurrentCell = dataGridView_ftype.Rows[row].Cells[0];
                 loadFoods(thisFtypes[row].id, "");
             }
         }

@@ -41,7 +41,7 @@ namespace GarraRex.manage
             int row = Math.Max(0, thisTaochans.IndexOf(selecttaochan));
             if (row < thisTaochans.Count)
             {
-                dataGridView_taochan.Rows[row].Selected = true;
+                dataGridView_taochan.CurrentCell = dataGridView_taochan.Rows[row].Cells[0];
                 loadContents(thisTaochans[row]);
             }
             else

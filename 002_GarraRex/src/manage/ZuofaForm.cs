@@ -30,7 +30,7 @@ namespace GarraRex.manage
             }
             if (selectrow >= 0 && selectrow < GlobalVar._zuofaItems.Count)
             {
-                dataGridView1.Rows[selectrow].Selected = true;
+                dataGridView1.CurrentCell = dataGridView1.Rows[selectrow].Cells[0];
             }
         }
 
