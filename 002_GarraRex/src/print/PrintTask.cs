@@ -8,5 +8,9 @@ namespace GarraRex.print
         public static void Start(CancellationToken token)
         {
         }
+
+        public static void gotoBillPrintTask(System.Drawing.Bitmap bitmap)
+        {
+        }
     }
 }
