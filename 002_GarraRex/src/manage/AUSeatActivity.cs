@@ -36,7 +36,7 @@ namespace GarraRex.manage
             _seatItem = item;
             textBox_name.Text = item.name;
             textBox_code.Text = item.codeid;
-            numericUpDown_sites.Value = Math.Min(item.sites, (int)numericUpDown_sites.Maximum);
+            numericUpDown_sites.Value = item.sites;
             numericUpDown_money.Value = (decimal)item.servicemoney;
             textBox_info.Text = item.info;
             selectFloor(item.floorid);
