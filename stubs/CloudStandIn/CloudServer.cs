@@ -51,7 +51,7 @@ namespace CloudStandIn
             BaseUrl = "http://127.0.0.1:" + port + "/";
             foreach (MethodInfo m in GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
                 foreach (CodeAttribute c in m.GetCustomAttributes(typeof(CodeAttribute), false))
-                    codes[c.Page + "/" + c.Name] = m;
+                    codes.Add(c.Page + "/" + c.Name, m);
             foreach (MethodInfo m in GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
                 foreach (FileAttribute f in m.GetCustomAttributes(typeof(FileAttribute), false))
                     files[f.Prefix] = m;
