@@ -1,10 +1,18 @@
 #!/usr/bin/env bash
-# Starts GarraRex with its stand-ins from stubs/: the cloud stand-in on 127.0.0.1:8090 (App.config's weburl).
+# Starts GarraRex with its stand-ins from stubs/: the cloud stand-in on 127.0.0.1:8090 (App.config's weburl),
+# the printer stand-ins (cloud printer service on 8091, network printers on 9100 and 9101 as in shop.json)
+# and the Windows spooler stand-in's directory bin/Debug/spool (installed printers: spool/printers).
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build GarraRex.slnx -nologo -v q
 cd bin/Debug
+export GARRAREX_SPOOL="$PWD/spool"
+mkdir -p "$GARRAREX_SPOOL"
+[ -f "$GARRAREX_SPOOL/printers" ] || printf 'POS-80\nPOS-58\n' > "$GARRAREX_SPOOL/printers"
 mono CloudStandIn.exe 8090 > /tmp/cloudstandin.log 2>&1 &
-trap 'kill $! 2>/dev/null' EXIT
+cloud=$!
+mono PrinterStandIn.exe 8091 9100 9101 > /tmp/printerstandin.log 2>&1 &
+printers=$!
+trap 'kill $cloud $printers 2>/dev/null' EXIT
 sleep 1
 mono GarraRex.exe
