@@ -45,9 +45,7 @@ namespace Tests
             acc = cloud.Account(Cloud.Phone);
             acc["kprinters"][0]["netport"] = kitchen.Port;
             acc["kprinters"][1]["netport"] = cashier.Port;
-            foreach (string key in new[] { "kitchen_print_fenshu", "bill_print_fenshu" }) RegistryWork.putdata(key, "1");
-            foreach (string key in new[] { "openkichenonefoodonepaper", "billopencashbox", "isbillprintopentimes" }) RegistryWork.putdata(key, "False");
-            RegistryWork.putdata("localprintername", "");
+            resetSettings();
             GlobalVar._current_phone = Cloud.Phone;
             GlobalVar._is_maindevice = true;
             LoadShop();
@@ -58,9 +56,19 @@ namespace Tests
             }
         }
 
+        //本机设置回到默认
+        private static void resetSettings()
+        {
+            foreach (string key in new[] { "kitchen_print_fenshu", "bill_print_fenshu" }) RegistryWork.putdata(key, "1");
+            foreach (string key in new[] { "openkichenonefoodonepaper", "billopencashbox", "isbillprintopentimes", "foodshowaspage" }) RegistryWork.putdata(key, "False");
+            RegistryWork.putdata("choose_food_grid_columns", "5");
+            RegistryWork.putdata("localprintername", "");
+        }
+
         public void Dispose()
         {
             Drain();
+            resetSettings();
             cloud.Stop();
             kitchen.Stop();
             cashier.Stop();
@@ -216,7 +224,7 @@ namespace Tests
         [Theory]
         [InlineData(1, "2")]
         [InlineData(3, "POS58")]
-        [InlineData(4, "1")]
+        [InlineData(4, "3")]
         public void PaidBillPrintsReceiptOnBillPrinter(int ptype, string pid)
         {
             GlobalVar._billhuacaiPItem.printtype = ptype;
@@ -272,7 +280,7 @@ namespace Tests
             rig.kitchen.Stop();
             rig.feie.Printers.Clear();
             GlobalVar._billhuacaiPItem.printtype = ptype;
-            GlobalVar._billhuacaiPItem.printerid = ptype == 1 ? "1" : ptype == 3 ? "POS-99" : "1";
+            GlobalVar._billhuacaiPItem.printerid = ptype == 1 ? "1" : ptype == 3 ? "POS-99" : "3";
             PrintTask.gotoBillPrintTask("报表\n");
             rig.Drain();
             Assert.Empty(rig.feie.Jobs);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -45,9 +46,46 @@ namespace GarraRex.print
         [DllImport("winspool.drv", EntryPoint = "WritePrinter", SetLastError = true, ExactSpelling = true)]
         private static extern bool WritePrinter(IntPtr hPrinter, byte[] pBytes, int dwCount, out int dwWritten);
 
+        [DllImport("winspool.drv", EntryPoint = "EnumPrintersA", SetLastError = true, CharSet = CharSet.Ansi, ExactSpelling = true)]
+        private static extern bool EnumPrinters(int flags, string name, int level, IntPtr pPrinterEnum, int cbBuf, out int pcbNeeded, out int pcReturned);
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+        private struct PRINTER_INFO_4
+        {
+            [MarshalAs(UnmanagedType.LPStr)] public string pPrinterName;
+            [MarshalAs(UnmanagedType.LPStr)] public string pServerName;
+            public int Attributes;
+        }
+
         private static readonly Encoding gb2312 = Encoding.GetEncoding("GB2312");
         private IntPtr hPrinter = IntPtr.Zero;
         private MemoryStream document = new MemoryStream();
+
+        //本机安装的打印机名称(打印池 EnumPrinters, 本地和连接的)
+        public static List<string> getPrinterNames()
+        {
+            List<string> names = new List<string>();
+            try
+            {
+                int needed, returned;
+                EnumPrinters(6, null, 4, IntPtr.Zero, 0, out needed, out returned);
+                IntPtr buffer = Marshal.AllocHGlobal(needed + 1);
+                if (EnumPrinters(6, null, 4, buffer, needed + 1, out needed, out returned))
+                {
+                    for (int i = 0; i < returned; i++)
+                    {
+                        PRINTER_INFO_4 info = (PRINTER_INFO_4)Marshal.PtrToStructure(buffer + i * Marshal.SizeOf(typeof(PRINTER_INFO_4)), typeof(PRINTER_INFO_4));
+                        names.Add(info.pPrinterName);
+                    }
+                }
+                Marshal.FreeHGlobal(buffer);
+            }
+            catch (Exception)
+            {
+                //没有打印池(winspool.drv)
+            }
+            return names;
+        }
 
         public bool Open(string printerName)
         {
