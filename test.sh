@@ -8,6 +8,6 @@ cd bin/Debug
 port=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 mosquitto -p "$port" >/dev/null 2>&1 &
 broker=$!
-trap 'kill $broker' EXIT
+trap 'kill $broker; pkill -f "$PWD/kudu.exe" || true' EXIT
 sleep 0.5
 GARRAREX_BROKER_PORT=$port xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" Tests.dll -noshadow "$@"

@@ -106,6 +106,13 @@ namespace Tests
             Assert.Equal("下载失败，是否重试？", Ui.Messages[0]);
         }
 
+        private static int run(string command, string pattern)
+        {
+            Process p = Process.Start(new ProcessStartInfo(command, "-f " + pattern) { UseShellExecute = false, RedirectStandardOutput = true });
+            p.WaitForExit();
+            return p.ExitCode;
+        }
+
         //新版本提示, 或双击隐藏区: 启动 kudu 下载升级文件
         [Theory]
         [InlineData(false)]
@@ -130,7 +137,13 @@ namespace Tests
             }
             finally
             {
-                Process.Start("pkill", "-f kudu.exe").WaitForExit();
+                //kudu 下载后等在"升级完成": 结束它
+                string kudu = Environment.CurrentDirectory + "/kudu.exe";
+                for (int i = 0; i < 50 && run("pgrep", kudu) == 0; i++)
+                {
+                    run("pkill", kudu);
+                    System.Threading.Thread.Sleep(100);
+                }
             }
         }
     }
