@@ -8,5 +8,13 @@ namespace GarraRex.print
         public static void Start(CancellationToken token)
         {
         }
+
+        public static void gotoBillPrintTask(string text)
+        {
+        }
+
+        public static void addBillPrintTask_ToUSB(string text)
+        {
+        }
     }
 }
