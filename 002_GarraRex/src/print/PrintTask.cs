@@ -8,5 +8,21 @@ namespace GarraRex.print
         public static void Start(CancellationToken token)
         {
         }
+
+        //以下由 [print] 填写; 这里只有主界面调用的入口
+        //后厨单: billstring 为 GlobalFunc.DecodeBillFromXml 的格式; type 1 点菜, 3 退菜, 6 换台
+        public static void gotoKitchenPrintTask(string billstring, string seatcodeid, int type, string wmusername, string wmphone,
+            string wmaddress, string wmtime, string paihao, string staffname, string remarks)
+        {
+        }
+
+        //帐单: type 0 结帐, 2 预结单, 3 补打
+        public static void gotoBillPrintTask(GlobalVar.BillItem billitem, int type, bool opencashbox)
+        {
+        }
+
+        public static void addBillPrintTask_ToUSB(GlobalVar.BillItem billitem, int type, bool opencashbox)
+        {
+        }
     }
 }

@@ -97,7 +97,7 @@ namespace GarraRex.sys
 
         private void listBox1_DrawItem(object sender, DrawItemEventArgs e)
         {
-            this.Invalidate();
+            //mended: Invalidate() here repainted without end (Mono raises DrawItem while painting); OnPaint draws the items
         }
 
         private void listBox1_MeasureItem(object sender, MeasureItemEventArgs e)

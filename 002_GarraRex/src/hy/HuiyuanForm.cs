@@ -1,0 +1,97 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using GarraRex.util.Structs;
+
+namespace GarraRex.hy
+{
+    /// <summary>
+    /// 会员. Only the choose mode that checkout needs is here (the members of GlobalVar._huiyuanItems,
+    /// searched by phone, card number or name); [members] replaces this file with the whole form.
+    /// In choose mode OK returns the member (getChooseHuiyuan) and its category (getChooseHytype).
+    /// </summary>
+    public class HuiyuanForm : Form
+    {
+        private HuiyuanItem _chooseHuiyuan = null;
+        private TextBox textBox_search = new TextBox();
+        private DataGridView dataGridView1 = new DataGridView();
+        private Button button_okay = new Button();
+
+        public HuiyuanForm(bool choose)
+        {
+            Text = choose ? "选择会员" : "会员";
+            ClientSize = new Size(640, 420);
+            StartPosition = FormStartPosition.CenterParent;
+            MinimizeBox = MaximizeBox = false;
+            textBox_search.SetBounds(12, 12, 300, 24);
+            textBox_search.TextChanged += new EventHandler(textBox_search_TextChanged);
+            dataGridView1.SetBounds(12, 44, 616, 320);
+            GlobalStyle.datagridview_simple(dataGridView1);
+            dataGridView1.ReadOnly = true;
+            dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            foreach (string title in new[] { "姓名", "手机", "卡号", "分类", "余额", "积分" })
+            {
+                dataGridView1.Columns.Add(title, title);
+            }
+            dataGridView1.CellDoubleClick += new DataGridViewCellEventHandler(dataGridView1_CellDoubleClick);
+            button_okay.SetBounds(12, 376, 120, 32);
+            button_okay.Text = "确定";
+            button_okay.Visible = choose;
+            button_okay.Click += new EventHandler(button_okay_Click);
+            Controls.AddRange(new Control[] { textBox_search, dataGridView1, button_okay });
+            GarraRex.util.Win32Utility.SetCueText(textBox_search, "手机号、卡号或姓名");
+            loadHuiyuans("");
+        }
+
+        private void loadHuiyuans(string key)
+        {
+            dataGridView1.Rows.Clear();
+            foreach (HuiyuanItem hy in getShownHuiyuans(key))
+            {
+                HytypeItem ht = getHytype(hy);
+                dataGridView1.Rows.Add(hy.name, hy.phone, hy.cardnumber, ht != null ? ht.name : "", GlobalFunc.getSmartF2(hy.moneys), hy.scores);
+            }
+        }
+
+        private System.Collections.Generic.List<HuiyuanItem> getShownHuiyuans(string key)
+        {
+            return GlobalVar._huiyuanItems.Where(h => h.phone.Contains(key) || h.cardnumber.Contains(key) || h.name.Contains(key)).ToList();
+        }
+
+        private static HytypeItem getHytype(HuiyuanItem hy)
+        {
+            return GlobalVar._hytypeItems.FirstOrDefault(t => t.id == hy.hytypeid);
+        }
+
+        private void textBox_search_TextChanged(object sender, EventArgs e)
+        {
+            loadHuiyuans(textBox_search.Text.Trim());
+        }
+
+        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (button_okay.Visible) button_okay_Click(sender, e);
+        }
+
+        private void button_okay_Click(object sender, EventArgs e)
+        {
+            if (dataGridView1.SelectedRows.Count == 0)
+            {
+                return;
+            }
+            _chooseHuiyuan = getShownHuiyuans(textBox_search.Text.Trim())[dataGridView1.SelectedRows[0].Index];
+            DialogResult = DialogResult.OK;
+        }
+
+        public HuiyuanItem getChooseHuiyuan()
+        {
+            return _chooseHuiyuan;
+        }
+
+        public HytypeItem getChooseHytype()
+        {
+            return getHytype(_chooseHuiyuan);
+        }
+    }
+}
