@@ -133,8 +133,8 @@ namespace GarraRex
             {
                 return;
             }
-            _huiyuan = f.getChooseHuiyuan();
-            _hytype = f.getChooseHytype();
+            _huiyuan = f.getHuiyuanItem();
+            _hytype = f.getHytypeItem();
             label_huiyuan.Text = _huiyuan.name + " " + _hytype.name + " 余额：" + GlobalFunc.getSmartF2(_huiyuan.moneys) + " 积分：" + _huiyuan.scores;
             textBox_zhekou.Text = _hytype.rebate.ToString();
         }

@@ -436,11 +436,11 @@ namespace GarraRex
             }
             from.state = GlobalVar.SS_FREE;
             to.state = GlobalVar.SS_USED;
-            //换台单: 新台位, 备注为原台位
+            //换台单 (原台位, 新台位)
             JObject bill = getSeatBill(to.id);
             if (bill != null)
             {
-                PrintTask.gotoKitchenPrintTask((string)bill["billstring"], to.codeid, 6, "", "", "", "", "", GlobalVar.staff_name, from.name);
+                PrintTask.gotoExchangeSeatPrintTask((string)bill["billstring"], from.codeid, to.codeid, GlobalVar.staff_name);
             }
             loadSeatsByFloor(_curFloorId);
         }

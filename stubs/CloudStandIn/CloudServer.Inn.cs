@@ -1,6 +1,6 @@
 // Stands in for the cloud's shop files and start-up settings that the main window loads: the inn XML
 // and member XML (built from the account's data in the layouts InnXMLReader and HyXMLReader read),
-// pay types, must-order foods, sold-out foods, staff powers, and the shop settings asked by name.
+// sold-out foods, and the shop settings asked by name (wxpays).
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
@@ -56,35 +56,11 @@ namespace CloudStandIn
             return e;
         }
 
-        //自定义付款方式 alias/state//...
-        [Code("dynamic", "get-paytype")]
-        private string getPaytype(Req r)
-        {
-            return (string)r.Acc["paytype"] ?? "";
-        }
-
-        //开台必点 {"enabler":"True|False","foodlist":"foodid/type//..."}
-        [Code("dynamic", "get-beforehand")]
-        private string getBeforehand(Req r)
-        {
-            return (r.Acc["beforehand"] ?? new JObject { ["enabler"] = "False", ["foodlist"] = "" }).ToString();
-        }
-
         //沽清 foodid/1//...
         [Code("dynamic", "get-guqing")]
         private string getGuqing(Req r)
         {
             return (string)r.Acc["guqing"] ?? "";
-        }
-
-        //员工操作权限 (PowersForm 的各项, "1" 为可以)
-        [Code("dynamic", "get-pos-power")]
-        private string getPosPower(Req r)
-        {
-            JObject powers = (JObject)(r.Acc["powers"] ?? new JObject()).DeepClone();
-            foreach (string key in new[] { "canpaycash", "canpayhuiyuan", "canpaywxqrcode", "canquitfood", "canclosebill", "canchangeseat", "cancollipseseat" })
-                if (powers[key] == null) powers[key] = "1";
-            return new JObject { ["powers"] = powers }.ToString();
         }
 
         //店铺设置 (如 wxpays 扫码支付的商户号与通道)

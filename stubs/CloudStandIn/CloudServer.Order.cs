@@ -1,8 +1,7 @@
 // Stands in for the cloud's open bills per seat (seatbills), which every device of the account
 // shares: the order lines of each open seat in GlobalFunc.DecodeBillFromXml's record format
 // (foodid/count/practice/state/price/sizemodels/tastes//...), guest count, open time and staff;
-// submitting, changing seat and closing; and the takeaway fees.
-using System.Linq;
+// submitting and changing seat (closing is close-bill, owned by the seats area).
 using Newtonsoft.Json.Linq;
 
 namespace CloudStandIn
@@ -49,27 +48,6 @@ namespace CloudStandIn
             Publish(r.Acc, "seatbill", "delete", r["seatid"]);
             Publish(r.Acc, "seatbill", "update", r["newseatid"]);
             return "success";
-        }
-
-        //关闭帐单/清台
-        [Code("dynamic", "close-bill")]
-        private string closeBill(Req r)
-        {
-            JObject bill = ById(List(r.Acc, "seatbills"), r["seatid"], "seatid");
-            if (bill != null)
-            {
-                bill.Remove();
-                Publish(r.Acc, "seatbill", "delete", r["seatid"]);
-            }
-            return "success";
-        }
-
-        //外卖费用 {"packagemoney","basefeemoney","peisongmoney","wmbegintime","wmendtime"}
-        [Code("dynamic", "get-waimai-fee")]
-        private string getWaimaiFee(Req r)
-        {
-            return (r.Acc["waimaifee"] ?? new JObject { ["packagemoney"] = 0, ["basefeemoney"] = 0, ["peisongmoney"] = 0,
-                ["wmbegintime"] = "00:00", ["wmendtime"] = "23:59" }).ToString();
         }
     }
 }

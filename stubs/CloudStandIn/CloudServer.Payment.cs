@@ -34,7 +34,7 @@ namespace CloudStandIn
             {
                 JToken food = List(r.Acc, "foods").FirstOrDefault(x => (string)x["name"] == f[0]);
                 JObject stock = food == null ? null : ById(List(r.Acc, "stocks"), food["id"], "foodid");
-                if (stock != null && f[3] == "1") stock["kuchun"] = (decimal)stock["kuchun"] - decimal.Parse(f[1]);
+                if (stock != null && f[3] != "-1") stock["kuchun"] = (decimal)stock["kuchun"] - decimal.Parse(f[1]);
             }
             JObject seatbill = ById(List(r.Acc, "seatbills"), r["seatid"], "seatid");
             if (seatbill != null)

@@ -9,7 +9,7 @@ namespace GarraRex.hy
     /// <summary>
     /// 会员. Only the choose mode that checkout needs is here (the members of GlobalVar._huiyuanItems,
     /// searched by phone, card number or name); [members] replaces this file with the whole form.
-    /// In choose mode OK returns the member (getChooseHuiyuan) and its category (getChooseHytype).
+    /// In choose mode OK returns the member (getHuiyuanItem) and its category (getHytypeItem).
     /// </summary>
     public class HuiyuanForm : Form
     {
@@ -84,12 +84,12 @@ namespace GarraRex.hy
             DialogResult = DialogResult.OK;
         }
 
-        public HuiyuanItem getChooseHuiyuan()
+        public HuiyuanItem getHuiyuanItem()
         {
             return _chooseHuiyuan;
         }
 
-        public HytypeItem getChooseHytype()
+        public HytypeItem getHytypeItem()
         {
             return getHytype(_chooseHuiyuan);
         }
