@@ -168,12 +168,12 @@ namespace Tests
                 click(f, "button_power");
             Assert.Equal("0", (string)acc["powers"]["canpaycash"]);
             Assert.Equal("0", (string)acc["powers"]["canchangeseat"]);
-            Assert.Equal("1", (string)acc["powers"]["canquitfood"]);
+            Assert.Equal("1", (string)acc["powers"]["canpayhuiyuan"]);
 
             PowersForm p = open(new PowersForm());
             Assert.False(Ui.Field<CheckBox>(p, "checkBox_paycash").Checked);
             Assert.False(Ui.Field<CheckBox>(p, "checkBox_exchangeseat").Checked);
-            Assert.True(Ui.Field<CheckBox>(p, "checkBox_updatefood").Checked);
+            Assert.True(Ui.Field<CheckBox>(p, "checkBox_payhuiyuan").Checked);
         }
 
         private void addBill(JObject account, string billid, float money, int paytype, string paydt)
