@@ -29,13 +29,7 @@ namespace GarraRex
         //分类与出品面板, 读完店铺资料后建一次
         private void buildMenu()
         {
-            flowLayoutPanel_ftype.Controls.Clear();
-            foreach (GlobalVar.FtypeItem ftype in GlobalVar._ftypeItems)
-            {
-                FtypeControl fc = new FtypeControl(ftype.id, ftype.name);
-                fc.OnChoose += new FtypeControl.sigChooseHandle(ftypeControl_OnChoose);
-                flowLayoutPanel_ftype.Controls.Add(fc);
-            }
+            loadFtypes();
             pageFoodPanel.setChooseHandle(new FoodControl.sigChooseHandle(foodControl_OnChoose));
             pageFoodPanel.createAllFoodControls();
             contextMenuStrip_zuofa.Items.Clear();
@@ -46,6 +40,17 @@ namespace GarraRex
             if (_submitButton == null)
             {
                 _submitButton = new xButton(button_submit);
+            }
+        }
+
+        private void loadFtypes()
+        {
+            flowLayoutPanel_ftype.Controls.Clear();
+            foreach (GlobalVar.FtypeItem ftype in GlobalVar._ftypeItems)
+            {
+                FtypeControl fc = new FtypeControl(ftype.id, ftype.name);
+                fc.OnChoose += new FtypeControl.sigChooseHandle(ftypeControl_OnChoose);
+                flowLayoutPanel_ftype.Controls.Add(fc);
             }
         }
 

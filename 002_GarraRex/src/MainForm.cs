@@ -35,6 +35,7 @@ namespace GarraRex
             applyPowers();
             buildMenu();
             loadFloors();
+            startLmq();
         }
 
         //打开主界面时读取一次: 店铺资料、会员、付款方式、开台必点、沽清、员工权限、开台状态

@@ -107,6 +107,7 @@ namespace CloudStandIn
             if ((string)r.Acc["password"] != r["password"]) return "errorpassword";
             r.Acc["maindevice"] = r["alideviceid"];
             r.Acc["mainonline"] = true;
+            Publish(r.Acc, "maindevice", "update", r["alideviceid"]);
             return "success";
         }
 

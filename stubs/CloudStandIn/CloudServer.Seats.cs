@@ -109,6 +109,7 @@ namespace CloudStandIn
         {
             if (r.Acc == null) return "error//phone";
             foreach (JToken bill in List(r.Acc, "seatbills").Where(b => (string)b["seatid"] == r["seatid"]).ToList()) bill.Remove();
+            Publish(r.Acc, "seatbill", "delete", r["seatid"]);
             return "success";
         }
 
