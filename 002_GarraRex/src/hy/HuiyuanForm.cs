@@ -14,9 +14,9 @@ namespace GarraRex.hy
     public class HuiyuanForm : Form
     {
         private HuiyuanItem _chooseHuiyuan = null;
-        private TextBox textBox_search = new TextBox();
+        private TextBox textBox1 = new TextBox();
         private DataGridView dataGridView1 = new DataGridView();
-        private Button button_okay = new Button();
+        private Button button_choose = new Button();
 
         public HuiyuanForm(bool choose)
         {
@@ -24,8 +24,8 @@ namespace GarraRex.hy
             ClientSize = new Size(640, 420);
             StartPosition = FormStartPosition.CenterParent;
             MinimizeBox = MaximizeBox = false;
-            textBox_search.SetBounds(12, 12, 300, 24);
-            textBox_search.TextChanged += new EventHandler(textBox_search_TextChanged);
+            textBox1.SetBounds(12, 12, 300, 24);
+            textBox1.TextChanged += new EventHandler(textBox1_TextChanged);
             dataGridView1.SetBounds(12, 44, 616, 320);
             GlobalStyle.datagridview_simple(dataGridView1);
             dataGridView1.ReadOnly = true;
@@ -35,12 +35,12 @@ namespace GarraRex.hy
                 dataGridView1.Columns.Add(title, title);
             }
             dataGridView1.CellDoubleClick += new DataGridViewCellEventHandler(dataGridView1_CellDoubleClick);
-            button_okay.SetBounds(12, 376, 120, 32);
-            button_okay.Text = "确定";
-            button_okay.Visible = choose;
-            button_okay.Click += new EventHandler(button_okay_Click);
-            Controls.AddRange(new Control[] { textBox_search, dataGridView1, button_okay });
-            GarraRex.util.Win32Utility.SetCueText(textBox_search, "手机号、卡号或姓名");
+            button_choose.SetBounds(12, 376, 120, 32);
+            button_choose.Text = "确定";
+            button_choose.Visible = choose;
+            button_choose.Click += new EventHandler(button_choose_Click);
+            Controls.AddRange(new Control[] { textBox1, dataGridView1, button_choose });
+            GarraRex.util.Win32Utility.SetCueText(textBox1, "手机号、卡号或姓名");
             loadHuiyuans("");
         }
 
@@ -64,23 +64,23 @@ namespace GarraRex.hy
             return GlobalVar._hytypeItems.FirstOrDefault(t => t.id == hy.hytypeid);
         }
 
-        private void textBox_search_TextChanged(object sender, EventArgs e)
+        private void textBox1_TextChanged(object sender, EventArgs e)
         {
-            loadHuiyuans(textBox_search.Text.Trim());
+            loadHuiyuans(textBox1.Text.Trim());
         }
 
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (button_okay.Visible) button_okay_Click(sender, e);
+            if (button_choose.Visible) button_choose_Click(sender, e);
         }
 
-        private void button_okay_Click(object sender, EventArgs e)
+        private void button_choose_Click(object sender, EventArgs e)
         {
             if (dataGridView1.SelectedRows.Count == 0)
             {
                 return;
             }
-            _chooseHuiyuan = getShownHuiyuans(textBox_search.Text.Trim())[dataGridView1.SelectedRows[0].Index];
+            _chooseHuiyuan = getShownHuiyuans(textBox1.Text.Trim())[dataGridView1.SelectedRows[0].Index];
             DialogResult = DialogResult.OK;
         }
 

@@ -1,0 +1,228 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CloudStandIn;
+using GarraRex;
+using GarraRex.sys;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    //结帐: 牡丹厅(服务费50)已下单 红烧肉大份48 + 拍黄瓜2x12 + 可乐6x5 = 102
+    public class CheckoutTests : IDisposable
+    {
+        private CloudServer cloud = Cloud.Start();
+        private MainForm f;
+        private int seededBills;
+
+        public CheckoutTests()
+        {
+            Ui.Messages.Clear();
+            seededBills = CloudServer.List(cloud.Account(Cloud.Phone), "bills").Count;
+            f = MainUi.Open(cloud);
+            OrderUi.OpenSeat(f, 4);
+            OrderUi.Press(f, "button_checkout");
+        }
+
+        public void Dispose()
+        {
+            MainUi.Close(cloud);
+        }
+
+        //本测试付的最后一张帐单
+        private JObject lastBill()
+        {
+            JArray bills = CloudServer.List(cloud.Account(Cloud.Phone), "bills");
+            return bills.Count > seededBills ? (JObject)bills.Last() : null;
+        }
+
+        private void pay(string button, Func<Form, bool> dialog)
+        {
+            using (Timer messages = Ui.Watch())
+            using (Timer t = Ui.Watch(dialog))
+            {
+                MainUi.Get<Button>(f, button).PerformClick();
+            }
+        }
+
+        private static bool chooseMember(Form d, int row)
+        {
+            DataGridView grid = d.GetType().Name == "HuiyuanForm" ? Ui.Field<DataGridView>(d, "dataGridView1") : null;
+            if (grid != null && grid.Rows.Count > row)
+            {
+                grid.CurrentCell = grid.Rows[row].Cells[0];
+                Ui.Call(d, "button_choose_Click", null, null);
+            }
+            return true;
+        }
+
+        [Theory]
+        [InlineData("100", "0", false, "￥152")]
+        [InlineData("100", "2.5", false, "￥149.5")]
+        [InlineData("100", "2.5", true, "￥149")]
+        [InlineData("90", "0", true, "￥141")]
+        public void AmountDueFromLinesServiceDiscountYouhuiAndMoling(string zhekou, string youhui, bool moling, string due)
+        {
+            MainUi.Get<TextBox>(f, "textBox_zhekou").Text = zhekou;
+            MainUi.Get<TextBox>(f, "textBox_youhui").Text = youhui;
+            MainUi.Get<CheckBox>(f, "checkBox_moling").Checked = moling;
+            Assert.Equal("102", MainUi.Get<Label>(f, "label_foodmoney").Text);
+            Assert.Equal(due, MainUi.Get<Label>(f, "label_paymoney").Text);
+            pay("button_prebill", null);
+            Assert.Null(lastBill());
+        }
+
+        [Fact]
+        public void ReturnedLinesAreLeftOut()
+        {
+            OrderUi.Press(f, "button_paycancel");
+            OrderUi.Select(f, 1);
+            OrderUi.Press(f, "button_quitfood");
+            OrderUi.Press(f, "button_checkout");
+            Assert.Equal("￥128", MainUi.Get<Label>(f, "label_paymoney").Text);
+        }
+
+        [Fact]
+        public void CashSavesThePaymentBillAndFreesTheSeat()
+        {
+            MainUi.Get<TextBox>(f, "textBox_realpay").Text = "200";
+            Assert.Equal("找零：48", MainUi.Get<Label>(f, "label_change").Text);
+            pay("button_paycash", null);
+            JObject bill = lastBill();
+            Assert.Equal("红烧肉/1/48/1/大份/0//拍黄瓜/2/12/1/ /0//可乐/6/5/1/ /0", (string)bill["foodlist"]);
+            Assert.Equal(new[] { 152f, 50f, 0f, 0f, 200f, 9f }, new[] { "paymoney", "servicemoney", "clearmoney", "kouchumoney", "realpaymoney", "foodcounts" }
+                .Select(k => float.Parse(bill[k].ToString())));
+            Assert.Equal("0 100  牡丹厅 0 管理员", string.Join(" ", new[] { "paytype", "zhekoulv", "paylist", "seatname", "state", "staffname" }.Select(k => bill[k].ToString())));
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), ((string)bill["paydt"]).Substring(0, 10));
+            Assert.EndsWith("分钟", (string)bill["seatopentime"]);
+            Assert.Equal(new JObject { ["type"] = 0, ["huiyuan"] = "", ["paihao"] = "" }, bill["kcwms"]);
+            Assert.Null(OrderUi.SeatBill(cloud, 4));
+            Assert.Equal(GlobalVar.SS_FREE, GlobalVar._seatItems.First(s => s.id == 4).state);
+            Assert.False(MainUi.Get<Panel>(f, "panel_orderview").Visible);
+        }
+
+        [Theory]
+        [InlineData("134567890123456789", 11)]
+        [InlineData("281234567890123456", 12)]
+        [InlineData("99887766", 0)]
+        public void ScanPayGetsWeixinOrAlipayFromTheCode(string authcode, int paytype)
+        {
+            pay("button_payscan", d =>
+            {
+                if (d is ScanPayActivity)
+                {
+                    if (Ui.Messages.Count > 0) d.Close();
+                    Ui.Field<TextBox>(d, "textBox_code").Text = authcode;
+                    Ui.Call(d, "button_okay_Click", null, null);
+                }
+                return true;
+            });
+            if (paytype == 0)
+            {
+                Assert.Contains("付款码无效", Ui.Messages);
+                Assert.Null(lastBill());
+            }
+            else
+            {
+                Assert.Equal(paytype, (int)lastBill()["paytype"]);
+            }
+        }
+
+        [Fact]
+        public void EnabledCustomPayType()
+        {
+            FlowLayoutPanel types = MainUi.Get<FlowLayoutPanel>(f, "flowLayoutPanel_paytypes");
+            Assert.Equal(new[] { "美团" }, types.Controls.Cast<Button>().Select(b => b.Text));
+            ((Button)types.Controls[0]).PerformClick();
+            Assert.Equal(1, (int)lastBill()["paytype"]);
+        }
+
+        [Fact]
+        public void MemberBalancePaysWithTheCategoryRebateAndPoints()
+        {
+            pay("button_huiyuan", d => chooseMember(d, 1));
+            Assert.Equal("90", MainUi.Get<TextBox>(f, "textBox_zhekou").Text);
+            pay("button_payhuiyuan", null);
+            JObject bill = lastBill();
+            Assert.Equal(20, (int)bill["paytype"]);
+            Assert.Equal(141.8f, float.Parse(bill["paymoney"].ToString()));
+            Assert.Equal("李娜/28/8002", (string)bill["kcwms"]["huiyuan"]);
+            JObject member = (JObject)cloud.Account(Cloud.Phone)["huiyuans"][1];
+            Assert.Equal(358.2m, Math.Round((decimal)member["moneys"], 2));
+            Assert.Equal(48, (int)member["scores"]);
+            Assert.Equal(new[] { 4, 3 }, cloud.Account(Cloud.Phone)["hywaters"].Skip(5).Select(w => (int)w["magic"]));
+        }
+
+        [Fact]
+        public void MemberBalanceTooSmallIsRefused()
+        {
+            pay("button_huiyuan", d => chooseMember(d, 0));
+            pay("button_payhuiyuan", null);
+            Assert.Contains("会员余额不足!", Ui.Messages);
+            Assert.Null(lastBill());
+            Assert.Equal(50, (int)cloud.Account(Cloud.Phone)["huiyuans"][0]["moneys"]);
+        }
+
+        [Theory]
+        [InlineData(new[] { 0, 1 }, "0:100;1:52")]
+        [InlineData(new[] { 0 }, null)]
+        public void CombinedPaymentMustAddUp(int[] rows, string paylist)
+        {
+            bool done = false;
+            using (Timer amount = Ui.Watch(d =>
+            {
+                if (d.GetType().Name == "InputNumber")
+                {
+                    Ui.Field<TextBox>(d, "textBox1").Text = "100";
+                    d.DialogResult = DialogResult.OK;
+                }
+                return true;
+            }))
+            {
+                pay("button_paycomb", d =>
+                {
+                    if (d is PayCombForm && !done)
+                    {
+                        done = true;
+                        DataGridView grid = Ui.Field<DataGridView>(d, "dataGridView1");
+                        foreach (int row in rows)
+                        {
+                            grid.Rows[row].Selected = true;
+                            Ui.Call(d, "dataGridView1_CellMouseClick", null, null);
+                        }
+                        Ui.Call(d, "button_okay_Click", null, null);
+                        if (paylist == null) d.Close();
+                    }
+                    return true;
+                });
+            }
+            Assert.Equal(paylist, (string)lastBill()?["paylist"]);
+            if (paylist != null) Assert.Equal(100, (int)lastBill()["paytype"]);
+        }
+
+        [Fact]
+        public void QuickMealAndTakeawayFieldsGoOnTheBill()
+        {
+            OrderUi.Press(f, "button_paycancel");
+            OrderUi.Press(f, "button_back");
+            OrderUi.OpenSeat(f, -1002);
+            OrderUi.Click(f, 7);
+            MainUi.Get<TextBox>(f, "textBox_wmname").Text = "王先生";
+            MainUi.Get<TextBox>(f, "textBox_wmphone").Text = "13600000009";
+            MainUi.Get<TextBox>(f, "textBox_wmaddress").Text = "解放路9号";
+            OrderUi.Press(f, "button_submit");
+            pay("button_paycash", null);
+            Assert.Equal(new JObject { ["type"] = 1, ["huiyuan"] = "", ["waimai"] = "王先生/13600000009/解放路9号//1/20/5" }, lastBill()["kcwms"]);
+            Assert.Equal(24f, float.Parse(lastBill()["paymoney"].ToString()));
+
+            OrderUi.OpenSeat(f, -1001);
+            OrderUi.Click(f, 7);
+            MainUi.Get<TextBox>(f, "textBox_paihao").Text = "8";
+            OrderUi.Press(f, "button_submit");
+            pay("button_paycash", null);
+            Assert.Equal("8", (string)lastBill()["kcwms"]["paihao"]);
+            Assert.Equal("快餐", (string)lastBill()["seatname"]);
+        }
+    }
+}
