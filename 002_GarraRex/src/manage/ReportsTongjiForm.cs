@@ -297,11 +297,11 @@ namespace GarraRex.manage
         }
         /// <summary>
         /// Returns the first index whose count is strictly below newcounts. When no such index
-        /// exists it returns 0.
+        /// exists it returns the list count.
         /// </summary>
         private int getPosappendOnToListByOrderAsDesc(List<PrintItem> pItems, float newcounts)
         {
-            int ret = 0;
+            int ret = pItems.Count;//没有更小的:追加到末尾(原为0,会插到最前,打乱从大到小的顺序)
             //从大到小排序
             for (int j = 0; j < pItems.Count; j++)
             {
