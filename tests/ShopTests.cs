@@ -344,6 +344,7 @@ namespace Tests
         [Fact]
         public void ClearTodaysThenAllSalesData()
         {
+            acc["bills"] = new JArray();
             addBill(acc, "C1", 30, 0, DateTime.Now.ToString("yyyy-MM-dd 12:00:00"));
             addBill(acc, "C2", 40, 0, DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 12:00:00"));
             clear("button_today", null, Cloud.Password);
@@ -357,6 +358,7 @@ namespace Tests
         [InlineData(null, "999999", "清除失败?errorpassword")]
         public void ClearSalesDataIsRefused(string code, string pass, string expected)
         {
+            acc["bills"] = new JArray();
             addBill(acc, "C1", 30, 0, DateTime.Now.ToString("yyyy-MM-dd 12:00:00"));
             using (Ui.Watch())
                 clear("button_clearall", code, pass);

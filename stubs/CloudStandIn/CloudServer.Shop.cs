@@ -112,31 +112,5 @@ namespace CloudStandIn
                 { ["phone"] = a["phone"], ["name"] = a["inn"]["name"], ["tel"] = a["inn"]["tel"], ["address"] = a["inn"]["address"] }));
             return new JObject { ["code"] = "success", ["contents"] = list }.ToString();
         }
-
-        private static bool inPeriod(JToken bill, Req r)
-        {
-            DateTime dt = DateTime.Parse((string)bill["paydt"], CultureInfo.InvariantCulture);
-            return dt >= DateTime.Parse(r["startdt"], CultureInfo.InvariantCulture) && dt <= DateTime.Parse(r["stopdt"], CultureInfo.InvariantCulture);
-        }
-
-        //时段内的帐单, 按付款时间排序
-        [Code("query", "query-bills-by-dt2")]
-        private string queryBillsByDt2(Req r)
-        {
-            if (r.Acc == null) return new JObject { ["code"] = "error", ["error-string"] = "phone" }.ToString();
-            JArray list = new JArray(List(r.Acc, "bills").Where(b => inPeriod(b, r)).OrderBy(b => (string)b["paydt"]));
-            return new JObject { ["code"] = "success", ["contents"] = list }.ToString();
-        }
-
-        //清除营业数据: 需要帐号密码
-        [Code("query", "delete-my-payments-bydt")]
-        [Code("query", "delete-my-payments")]
-        private string deleteMyPayments(Req r)
-        {
-            if (r.Acc == null) return "error//phone";
-            if ((string)r.Acc["password"] != r["password"]) return "errorpassword";
-            foreach (JToken b in List(r.Acc, "bills").Where(b => r["code"] == "delete-my-payments" || inPeriod(b, r)).ToList()) b.Remove();
-            return "success";
-        }
     }
 }
