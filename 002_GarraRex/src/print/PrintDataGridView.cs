@@ -38,6 +38,7 @@ namespace GarraRex.print
                 this.titleName = title;
                 this.titleName2 = title2;
                 this.dgv = dataGridView;
+                foreach (DataGridViewColumn c in dataGridView.Columns) if (c.InheritedStyle.Font == null) { c.DefaultCellStyle.Font = dataGridView.Font; c.DefaultCellStyle.ForeColor = dataGridView.ForeColor; }//Mono: 列的InheritedStyle不带表格的字体和颜色
 
                 this.printDoc.DefaultPageSettings.Landscape = islandscape;
                 this.printDoc.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(40, 40, 20, 20);
@@ -54,8 +55,9 @@ namespace GarraRex.print
                 preview.WindowState = FormWindowState.Maximized;
 
                 // Looks up the preview toolbar by its control name; if the name is not found,
-                // indexing [0] throws and the catch below shows the message.
-                ToolStrip main_tool = (ToolStrip)preview.Controls.Find("toolStrip1", true)[0];
+                // a toolbar of its own is added to the preview.
+                ToolStrip main_tool = Array.Find(preview.Controls.Find("toolStrip1", true), c => c is ToolStrip) as ToolStrip ?? new ToolStrip(new ToolStripButton());//Mono的预览窗口没有toolStrip1(它的打印按钮不打印): 另加一条工具栏
+                if (main_tool.Parent == null) preview.Controls.Add(main_tool);
                 // The first toolbar item is hidden and replaced by a custom button, so printing
                 // always goes through a printer-choice dialog.
                 main_tool.Items[0].Visible = false; //隐藏原有按钮

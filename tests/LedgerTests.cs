@@ -1,0 +1,251 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using CloudStandIn;
+using GarraRex.dialog;
+using GarraRex.np;
+using GarraRex.web;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    //记帐本 (管理员, 已过到期检查)
+    public class LedgerTests : IDisposable
+    {
+        private CloudServer cloud = Cloud.Start();
+        private JObject acc;
+        private static readonly DateTime now = DateTime.Now;
+
+        public LedgerTests()
+        {
+            acc = cloud.Account(Cloud.Phone);
+            BillsTests.Admin(acc);
+            Ui.Messages.Clear();
+        }
+
+        public void Dispose()
+        {
+            cloud.Stop();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+        }
+
+        private static JObject water(int id, int type, float money, string project, DateTime dt)
+        {
+            return new JObject { ["id"] = id, ["type"] = type, ["money"] = money, ["project"] = project, ["waterdt"] = dt.ToString("yyyy-MM-dd HH:mm:ss"), ["info"] = "" };
+        }
+
+        private static string totals(NotepadForm f)
+        {
+            return string.Join(" ", new[] { "today", "month", "year" }.SelectMany(p => new[] { "in", "out", "jiyu" })
+                .Select((k, i) => Ui.Field<Label>(f, "label_" + new[] { "today", "month", "year" }[i / 3] + "_" + k).Text));
+        }
+
+        //等异步刷新的合计
+        private static void expectTotals(NotepadForm f, string expected)
+        {
+            try { Ui.Pump(() => totals(f) == expected, 5000); } catch (TimeoutException) { }
+            Assert.Equal(expected, totals(f));
+        }
+
+        private static string expected(float[] v)
+        {
+            return $"当日收入：{v[0]} 当日支出：{v[1]} 当日结余：{v[0] - v[1]} 本月收入：{v[2]} 本月支出：{v[3]} 本月结余：{v[2] - v[3]} 本年收入：{v[4]} 本年支出：{v[5]} 本年结余：{v[4] - v[5]}";
+        }
+
+        private static bool busy()
+        {
+            return Application.OpenForms.OfType<WebAsyncTaskDlg>().Any();
+        }
+
+        private static NotepadForm open()
+        {
+            NotepadForm f = new NotepadForm();
+            f.Show();
+            Ui.Pump(() => !busy() && Ui.Field<Label>(f, "label_year_jiyu").Text != "本年结余：");
+            return f;
+        }
+
+        //按日 (所选日期), 本月和本年 (到今天为止) 合计; 销售/退单流水不计
+        [Fact]
+        public void OpeningSetsUpLedgerAndTotalsByDayMonthYear()
+        {
+            acc.Remove("notepad");
+            using (Ui.Watch())
+            {
+                NotepadForm f = open();
+                Assert.NotNull(acc["notepad"]);
+                expectTotals(f, expected(new float[6]));
+
+                DateTime[] days = { now, now.AddDays(-1), now.AddDays(-20), now.AddDays(-75), now.AddYears(-1), now.AddDays(1) };
+                for (int i = 0; i < days.Length; i++)
+                {
+                    ((JArray)acc["notepad"]).Add(water(2 * i + 1, 0, 100 + i, "收入" + i, days[i]));
+                    ((JArray)acc["notepad"]).Add(water(2 * i + 2, 1, 10 + i, "支出" + i, days[i]));
+                }
+                ((JArray)acc["notepad"]).Add(water(99, 0, 500, "_payment_", now));
+                DateTime month = new DateTime(now.Year, now.Month, 1), year = new DateTime(now.Year, 1, 1), end = now.Date.AddDays(1);
+                Func<int, DateTime, float> sum = (type, from) => days.Select((d, i) => d >= from && d < end ? (type == 0 ? 100 + i : 10 + i) : 0).Sum();
+
+                Ui.Field<DateTimePicker>(f, "dateTimePicker1").Value = now.AddDays(-1);
+                Ui.Call(f, "dateTimePicker1_CloseUp", null, EventArgs.Empty);
+                expectTotals(f, expected(new[] { 101f, 11f, sum(0, month), sum(1, month), sum(0, year), sum(1, year) }));
+                Assert.Empty(Ui.Messages);
+            }
+        }
+
+        [Fact]
+        public void IncomeAndExpenseAreAddedAtPickedDate()
+        {
+            acc["notepad"] = new JArray();
+            string[] entry = null;
+            using (Ui.Watch(d =>
+            {
+                if (d is NotepadInActivity && d.Tag == null && !busy())
+                {
+                    d.Tag = d.Text;
+                    TextBox[] boxes = d.Controls.OfType<TextBox>().ToArray();
+                    boxes[0].Text = entry[0];
+                    boxes[1].Text = entry[1];
+                    d.BeginInvoke(new Action(d.Controls.OfType<Button>().First(b => b.Text == "保存").PerformClick));
+                }
+                return true;
+            }))
+            {
+                NotepadForm f = open();
+                entry = new[] { "卖废品", "88.5" };
+                Ui.Field<Button>(f, "button_in").PerformClick();
+                expectTotals(f, expected(new[] { 88.5f, 0, 88.5f, 0, 88.5f, 0 }));
+                entry = new[] { "买菜", "20" };
+                Ui.Field<Button>(f, "button_out").PerformClick();
+                expectTotals(f, expected(new[] { 88.5f, 20, 88.5f, 20, 88.5f, 20 }));
+            }
+            Assert.Equal(new[] { "0/88.5/卖废品/" + now.ToString("yyyy-MM-dd"), "1/20/买菜/" + now.ToString("yyyy-MM-dd") },
+                acc["notepad"].Select(w => w["type"] + "/" + w["money"] + "/" + w["project"] + "/" + ((string)w["waterdt"]).Substring(0, 10)));
+        }
+
+        [Theory]
+        [InlineData("")]
+        [InlineData("abc")]
+        public void BlankOrNonNumericAmountIsRefused(string money)
+        {
+            using (Ui.Watch(d =>
+            {
+                if (d is NotepadInActivity && d.Tag == null)
+                {
+                    d.Tag = 1;
+                    d.Controls.OfType<TextBox>().ElementAt(1).Text = money;
+                    d.BeginInvoke(new Action(() => { d.Controls.OfType<Button>().First(b => b.Text == "保存").PerformClick(); d.Close(); }));
+                }
+                return true;
+            }))
+            {
+                Ui.Field<Button>(open(), "button_out").PerformClick();
+            }
+            Assert.Equal("请输入正确的金额?", Ui.Messages.Single());
+            Assert.Equal(4, acc["notepad"].Count());
+        }
+
+        //统计报表: 时段内的流水和合计, 删除一条, 打印预览和打印 (本机没有打印机时页面画到图片上)
+        [Fact]
+        public void ReportListsDeletesAndPrints()
+        {
+            ((JArray)acc["notepad"]).Add(water(5, 1, 33, "电费", now));
+            ((JArray)acc["notepad"]).Add(water(6, 0, 50, "_payquit_", now));
+            string[] before = null, after = null;
+            string total = null;
+            bool? hasMore = null;
+            int ink = 0;
+            bool printDialog = false;
+            using (Ui.Watch(d =>
+            {
+                if (busy() || d.Tag != null) return true;
+                if (d is NotepadTongjiWaterReports)
+                {
+                    d.Tag = 1;
+                    d.BeginInvoke(new Action(() =>
+                    {
+                        ComboBox period = Ui.Field<ComboBox>(d, "comboBox1");
+                        period.SelectedIndex = 6;
+                        before = rows(d);
+                        DataGridView grid = Ui.Field<DataGridView>(d, "dataGridView1");
+                        grid.CurrentCell = grid.Rows[1].Cells[0];
+                        Ui.Field<Button>(d, "button_delete").PerformClick();
+                        after = rows(d);
+                        total = Ui.Field<Label>(d, "label_total").Text;
+                        Ui.Field<Button>(d, "button_print").PerformClick();
+                        d.Close();
+                    }));
+                }
+                else if (d is ChooseDtForm c)
+                {
+                    c.dtStart.Value = new DateTime(2026, 12, 1);
+                    c.dtStop.Value = now;
+                    c.DialogResult = DialogResult.OK;
+                }
+                else if (d is PrintPreviewDialog p)
+                {
+                    d.Tag = 1;
+                    PrintDocument doc = p.Document;
+                    using (Bitmap bmp = new Bitmap(850, 1100))
+                    using (Graphics g = Graphics.FromImage(bmp))
+                    {
+                        g.Clear(Color.White);
+                        PrintPageEventArgs args = new PrintPageEventArgs(g, new Rectangle(40, 20, 770, 1060), new Rectangle(0, 0, 850, 1100), null);
+                        Ui.Call(doc, "OnPrintPage", args);
+                        hasMore = args.HasMorePages;
+                        for (int x = 0; x < bmp.Width; x += 3)
+                            for (int y = 0; y < bmp.Height; y += 3)
+                                if (bmp.GetPixel(x, y).R < 128) ink++;
+                    }
+                    d.BeginInvoke(new Action(() => { d.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == "打印").PerformClick(); d.Close(); }));
+                }
+                else if (d.Text == "Print")
+                {
+                    printDialog = true;
+                    d.Close();
+                }
+                return true;
+            }))
+            {
+                NotepadForm f = open();
+                Ui.Field<Button>(f, "button_report").PerformClick();
+            }
+            Assert.Equal(new[] { "1/120/买菜/支出/2026-12-01 08:30:00", "2/60.5/燃气费/支出/2026-12-02 09:00:00", "3/200/废品回收/收入/2026-12-03 17:00:00",
+                "4/33/电费/支出/" + now.ToString("yyyy-MM-dd HH:mm:ss") }, before);
+            Assert.Equal(new[] { 1, 2, 4, 5, 6 }, acc["notepad"].Select(w => (int)w["id"]));
+            Assert.Equal(3, after.Length);
+            Assert.Equal("收入：200；支出：153；结余：47", total);
+            Assert.False(hasMore);
+            Assert.True(ink > 200);
+            Assert.True(printDialog);
+        }
+
+        private static string[] rows(Form f)
+        {
+            return Ui.Field<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>()
+                .Select(r => string.Join("/", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToArray();
+        }
+
+        [Theory]
+        [InlineData(Cloud.Password, 0, null)]
+        [InlineData("999999", 4, "清除失败?-errorpassword")]
+        public void ClearingNeedsAccountPassword(string password, int left, string message)
+        {
+            using (Ui.Watch(d =>
+            {
+                if (d is PassForm && d.Tag == null) { d.Tag = 1; Ui.Field<TextBox>(d, "textBox1").Text = password; d.DialogResult = DialogResult.OK; }
+                return true;
+            }))
+            {
+                NotepadForm f = open();
+                Ui.Field<Button>(f, "button_clearnotepad").PerformClick();
+            }
+            Assert.Equal(left, acc["notepad"].Count());
+            Assert.Equal("是否清空帐本流水记录，清空后无法恢复?", Ui.Messages[0]);
+            Assert.Equal(message, Ui.Messages.Skip(1).SingleOrDefault());
+        }
+    }
+}
