@@ -10,4 +10,9 @@ mosquitto -p "$port" >/dev/null 2>&1 &
 broker=$!
 trap 'kill $broker; pkill -f "$PWD/kudu.exe" || true' EXIT
 sleep 0.5
-GARRAREX_BROKER_PORT=$port xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" Tests.dll -noshadow "$@"
+# the runner, with Mono's legacy policy for exceptions on other threads: under Mono a closed dialog's
+# finalizer can touch its already finalized owner form and would end the whole run
+mkdir -p runner
+cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/* runner/
+sed -i 's|<runtime>|<runtime><legacyUnhandledExceptionPolicy enabled="1" />|' runner/xunit.console.exe.config
+GARRAREX_BROKER_PORT=$port xvfb-run -a mono runner/xunit.console.exe Tests.dll -noshadow "$@"

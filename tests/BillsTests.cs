@@ -35,7 +35,7 @@ namespace Tests
         public void Dispose()
         {
             cloud.Stop();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            Ui.CloseAll();
         }
 
         //如管理员登录后: 帐号, 主机, 店铺的类别, 出品和付款方式

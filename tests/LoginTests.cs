@@ -16,7 +16,7 @@ namespace Tests
         public void Dispose()
         {
             cloud.Stop();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            Ui.CloseAll();
         }
 
         //LoginForm 关闭时会结束进程: 测试里去掉这个处理

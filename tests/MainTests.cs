@@ -54,7 +54,7 @@ namespace Tests
         public static void Close(CloudServer cloud)
         {
             cloud.Stop();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            Ui.CloseAll();
         }
     }
 

@@ -29,7 +29,7 @@ namespace Tests
         public void Dispose()
         {
             cloud.Stop();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            Ui.CloseAll();
         }
 
         private JArray acc(string name) => (JArray)cloud.Account(Cloud.Phone)[name];

@@ -50,7 +50,7 @@ namespace Tests
         {
             watch.Dispose();
             cloud.Stop();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            Ui.CloseAll();
         }
 
         private static object gf(string name, params object[] args)

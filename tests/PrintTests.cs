@@ -73,7 +73,7 @@ namespace Tests
             kitchen.Stop();
             cashier.Stop();
             feie.Stop();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            Ui.CloseAll();
         }
 
         public static int FreePort()

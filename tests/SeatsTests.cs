@@ -32,7 +32,7 @@ namespace Tests
         public void Dispose()
         {
             cloud.Stop();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            Ui.CloseAll();
         }
 
         //如登录后: 帐号, 管理员或员工, 店铺数据中的厅楼和台位(含快餐/外卖两个虚拟台位)

@@ -40,7 +40,7 @@ namespace Tests
         public void Dispose()
         {
             cloud.Stop();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            Ui.CloseAll();
         }
 
         //每个模态对话框在 ready 后应答一次; 在计时器之外执行, 以便应答其中再打开的对话框

@@ -22,7 +22,7 @@ namespace Tests
         {
             cloud.Stop();
             Ui.Answer = DialogResult.OK;
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            Ui.CloseAll();
         }
 
         private static T text<T>(Form f, string name, string value) where T : Control

@@ -86,6 +86,19 @@ namespace Tests
             return t;
         }
 
+        //关闭所有窗体; 先解开已关闭的对话框与其所有者, 免得它们的终结器去动已释放的所有者 (Mono)
+        public static void CloseAll()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                foreach (Form owned in f.OwnedForms.ToList())
+                {
+                    owned.Owner = null;
+                }
+                f.Dispose();
+            }
+        }
+
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);

@@ -193,9 +193,8 @@ namespace GarraRex
         //后台: 退出登录或设为主机 (返回OK) 后关闭主界面
         private void button_manager_Click(object sender, EventArgs e)
         {
-            //[shop] ManagerForm 加入编译后启用下面两行 (GarraRex.sys.ManagerForm)
-            //if (new sys.ManagerForm().ShowDialog() == DialogResult.OK)
-            //    Close();
+            if (new sys.ManagerForm().ShowDialog() == DialogResult.OK)
+                Close();
         }
     }
 }
