@@ -100,6 +100,10 @@ namespace Tests
             Assert.Null(OrderUi.SeatBill(cloud, 4));
             Assert.Equal(GlobalVar.SS_FREE, GlobalVar._seatItems.First(s => s.id == 4).state);
             Assert.False(MainUi.Get<Panel>(f, "panel_orderview").Visible);
+
+            //帐单查询读回同样的数字
+            GlobalVar.BillItem queried = Ui.Field<GlobalVar.BillItem>(new GarraRex.manage.QueryBillDetailsActivity((string)bill["billid"]), "hadbillItem");
+            Assert.Equal(new[] { 152f, 50f, 200f, 9f }, new[] { queried.paymentItem.paymoney, queried.paymentItem.servicemoney, queried.paymentItem.realpaymoney, queried.foodcounts });
         }
 
         [Theory]

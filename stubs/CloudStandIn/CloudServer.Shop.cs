@@ -1,5 +1,5 @@
 // Shop back-office codes of the cloud stand-in: staff and their powers, custom pay types, the shop
-// card, password change, feedback, branch shops, clearing sales data and the bills query by period.
+// card, password change, feedback and branch shops.
 using System;
 using System.Globalization;
 using System.Linq;
