@@ -264,7 +264,8 @@ namespace Tests
         public void ReportTextAndQrBitmapPrintOnBillPrinter()
         {
             PrintTask.gotoBillPrintTask("销售金额：  128\n");
-            PrintTask.gotoBillPrintTask(new Bitmap(400, 520));
+            GarraRex.manage.PrintQrcodeActivity qr = new GarraRex.manage.PrintQrcodeActivity(2);
+            Ui.Call(qr, "button_printqrcode_Click", qr, EventArgs.Empty);
             PrintRig.Wait(() => rig.cashier.Jobs.Count == 2);
             Assert.Contains("销售金额：  128\n--------------------------------\n云食小馆", rig.cashier.Jobs[0]);
             Assert.Contains("[GS v 0 400x520]", rig.cashier.Jobs[1]);
