@@ -200,9 +200,10 @@ namespace Tests
         }
 
         [Fact]
-        public void ReprintHandsBillToPrintTask()
+        public void ReprintPrintsTheBillAgain()
         {
             bool printed = false;
+            using (PrintRig rig = new PrintRig())
             using (Ui.Watch(d =>
             {
                 if (d is QueryBillDetailsActivity && !printed) { printed = true; later(d, () => { Ui.Field<Button>(d, "button_print").PerformClick(); d.Close(); }); }
@@ -210,9 +211,8 @@ namespace Tests
             }))
             {
                 openBill(open(new QueryBillForm()), "202612030002");
-                Ui.Pump(() => printed);
+                PrintRig.Wait(() => rig.cashier.Jobs.Any(j => j.Contains("[补打-")));
             }
-            Assert.Empty(Ui.Messages);
         }
 
         //各时段: 标题, 时段格式被替身接受, 帐单数与替身上的帐单一致

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using CloudStandIn;
 using GarraRex;
+using GarraRex.print;
 using GarraRex.dialog;
 using GarraRex.manage;
 using GarraRex.shop;
@@ -246,15 +247,23 @@ namespace Tests
         [Fact]
         public void ShopCardSavedForReceipts()
         {
-            string before = (string)acc["lastinntime"];
-            NameCardForm f = open(new NameCardForm());
-            Assert.Equal("中山路18号", Ui.Field<TextBox>(f, "textBox_address").Text);
-            set(f, "textBox_address", "人民路88号");
-            click(f, "button_save");
-            Assert.Equal("人民路88号", (string)acc["inn"]["address"]);
-            Assert.Equal("云食小馆", (string)acc["inn"]["name"]);
-            Assert.Equal("人民路88号", GlobalVar._innItem.innaddress);
-            Assert.NotEqual(before, (string)acc["lastinntime"]);
+            using (PrintRig rig = new PrintRig())
+            {
+                string before = (string)rig.acc["lastinntime"];
+                NameCardForm f = open(new NameCardForm());
+                Assert.Equal("中山路18号", Ui.Field<TextBox>(f, "textBox_address").Text);
+                set(f, "textBox_address", "人民路88号");
+                click(f, "button_save");
+                Assert.Equal("人民路88号", (string)rig.acc["inn"]["address"]);
+                Assert.Equal("云食小馆", (string)rig.acc["inn"]["name"]);
+                Assert.NotEqual(before, (string)rig.acc["lastinntime"]);
+
+                //下一张小票打印新地址
+                GlobalVar.BillItem bill = new GlobalVar.BillItem { seatname = "A1桌" };
+                bill.paymentItem.foodlist = "宫保鸡丁/1/28";
+                PrintTask.gotoBillPrintTask(bill, 0, false);
+                PrintRig.Wait(() => rig.cashier.Jobs.Any(j => j.Contains("人民路88号")));
+            }
         }
 
         [Fact]
