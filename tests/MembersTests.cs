@@ -17,7 +17,6 @@ namespace Tests
     public class MembersTests : IDisposable
     {
         private CloudServer cloud = Cloud.Start();
-        private readonly HashSet<Form> seen = new HashSet<Form>();
 
         public MembersTests()
         {
@@ -34,10 +33,10 @@ namespace Tests
 
         private JArray acc(string name) => (JArray)cloud.Account(Cloud.Phone)[name];
 
-        //每个模态窗体(等待框除外)加载完后调用一次 act, 在窗体自己的消息里执行
-        private Timer answer(Action<Form> act)
+        //每个模态窗体加载完后应答一次
+        private static Timer answerLoaded(Action<Form> act)
         {
-            return Ui.Watch(d => { if (!(d is WebAsyncTaskDlg) && loaded(d) && seen.Add(d)) d.BeginInvoke(new Action(() => act(d))); return true; });
+            return Ui.AnswerOnce(act, loaded);
         }
 
         private static bool loaded(Form d)
@@ -47,8 +46,6 @@ namespace Tests
         }
 
         private static void fill(Form d, string field, string text) => Ui.Field<Control>(d, field).Text = text;
-
-        private static void click(Form d, string button) => Ui.Field<Button>(d, button).PerformClick();
 
         private static void select(Form d, int row)
         {
@@ -89,27 +86,27 @@ namespace Tests
         {
             HuiyuanForm f = openMembers();
             Assert.Equal(3, GlobalVar._huiyuanItems.Count);
-            using (answer(d =>
+            using (answerLoaded(d =>
             {
                 fill(d, "textBox_name", d.Text == "添加会员" ? "赵六" : "赵六六");
                 fill(d, "textBox_phone", "13600000009");
                 Ui.Field<ComboBox>(d, "comboBox_hytype").SelectedIndex = 1;
-                click(d, "button_ok");
+                Ui.Click(d, "button_ok");
             }))
             {
-                click(f, "button_add");
+                Ui.Click(f, "button_add");
                 fill(f, "textBox1", "13600000009");
                 Assert.Equal(new[] { "赵六" }, column(f, 0));
                 Assert.Equal("金卡会员", column(f, 3)[0]);
                 select(f, 0);
-                click(f, "button_update");
+                Ui.Click(f, "button_update");
             }
             JObject saved = (JObject)acc("huiyuans").Last;
             Assert.Equal("赵六六", (string)saved["name"]);
             Assert.Equal(2, (int)saved["hytypeid"]);
             Assert.Equal("赵六六", GlobalVar._huiyuanItems.Last().name);
             using (Ui.Watch())
-                click(f, "button_delete");
+                Ui.Click(f, "button_delete");
             Assert.Empty(column(f, 0));
             Assert.Equal(3, acc("huiyuans").Count);
             Assert.Equal(3, GlobalVar._huiyuanItems.Count);
@@ -123,16 +120,16 @@ namespace Tests
             string[] inputs = { "100", "50", "20" };
             int n = 0;
             Type opened = null;
-            using (answer(d =>
+            using (answerLoaded(d =>
             {
                 if (d is InputNumber) { fill(d, "textBox1", inputs[n++]); d.DialogResult = DialogResult.OK; }
                 else { opened = d.GetType(); d.Close(); }
             }))
             {
-                click(f, "button_chongzhi");
-                click(f, "button_addscore");
-                click(f, "button_subscore");
-                click(f, "button_report");
+                Ui.Click(f, "button_chongzhi");
+                Ui.Click(f, "button_addscore");
+                Ui.Click(f, "button_subscore");
+                Ui.Click(f, "button_report");
             }
             Assert.Equal(typeof(HuiyuanReportsForm), opened);
             Assert.Equal("150", column(f, 5)[0]);
@@ -149,19 +146,19 @@ namespace Tests
         {
             HuiyuanForm f = openMembers();
             string updated = null;
-            using (answer(d =>
+            using (answerLoaded(d =>
             {
                 if (d is HuiyuanTypeActivity)
                 {
-                    click(d, "button_add");
+                    Ui.Click(d, "button_add");
                     select(d, 3);
-                    click(d, "button_update");
+                    Ui.Click(d, "button_update");
                     JToken t = acc("hytypes")[3];
                     updated = t["name"] + "/" + t["rebate"] + "/" + t["score"];
                     select(d, 3);
-                    click(d, "button_delete");
+                    Ui.Click(d, "button_delete");
                     select(d, 0);
-                    click(d, "button_delete");
+                    Ui.Click(d, "button_delete");
                     d.Close();
                 }
                 else if (d is AUHyTypeForm)
@@ -169,11 +166,11 @@ namespace Tests
                     fill(d, "textBox_name", d.Text == "添加会员分类" ? "银卡会员" : "白银会员");
                     Ui.Field<NumericUpDown>(d, "numericUpDown_rebate").Value = 95;
                     Ui.Field<NumericUpDown>(d, "numericUpDown_score").Value = 2;
-                    click(d, "button_ok");
+                    Ui.Click(d, "button_ok");
                 }
             }))
             {
-                click(f, "button_hytype");
+                Ui.Click(f, "button_hytype");
             }
             Assert.Equal(new[] { "普通会员", "金卡会员", "钻石会员" }, GlobalVar._hytypeItems.Select(t => t.name));
             Assert.Equal(3, acc("hytypes").Count);
@@ -222,17 +219,17 @@ namespace Tests
             addWater(0, 40, start.AddHours(9));
             addWater(0, 2, start.AddSeconds(-1));
             Form f;
-            using (answer(d => { ((ChooseDtForm)d).dtStart.Value = ((ChooseDtForm)d).dtStop.Value = start; d.DialogResult = DialogResult.OK; }))
+            using (answerLoaded(d => { ((ChooseDtForm)d).dtStart.Value = ((ChooseDtForm)d).dtStop.Value = start; d.DialogResult = DialogResult.OK; }))
                 f = openReport(1, period);
             Assert.Equal(new[] { "40", "40" }, column(f, 2));
             string file = Path.Combine(Path.GetTempPath(), "members" + period + ".xls");
             File.Delete(file);
-            using (answer(d =>
+            using (answerLoaded(d =>
             {
                 d.Controls.OfType<ComboBox>().First(c => c.Text == "充值流水报表.xls").Text = file;
                 d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
             }))
-                click(f, "button_excel");
+                Ui.Click(f, "button_excel");
             using (FileStream fs = File.OpenRead(file))
             {
                 var sheet = new HSSFWorkbook(fs).GetSheetAt(0);
@@ -246,7 +243,7 @@ namespace Tests
         public void ChooseModeReturnsMemberAndCategory()
         {
             HuiyuanForm f = new HuiyuanForm(true);
-            using (answer(d =>
+            using (answerLoaded(d =>
             {
                 fill(d, "textBox1", "8002");
                 Ui.Call(d, "dataGridView1_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
@@ -267,15 +264,15 @@ namespace Tests
         {
             if (button == "load") cloud.Stop();
             HuiyuanForm f = new HuiyuanForm(false);
-            using (answer(d =>
+            using (answerLoaded(d =>
             {
                 if (d is InputNumber) { fill(d, "textBox1", "999"); d.DialogResult = DialogResult.OK; }
-                else { fill(d, "textBox_name", "某某"); fill(d, "textBox_phone", "13600000001"); click(d, "button_ok"); d.Close(); }
+                else { fill(d, "textBox_name", "某某"); fill(d, "textBox_phone", "13600000001"); Ui.Click(d, "button_ok"); d.Close(); }
             }))
             {
                 f.Show();
                 Ui.Pump(() => Ui.Field<Label>(f, "label_count").Text != "..." || f.IsDisposed);
-                if (button != "load") { select(f, 0); click(f, button); }
+                if (button != "load") { select(f, 0); Ui.Click(f, button); }
             }
             Assert.Equal(new[] { message }, Ui.Messages);
         }

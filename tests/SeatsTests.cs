@@ -20,7 +20,6 @@ namespace Tests
     {
         private CloudServer cloud = Cloud.Start();
         private JObject acc;
-        private HashSet<Form> answered = new HashSet<Form>();
 
         public SeatsTests()
         {
@@ -51,23 +50,12 @@ namespace Tests
                     floorid = (int)o["floorid"], sites = (int)o["sites"], servicemoney = (float)o["servicemoney"] });
         }
 
-        //每个模态窗口应答一次; 应答在计时器之外执行, 其中再打开的对话框也能被应答
-        private Timer answer(Action<Form> act)
-        {
-            return Ui.Watch(d => { if (!(d is WebAsyncTaskDlg) && answered.Add(d)) d.BeginInvoke(act, d); return true; });
-        }
-
         private static T open<T>() where T : Form, new()
         {
             T f = new T();
             f.Show();
             Application.DoEvents();
             return f;
-        }
-
-        private static void click(Form f, string button)
-        {
-            Ui.Field<Button>(f, button).PerformClick();
         }
 
         private static DataGridView grid(Form f, string name)
@@ -85,20 +73,20 @@ namespace Tests
         {
             SeatsManage f = open<SeatsManage>();
             string name = "三楼";
-            using (answer(d => { ((InputForm)d).setConent(name); d.DialogResult = DialogResult.OK; }))
+            using (Ui.AnswerOnce(d => { ((InputForm)d).setConent(name); d.DialogResult = DialogResult.OK; }))
             {
-                click(f, "button_add_floor");
+                Ui.Click(f, "button_add_floor");
                 JObject floor = (JObject)acc["floors"].Last;
                 Assert.Equal("三楼", (string)floor["name"]);
                 Assert.Equal("三楼", GlobalVar._floorItems.Last().name);
                 Assert.Equal(2, grid(f, "dataGridView_floor").SelectedRows[0].Index);
 
                 name = "三楼雅座";
-                click(f, "button_update_floor");
+                Ui.Click(f, "button_update_floor");
                 Assert.Equal("三楼雅座", (string)floor["name"]);
                 Assert.Equal("三楼雅座", grid(f, "dataGridView_floor").Rows[2].Cells[0].Value);
 
-                click(f, "button_delete_floor");
+                Ui.Click(f, "button_delete_floor");
             }
             Assert.Equal(2, acc["floors"].Count());
             Assert.Equal(2, GlobalVar._floorItems.Count);
@@ -117,8 +105,8 @@ namespace Tests
             SeatsManage f = open<SeatsManage>();
             grid(f, "dataGridView_floor").Rows[row].Selected = true;
             Ui.Call(f, "dataGridView_floor_CellMouseClick", null, null);
-            using (answer(d => { }))
-                click(f, "button_delete_floor");
+            using (Ui.AnswerOnce(d => { }))
+                Ui.Click(f, "button_delete_floor");
             Assert.Equal(message, Ui.Messages.Last());
             Assert.Equal(2, acc["floors"].Count());
         }
@@ -134,9 +122,9 @@ namespace Tests
                 Ui.Field<NumericUpDown>(d, "numericUpDown_sites").Value = 2;
                 Ui.Field<NumericUpDown>(d, "numericUpDown_money").Value = 5.5m;
             };
-            using (answer(d => { fill((AUSeatActivity)d); click(d, "button_okay"); }))
+            using (Ui.AnswerOnce(d => { fill((AUSeatActivity)d); Ui.Click(d, "button_okay"); }))
             {
-                click(f, "button_add_seat");
+                Ui.Click(f, "button_add_seat");
                 JObject seat = (JObject)acc["seats"].Last;
                 Assert.Equal("{\"id\":6,\"code\":\"A4\",\"name\":\"A4桌\",\"floorid\":1,\"sites\":2,\"servicemoney\":5.5,\"info\":\"\"}",
                     seat.ToString(Newtonsoft.Json.Formatting.None));
@@ -151,7 +139,7 @@ namespace Tests
                     Ui.Field<TextBox>(d, "textBox_name").Text = "窗边4号";
                     Ui.Field<ComboBox>(d, "comboBox_floor").SelectedIndex = 1;
                 };
-                click(f, "button_update_seat");
+                Ui.Click(f, "button_update_seat");
                 Assert.Equal("A4桌/大厅", shown);
                 Assert.Equal("窗边4号", (string)seat["name"]);
                 Assert.Equal(2, (int)seat["floorid"]);
@@ -162,7 +150,7 @@ namespace Tests
                 grid(f, "dataGridView_floor").Rows[1].Selected = true;
                 Ui.Call(f, "dataGridView_floor_CellMouseClick", null, null);
                 grid(f, "dataGridView_seat").Rows[2].Selected = true;
-                click(f, "button_delete_seat");
+                Ui.Click(f, "button_delete_seat");
             }
             Assert.Equal(5, acc["seats"].Count());
             Assert.Null(GlobalVar._seatItems.Find(s => s.id == 6));
@@ -174,8 +162,8 @@ namespace Tests
         {
             ((JArray)CloudServer.List(acc, "seatbills")).Add(new JObject { ["seatid"] = 1 });
             SeatsManage f = open<SeatsManage>();
-            using (answer(d => { }))
-                click(f, "button_delete_seat");
+            using (Ui.AnswerOnce(d => { }))
+                Ui.Click(f, "button_delete_seat");
             Assert.Equal("此台位已开台，无法删除！", Ui.Messages.Last());
             Assert.Equal(5, acc["seats"].Count());
             Assert.NotNull(GlobalVar._seatItems.Find(s => s.id == 1));
@@ -199,12 +187,12 @@ namespace Tests
             string file = Path.Combine(Path.GetTempPath(), "seat-" + Guid.NewGuid().ToString("N") + ".jpg");
             SeatsManage f = open<SeatsManage>();
             grid(f, "dataGridView_seat").Rows[1].Selected = true;
-            using (answer(d =>
+            using (Ui.AnswerOnce(d =>
             {
                 if (d is PrintQrcodeActivity)
                 {
-                    click(d, "button_saveqrcode");
-                    click(d, "button_printqrcode");
+                    Ui.Click(d, "button_saveqrcode");
+                    Ui.Click(d, "button_printqrcode");
                     d.Close();
                 }
                 else //保存文件对话框
@@ -214,7 +202,7 @@ namespace Tests
                     ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fd)).PerformClick();
                 }
             }))
-                click(f, "button_qrcode");
+                Ui.Click(f, "button_qrcode");
             using (Image jpeg = Image.FromFile(file))
                 Assert.Equal("https://www.qrorder.example?phone=13800000001&seatid=2&codeid=A2&type=-1", decode(jpeg));
             File.Delete(file);
@@ -226,7 +214,7 @@ namespace Tests
             ScanIntroduceActivity f = open<ScanIntroduceActivity>();
             List<string> links = new List<string>();
             int listed = 0;
-            using (answer(d =>
+            using (Ui.AnswerOnce(d =>
             {
                 if (d is PrintQrcodeActivity)
                 {
@@ -241,9 +229,9 @@ namespace Tests
                 }
             }))
             {
-                click(f, "button_kuaichanqrcode");
-                click(f, "button_waimaiqrcode");
-                click(f, "button_seatqrcode");
+                Ui.Click(f, "button_kuaichanqrcode");
+                Ui.Click(f, "button_waimaiqrcode");
+                Ui.Click(f, "button_seatqrcode");
             }
             Assert.Equal(5, listed);
             Assert.Equal(new[] { "seatid=-1001&codeid=-1001", "seatid=-1002&codeid=-1002", "seatid=4&codeid=B1" },
@@ -270,7 +258,7 @@ namespace Tests
         {
             ScanIntroduceActivity f = openSettings();
             Assert.Equal("False|[堂食营业时段] 09:00-21:00|[外卖及时段] 打包费：1元；起送费：20元；配送费：5元；营业时段：10:00-20:30|扫码点餐下单确认码：无|本店新开业，全场九折", settings(f));
-            using (answer(d =>
+            using (Ui.AnswerOnce(d =>
             {
                 if (d is InputNumber) ((InputNumber)d).setConent("12");
                 else if (d is InputForm) ((InputForm)d).setConent("周一店休");
@@ -278,7 +266,7 @@ namespace Tests
                 {
                     Ui.Field<DateTimePicker>(d, "dateTimePicker1").Value = DateTime.Today.AddHours(22);
                     Ui.Field<DateTimePicker>(d, "dateTimePicker2").Value = DateTime.Today.AddHours(2);
-                    click(d, "button_okay");
+                    Ui.Click(d, "button_okay");
                     return;
                 }
                 else if (d is WaimaiFeeForm)
@@ -287,17 +275,17 @@ namespace Tests
                     Ui.Field<NumericUpDown>(d, "numericUpDown_base").Value = 30;
                     Ui.Field<NumericUpDown>(d, "numericUpDown_peisong").Value = 6;
                     Ui.Field<DateTimePicker>(d, "dateTimePicker1").Value = DateTime.Today.AddHours(11);
-                    click(d, "button_okay");
+                    Ui.Click(d, "button_okay");
                     return;
                 }
                 d.DialogResult = DialogResult.OK;
             }))
             {
                 Ui.Field<CheckBox>(f, "checkBox1").Checked = true;
-                click(f, "button_opendoortime");
-                click(f, "button_waimaifee");
-                click(f, "button_xcxdowncode");
-                click(f, "bt_setdynamicinfo");
+                Ui.Click(f, "button_opendoortime");
+                Ui.Click(f, "button_waimaifee");
+                Ui.Click(f, "button_xcxdowncode");
+                Ui.Click(f, "bt_setdynamicinfo");
             }
             Assert.Empty(Ui.Messages);
             string saved = "True|[堂食营业时段] 22:00-02:00(次日)|[外卖及时段] 打包费：2元；起送费：30元；配送费：6元；营业时段：11:00-20:30|扫码点餐下单确认码：12|周一店休";

@@ -23,7 +23,6 @@ namespace Tests
     {
         private CloudServer cloud = Cloud.Start();
         private JObject acc;
-        private readonly HashSet<Form> seen = new HashSet<Form>();
 
         public ShopTests()
         {
@@ -44,22 +43,11 @@ namespace Tests
             Ui.CloseAll();
         }
 
-        //每个模态对话框在 ready 后应答一次; 在计时器之外执行, 以便应答其中再打开的对话框
-        private Timer answer(Action<Form> act, Func<Form, bool> ready = null)
-        {
-            return Ui.Watch(d => { if ((ready == null || ready(d)) && seen.Add(d)) d.BeginInvoke(act, d); return true; });
-        }
-
         private static T open<T>(T f) where T : Form
         {
             f.Show();
             Application.DoEvents();
             return f;
-        }
-
-        private static void click(Form f, string button)
-        {
-            Ui.Field<Button>(f, button).PerformClick();
         }
 
         private static void set(Form f, string textbox, string text)
@@ -96,21 +84,21 @@ namespace Tests
             WorkersForm f = open(new WorkersForm());
             DataGridView grid = Ui.Field<DataGridView>(f, "dataGridView1");
             Assert.Equal(3, grid.Rows.Count);
-            using (answer(fillWorker("13900000009", "小陈", "999999", StaffMode.ShouYin)))
-                click(f, "button_add");
+            using (Ui.AnswerOnce(fillWorker("13900000009", "小陈", "999999", StaffMode.ShouYin)))
+                Ui.Click(f, "button_add");
             Assert.Equal("小陈", (string)staff("13900000009")["name"]);
             Assert.Equal(StaffMode.ShouYin, (int)staff("13900000009")["opertype"]);
             Assert.Equal("收银员", grid.Rows[3].Cells[2].Value);
 
             grid.Rows[3].Selected = true;
-            using (answer(fillWorker(null, "小陈二", "888888", StaffMode.FuWuYuan)))
-                click(f, "button_update");
+            using (Ui.AnswerOnce(fillWorker(null, "小陈二", "888888", StaffMode.FuWuYuan)))
+                Ui.Click(f, "button_update");
             Assert.Equal("888888", (string)staff("13900000009")["password"]);
             Assert.Equal("服务员", grid.Rows[3].Cells[2].Value);
 
             grid.Rows[3].Selected = true;
             using (Ui.Watch())
-                click(f, "button_delete");
+                Ui.Click(f, "button_delete");
             Assert.Null(staff("13900000009"));
             Assert.Equal(3, grid.Rows.Count);
         }
@@ -123,8 +111,8 @@ namespace Tests
         {
             WorkersForm f = open(new WorkersForm());
             AUWorkerActivity dlg = null;
-            using (answer(d => { if (d is AUWorkerActivity) { dlg = (AUWorkerActivity)d; fillWorker(phone, "小孙", "777777", 1)(d); d.Close(); } }))
-                click(f, "button_add");
+            using (Ui.AnswerOnce(d => { if (d is AUWorkerActivity) { dlg = (AUWorkerActivity)d; fillWorker(phone, "小孙", "777777", 1)(d); d.Close(); } }))
+                Ui.Click(f, "button_add");
             Assert.Equal(expected, Ui.Messages.Last());
             Assert.Equal(3, CloudServer.List(acc, "staffs").Count);
         }
@@ -132,8 +120,8 @@ namespace Tests
         [Fact]
         public void StaffAddedThroughWorkersFormLogsInAsCashier()
         {
-            using (answer(fillWorker("13900000008", "小周", "555555", StaffMode.ShouYin)))
-                click(open(new WorkersForm()), "button_add");
+            using (Ui.AnswerOnce(fillWorker("13900000008", "小周", "555555", StaffMode.ShouYin)))
+                Ui.Click(open(new WorkersForm()), "button_add");
             cloud.PayAccount(Cloud.Phone, 30);
             acc["mainonline"] = true; //主机在线
 
@@ -143,7 +131,7 @@ namespace Tests
             MethodInfo m = typeof(LoginForm).GetMethod("LoginForm_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic);
             login.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), login, m);
             Form main = null;
-            using (answer(d => { if (d is MainForm) { main = d; d.Close(); } }))
+            using (Ui.AnswerOnce(d => { if (d is MainForm) { main = d; d.Close(); } }))
             {
                 login.Show();
                 Ui.Pump(() => main != null);
@@ -158,15 +146,15 @@ namespace Tests
         public void PowersSavedAndReadBack()
         {
             WorkersForm f = open(new WorkersForm());
-            using (answer(d =>
+            using (Ui.AnswerOnce(d =>
             {
                 if (!(d is PowersForm)) return;
                 Assert.True(Ui.Field<CheckBox>(d, "checkBox_paycash").Checked);
                 Ui.Field<CheckBox>(d, "checkBox_paycash").Checked = false;
                 Ui.Field<CheckBox>(d, "checkBox_exchangeseat").Checked = false;
-                click(d, "button_save");
+                Ui.Click(d, "button_save");
             }))
-                click(f, "button_power");
+                Ui.Click(f, "button_power");
             Assert.Equal("0", (string)acc["powers"]["canpaycash"]);
             Assert.Equal("0", (string)acc["powers"]["canchangeseat"]);
             Assert.Equal("1", (string)acc["powers"]["canpayhuiyuan"]);
@@ -191,7 +179,7 @@ namespace Tests
         private string report(Action open, Action<ShopShouyinTongji> act = null, string saveAs = null)
         {
             string text = null;
-            using (answer(d =>
+            using (Ui.AnswerOnce(d =>
             {
                 if (d is ChooseDtForm)
                 {
@@ -222,7 +210,7 @@ namespace Tests
             Assert.Equal("美团", grid.Rows[0].Cells[1].Value);
             grid.Rows[1].Cells[1].Value = "口碑";
             grid.Rows[1].Cells[2].Value = true;
-            click(f, "button_save");
+            Ui.Click(f, "button_save");
             Assert.Equal("美团/1//口碑/1///0///0///0///0///0///0///0///0", (string)acc["paytype"]);
             Assert.Equal("口碑", GlobalVar._pospayItems[1].alias);
             Assert.Equal(1, GlobalVar._pospayItems[1].state);
@@ -239,7 +227,7 @@ namespace Tests
             PosPayType f = open(new PosPayType());
             Ui.Field<DataGridView>(f, "dataGridView1").Rows[2].Cells[2].Value = true;
             using (Ui.Watch())
-                click(f, "button_save");
+                Ui.Click(f, "button_save");
             Assert.Equal("启用的付款方式必须填写名称!", Ui.Messages.Last());
             Assert.StartsWith("美团/1//大众点评/0///0//", (string)acc["paytype"]);
         }
@@ -253,7 +241,7 @@ namespace Tests
                 NameCardForm f = open(new NameCardForm());
                 Assert.Equal("中山路18号", Ui.Field<TextBox>(f, "textBox_address").Text);
                 set(f, "textBox_address", "人民路88号");
-                click(f, "button_save");
+                Ui.Click(f, "button_save");
                 Assert.Equal("人民路88号", (string)rig.acc["inn"]["address"]);
                 Assert.Equal("云食小馆", (string)rig.acc["inn"]["name"]);
                 Assert.NotEqual(before, (string)rig.acc["lastinntime"]);
@@ -274,12 +262,12 @@ namespace Tests
             set(f, "textBox_new1", "654321");
             set(f, "textBox_new2", "654321");
             using (Ui.Watch())
-                click(f, "button_okay");
+                Ui.Click(f, "button_okay");
             Assert.Equal("原密码不正确?", Ui.Messages.Last());
             Assert.Equal(Cloud.Password, (string)acc["password"]);
 
             set(f, "textBox_old", Cloud.Password);
-            click(f, "button_okay");
+            Ui.Click(f, "button_okay");
             Assert.Equal("654321", (string)acc["password"]);
 
             Ui.Messages.Clear();
@@ -299,7 +287,7 @@ namespace Tests
         {
             MessageForm f = open(new MessageForm());
             set(f, "textBox_content", "上菜很快 & 菜品100%好吃\r\n希望增加外卖");
-            click(f, "button_send");
+            Ui.Click(f, "button_send");
             Assert.Equal("上菜很快 & 菜品100%好吃\r\n希望增加外卖", (string)CloudServer.List(acc, "feedbacks").Single()["content"]);
         }
 
@@ -315,14 +303,14 @@ namespace Tests
             string xls = Path.Combine(Path.GetTempPath(), "shop-report-test.xls");
             File.Delete(xls);
             List<object> days = null;
-            string text = report(() => click(f, "button_report"), r =>
+            string text = report(() => Ui.Click(f, "button_report"), r =>
             {
                 Assert.Equal("收银汇总报表（13800000002）", r.Text);
                 Ui.Field<ComboBox>(r, "comboBox1").SelectedIndex = 6;
                 DataGridView g = Ui.Field<DataGridView>(r, "dataGridView1");
                 days = g.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[1].Value).ToList();
-                click(r, "button_excel");
-                click(r, "button_print");
+                Ui.Click(r, "button_excel");
+                Ui.Click(r, "button_print");
             }, xls);
             Assert.Equal(new object[] { 182f, 38f }, days);
             Assert.Contains("销售金额：220\n出品数量：6\n帐单数量：3\n优惠金额：5\n抹零金额：1\n退单数量：1\n退单金额：28\n现金支付：86\n会员付款：0\n微信支付：18\n支付宝支付：0\n美团：116", text);
@@ -343,10 +331,10 @@ namespace Tests
         {
             ClearDatasForm f = open(new ClearDatasForm());
             using (Ui.Watch())
-                click(f, "button_senddx");
+                Ui.Click(f, "button_senddx");
             set(f, "textBox1", code ?? cloud.Sms.Last().Split(':')[1]);
-            using (answer(d => { if (d is PassForm) { set(d, "textBox1", pass); ok(d); } }))
-                click(f, button);
+            using (Ui.AnswerOnce(d => { if (d is PassForm) { set(d, "textBox1", pass); ok(d); } }))
+                Ui.Click(f, button);
             f.Close();
         }
 

@@ -86,6 +86,18 @@ namespace Tests
             return t;
         }
 
+        //每个模态窗体(等待框除外)在 ready 后应答一次; 应答在计时器之外执行, 其中再打开的对话框也能被应答
+        public static Timer AnswerOnce(Action<Form> act, Func<Form, bool> ready = null)
+        {
+            HashSet<Form> seen = new HashSet<Form>();
+            return Watch(d => { if (!(d is GarraRex.web.WebAsyncTaskDlg) && (ready == null || ready(d)) && seen.Add(d)) d.BeginInvoke(act, d); return true; });
+        }
+
+        public static void Click(Form f, string button)
+        {
+            Field<Button>(f, button).PerformClick();
+        }
+
         //关闭所有窗体; 先解开已关闭的对话框与其所有者, 免得它们的终结器去动已释放的所有者 (Mono)
         public static void CloseAll()
         {
