@@ -12,13 +12,16 @@ namespace Tests
     //结帐: 牡丹厅(服务费50)已下单 红烧肉大份48 + 拍黄瓜2x12 + 可乐6x5 = 102
     public class CheckoutTests : IDisposable
     {
-        private CloudServer cloud = Cloud.Start();
+        private PrintRig rig = new PrintRig();
+        private CloudServer cloud;
         private MainForm f;
         private int seededBills;
 
         public CheckoutTests()
         {
             Ui.Messages.Clear();
+            cloud = rig.cloud;
+            System.IO.File.Delete(MainUi.CacheFile);
             seededBills = CloudServer.List(cloud.Account(Cloud.Phone), "bills").Count;
             f = MainUi.Open(cloud);
             OrderUi.OpenSeat(f, 4);
@@ -27,7 +30,7 @@ namespace Tests
 
         public void Dispose()
         {
-            MainUi.Close(cloud);
+            rig.Dispose();
         }
 
         //本测试付的最后一张帐单
@@ -100,6 +103,7 @@ namespace Tests
             Assert.Null(OrderUi.SeatBill(cloud, 4));
             Assert.Equal(GlobalVar.SS_FREE, GlobalVar._seatItems.First(s => s.id == 4).state);
             Assert.False(MainUi.Get<Panel>(f, "panel_orderview").Visible);
+            PrintRig.Wait(() => rig.cashier.Jobs.Any(j => j.Contains("台位：牡丹厅") && j.Contains("实付： 200")));
 
             //帐单查询读回同样的数字
             GlobalVar.BillItem queried = Ui.Field<GlobalVar.BillItem>(new GarraRex.manage.QueryBillDetailsActivity((string)bill["billid"]), "hadbillItem");

@@ -73,6 +73,16 @@ namespace Tests
             MainUi.Close(cloud);
         }
 
+        //打印机替身; 店铺资料重新下载以带上它们的端口
+        private PrintRig printers()
+        {
+            cloud.Stop();
+            PrintRig rig = new PrintRig();
+            cloud = rig.cloud;
+            System.IO.File.Delete(MainUi.CacheFile);
+            return rig;
+        }
+
         [Theory]
         [InlineData("False", 3, new string[0])]
         [InlineData("True", 3, new[] { "米饭 3 未下单", "可乐 1 未下单" })]
@@ -142,45 +152,57 @@ namespace Tests
         [Fact]
         public void SubmitSavesTheSeatBillAndReopeningShowsIt()
         {
-            MainForm f = MainUi.Open(cloud);
-            OrderUi.OpenSeat(f, 2, 3);
-            OrderUi.Click(f, 3);
-            OrderUi.Click(f, 4);
-            OrderUi.Press(f, "button_submit");
-            JObject bill = OrderUi.SeatBill(cloud, 2);
-            Assert.Equal(3, (int)bill["guests"]);
-            Assert.Equal("管理员", (string)bill["staffname"]);
-            Assert.Equal("3/1/ /1/26/ / //4/1/ /1/12/ / ", (string)bill["billstring"]);
-            Assert.Contains(cloud.Published, m => (string)m["type"] == "seatbill" && (string)m["id"] == "2");
-            OrderUi.Press(f, "button_back");
-            Assert.Equal(GlobalVar.SS_USED, GlobalVar._seatItems.First(s => s.id == 2).state);
-            OrderUi.OpenSeat(f, 2);
-            Assert.Equal(new[] { "鱼香肉丝 1 已下单", "拍黄瓜 1 已下单" }, OrderUi.States(f));
+            using (PrintRig rig = printers())
+            {
+                MainForm f = MainUi.Open(cloud);
+                OrderUi.OpenSeat(f, 2, 3);
+                OrderUi.Click(f, 3);
+                OrderUi.Click(f, 4);
+                OrderUi.Press(f, "button_submit");
+                JObject bill = OrderUi.SeatBill(cloud, 2);
+                Assert.Equal(3, (int)bill["guests"]);
+                Assert.Equal("管理员", (string)bill["staffname"]);
+                Assert.Equal("3/1/ /1/26/ / //4/1/ /1/12/ / ", (string)bill["billstring"]);
+                Assert.Contains(cloud.Published, m => (string)m["type"] == "seatbill" && (string)m["id"] == "2");
+                OrderUi.Press(f, "button_back");
+                Assert.Equal(GlobalVar.SS_USED, GlobalVar._seatItems.First(s => s.id == 2).state);
+                OrderUi.OpenSeat(f, 2);
+                Assert.Equal(new[] { "鱼香肉丝 1 已下单", "拍黄瓜 1 已下单" }, OrderUi.States(f));
+                PrintRig.Wait(() => rig.kitchen.Jobs.Any(j => j.Contains("鱼香肉丝")) && rig.kitchen.Jobs.Any(j => j.Contains("拍黄瓜")));
+            }
         }
 
         [Fact]
         public void QuitFoodMarksTheLineReturned()
         {
-            MainForm f = MainUi.Open(cloud);
-            OrderUi.OpenSeat(f, 4);
-            OrderUi.Select(f, 1);
-            OrderUi.Press(f, "button_quitfood");
-            Assert.Equal("2/1/ /1/48/大份/ //4/2/ /-1/12/ / //8/6/ /1/5/ / ", (string)OrderUi.SeatBill(cloud, 4)["billstring"]);
-            Assert.Equal("拍黄瓜 2 已退", OrderUi.States(f)[1]);
+            using (PrintRig rig = printers())
+            {
+                MainForm f = MainUi.Open(cloud);
+                OrderUi.OpenSeat(f, 4);
+                OrderUi.Select(f, 1);
+                OrderUi.Press(f, "button_quitfood");
+                Assert.Equal("2/1/ /1/48/大份/ //4/2/ /-1/12/ / //8/6/ /1/5/ / ", (string)OrderUi.SeatBill(cloud, 4)["billstring"]);
+                Assert.Equal("拍黄瓜 2 已退", OrderUi.States(f)[1]);
+                PrintRig.Wait(() => rig.kitchen.Jobs.Any(j => j.Contains("后厨退品单") && j.Contains("拍黄瓜")));
+            }
         }
 
         [Fact]
         public void ChangeSeatMovesTheBillToAFreeSeat()
         {
-            MainForm f = MainUi.Open(cloud);
-            OrderUi.OpenSeat(f, 4);
-            OrderUi.Press(f, "button_changeseat");
-            Assert.True(MainUi.Get<Label>(f, "label_seathint").Visible);
-            Ui.Call(f, "seatControl_OnChoose", null, 5);
-            Assert.Null(OrderUi.SeatBill(cloud, 4));
-            Assert.Equal("B2", (string)OrderUi.SeatBill(cloud, 5)["seatcodeid"]);
-            Assert.Equal(GlobalVar.SS_FREE, GlobalVar._seatItems.First(s => s.id == 4).state);
-            Assert.Equal(GlobalVar.SS_USED, GlobalVar._seatItems.First(s => s.id == 5).state);
+            using (PrintRig rig = printers())
+            {
+                MainForm f = MainUi.Open(cloud);
+                OrderUi.OpenSeat(f, 4);
+                OrderUi.Press(f, "button_changeseat");
+                Assert.True(MainUi.Get<Label>(f, "label_seathint").Visible);
+                Ui.Call(f, "seatControl_OnChoose", null, 5);
+                Assert.Null(OrderUi.SeatBill(cloud, 4));
+                Assert.Equal("B2", (string)OrderUi.SeatBill(cloud, 5)["seatcodeid"]);
+                Assert.Equal(GlobalVar.SS_FREE, GlobalVar._seatItems.First(s => s.id == 4).state);
+                Assert.Equal(GlobalVar.SS_USED, GlobalVar._seatItems.First(s => s.id == 5).state);
+                PrintRig.Wait(() => rig.kitchen.Jobs.Any(j => j.Contains("换台单")));
+            }
         }
 
         [Fact]
