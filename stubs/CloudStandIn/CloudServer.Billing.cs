@@ -16,6 +16,13 @@ namespace CloudStandIn
             }
         }
 
+        //续费页面 (登录回复的 mainpage): 这里不能付费, 只给出联系方式
+        [File("renew")]
+        private byte[] renewPage(string rest)
+        {
+            return System.Text.Encoding.UTF8.GetBytes("<html><meta charset=\"utf-8\"><body>续费请联系客服：" + Data["links"]["tel"] + "</body></html>");
+        }
+
         private int leftDays(string phone)
         {
             int days;
