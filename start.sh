@@ -13,6 +13,10 @@ mkdir -p "$GARRAREX_SPOOL"
 pids=()
 trap 'kill "${pids[@]}" 2>/dev/null' EXIT
 mosquitto -p 1883 > /tmp/mosquitto.log 2>&1 & pids+=($!)
+# CUPS with the PDF printer (cups-pdf, prints land in ~/PDF) for the reports' print: started here when not running
+pgrep -x cupsd >/dev/null || { cupsd -f & pids+=($!); }
+until lpstat -r 2>/dev/null | grep -q "scheduler is running"; do sleep 0.2; done
+lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
 mono CloudStandIn.exe 8090 1883 > /tmp/cloudstandin.log 2>&1 & pids+=($!)
 mono PrinterStandIn.exe 8091 9100 9101 > /tmp/printerstandin.log 2>&1 & pids+=($!)
 sleep 1

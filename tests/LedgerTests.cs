@@ -1,6 +1,6 @@
 using System;
-using System.Drawing;
-using System.Drawing.Printing;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CloudStandIn;
@@ -148,7 +148,7 @@ namespace Tests
             Assert.Equal(4, acc["notepad"].Count());
         }
 
-        //统计报表: 时段内的流水和合计, 删除一条, 打印预览和打印 (本机没有打印机时页面画到图片上)
+        //统计报表: 时段内的流水和合计, 删除一条, 打印预览, 打印对话框和打印 (到 CUPS 的 PDF 打印机)
         [Fact]
         public void ReportListsDeletesAndPrints()
         {
@@ -156,9 +156,7 @@ namespace Tests
             ((JArray)acc["notepad"]).Add(water(6, 0, 50, "_payquit_", now));
             string[] before = null, after = null;
             string total = null;
-            bool? hasMore = null;
-            int ink = 0;
-            bool printDialog = false;
+            DateTime started = DateTime.Now;
             using (Ui.Watch(d =>
             {
                 if (busy() || d.Tag != null) return true;
@@ -185,27 +183,15 @@ namespace Tests
                     c.dtStop.Value = now;
                     c.DialogResult = DialogResult.OK;
                 }
-                else if (d is PrintPreviewDialog p)
+                else if (d is PrintPreviewDialog)
                 {
                     d.Tag = 1;
-                    PrintDocument doc = p.Document;
-                    using (Bitmap bmp = new Bitmap(850, 1100))
-                    using (Graphics g = Graphics.FromImage(bmp))
-                    {
-                        g.Clear(Color.White);
-                        PrintPageEventArgs args = new PrintPageEventArgs(g, new Rectangle(40, 20, 770, 1060), new Rectangle(0, 0, 850, 1100), null);
-                        Ui.Call(doc, "OnPrintPage", args);
-                        hasMore = args.HasMorePages;
-                        for (int x = 0; x < bmp.Width; x += 3)
-                            for (int y = 0; y < bmp.Height; y += 3)
-                                if (bmp.GetPixel(x, y).R < 128) ink++;
-                    }
                     d.BeginInvoke(new Action(() => { d.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == "打印").PerformClick(); d.Close(); }));
                 }
                 else if (d.Text == "Print")
                 {
-                    printDialog = true;
-                    d.Close();
+                    d.Tag = 1;
+                    d.AcceptButton.PerformClick();
                 }
                 return true;
             }))
@@ -218,9 +204,26 @@ namespace Tests
             Assert.Equal(new[] { 1, 2, 4, 5, 6 }, acc["notepad"].Select(w => (int)w["id"]));
             Assert.Equal(3, after.Length);
             Assert.Equal("收入：200；支出：153；结余：47", total);
-            Assert.False(hasMore);
-            Assert.True(ink > 200);
-            Assert.True(printDialog);
+            string pdf = printed(started);
+            Assert.Contains("记帐本统计报表", pdf);
+            Assert.All(new[] { "买菜", "废品回收", "电费" }, p => Assert.Contains(p, pdf));
+            Assert.DoesNotContain("燃气费", pdf);
+        }
+
+        //打印机 PDF (cups-pdf) 打出的文件的文字: ~/PDF 里 started 之后的新文件
+        private static string printed(DateTime started)
+        {
+            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), text = "";
+            Ui.Pump(() =>
+            {
+                FileInfo file = Directory.Exists(dir) ? new DirectoryInfo(dir).GetFiles("*.pdf").Where(i => i.LastWriteTime >= started.AddSeconds(-1)).OrderBy(i => i.LastWriteTime).LastOrDefault() : null;
+                if (file == null) return false;
+                Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + file.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+                text = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return p.ExitCode == 0 && text.Length > 0;
+            }, 30000);
+            return text;
         }
 
         private static string[] rows(Form f)

@@ -78,12 +78,15 @@ namespace Tests
             MethodInfo m = typeof(LoginForm).GetMethod("LoginForm_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic);
             login.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), login, m);
             string[] floors = null, seats = null;
+            bool virtualShown = false;
             using (Timer t = Ui.Watch(d =>
             {
                 if (d is MainForm && MainUi.Get<ListBox>(d, "listBox_floor").Items.Count > 0)
                 {
                     floors = MainUi.Get<ListBox>(d, "listBox_floor").Items.Cast<string>().ToArray();
                     seats = MainUi.SeatNames(d);
+                    FlowLayoutPanel v = MainUi.Get<FlowLayoutPanel>(d, "flowLayoutPanel_virtual");
+                    virtualShown = v.Controls.Count == 2 && v.Controls.Cast<Control>().All(c => c.Bottom <= v.ClientSize.Height);//快餐与外卖都不用滚动就看得见
                     d.Close();
                 }
                 return true;
@@ -95,6 +98,7 @@ namespace Tests
             Assert.Equal(new[] { "大厅", "二楼包间" }, floors);
             Assert.Equal(new[] { "A1桌", "A2桌", "A3桌" }, seats);
             Assert.Equal(new[] { -1001, -1002 }, GlobalVar._seatItems.Where(s => s.id < 0).Select(s => s.id));
+            Assert.True(virtualShown);
             Assert.True(File.Exists(MainUi.CacheFile));
         }
 

@@ -120,8 +120,16 @@ namespace Tests
             string[] inputs = { "100", "50", "20" };
             int n = 0;
             Type opened = null;
+            int toasts = -1;
             using (answerLoaded(d =>
             {
+                //扣减积分的对话框开到"积分已增加"的提示到时之后
+                if (d is InputNumber && n == 2)
+                {
+                    DateTime end = DateTime.Now.AddSeconds(2);
+                    Ui.Pump(() => DateTime.Now > end);
+                    toasts = Application.OpenForms.OfType<GarraRex.toast.miniToast>().Count();
+                }
                 if (d is InputNumber) { fill(d, "textBox1", inputs[n++]); d.DialogResult = DialogResult.OK; }
                 else { opened = d.GetType(); d.Close(); }
             }))
@@ -132,6 +140,7 @@ namespace Tests
                 Ui.Click(f, "button_report");
             }
             Assert.Equal(typeof(HuiyuanReportsForm), opened);
+            Assert.Equal(0, toasts);
             Assert.Equal("150", column(f, 5)[0]);
             Assert.Equal("30", column(f, 4)[0]);
             Assert.Equal(150f, GlobalVar._huiyuanItems[0].moneys);

@@ -126,6 +126,12 @@ namespace Tests
             return (JObject)acc[list].FirstOrDefault(x => (string)x["name"] == name);
         }
 
+        //本机的推送先到: InnBaseSynchro 读来的那份出品先进 GlobalVar, 窗体自己的那份随后因 id 已有而不加
+        private void pushedFirst(string name, int ftypeid)
+        {
+            GlobalVar._foodItems.Add(new GlobalVar.FoodItem { id = CloudServer.NextId((JArray)acc["foods"]), name = name, ftypeid = ftypeid });
+        }
+
         //点单界面的出品面板(由 GlobalVar 的列表建立)里这个出品的格子
         private static FoodControl tile(string name, int ftypeid)
         {
@@ -144,9 +150,12 @@ namespace Tests
             showDialog(f, () =>
             {
                 click(f, "button_add_ftype_Click");
+                Assert.NotNull(stand("ftypes", "面食"));
+                Ui.Call(f, "dataGridView_ftype_CellMouseClick", null, new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                pushedFirst("牛肉面", 1);
                 click(f, "button_add_food_Click");
                 JObject fo = stand("foods", "牛肉面");
-                Assert.Equal((int)stand("ftypes", "面食")["id"], (int)fo["ftypeid"]);
+                Assert.Equal(1, (int)fo["ftypeid"]);
                 Assert.Equal("大碗/24//小碗/20|微辣|nrm", fo["sizemodels"] + "|" + fo["tastes"] + "|" + fo["helpcode"]);
                 FoodControl t = tile("牛肉面", (int)fo["ftypeid"]);
                 Assert.NotNull(t);
@@ -190,6 +199,7 @@ namespace Tests
             TaochanManage f = new TaochanManage();
             showDialog(f, () =>
             {
+                pushedFirst("商务套餐", GlobalVar.TAOCHAN_FTYPE_ID);
                 click(f, "button_add_Click");
                 click(f, "button_addfood_Click");
                 click(f, "button_addfood_Click");

@@ -143,10 +143,14 @@ namespace Tests
             OrderUi.Press(f, "button_add");
             OrderUi.Press(f, "button_add");
             OrderUi.Press(f, "button_sub");
-            MainUi.Get<ContextMenuStrip>(f, "contextMenuStrip_zuofa").Items.Cast<ToolStripItem>().First(i => i.Text == "少油").PerformClick();
+            GlobalVar._zuofaItems.Add(new GlobalVar.ZuofaItem { id = 9, name = "免辣" });//主界面开着时在后台添加的做法
+            OrderUi.Press(f, "button_zuofa");
+            ContextMenuStrip menu = MainUi.Get<ContextMenuStrip>(f, "contextMenuStrip_zuofa");
+            menu.Items.Cast<ToolStripItem>().First(i => i.Text == "免辣").PerformClick();
+            menu.Close();
             OrderUi.Select(f, 1);
             OrderUi.Press(f, "button_delete");
-            Assert.Equal(new[] { "拍黄瓜<少油> 2 未下单" }, OrderUi.States(f));
+            Assert.Equal(new[] { "拍黄瓜<免辣> 2 未下单" }, OrderUi.States(f));
         }
 
         [Fact]
@@ -164,10 +168,12 @@ namespace Tests
                 Assert.Equal("管理员", (string)bill["staffname"]);
                 Assert.Equal("3/1/ /1/26/ / //4/1/ /1/12/ / ", (string)bill["billstring"]);
                 Assert.Contains(cloud.Published, m => (string)m["type"] == "seatbill" && (string)m["id"] == "2");
+                OrderUi.Select(f, 1);
                 OrderUi.Press(f, "button_back");
                 Assert.Equal(GlobalVar.SS_USED, GlobalVar._seatItems.First(s => s.id == 2).state);
                 OrderUi.OpenSeat(f, 2);
                 Assert.Equal(new[] { "鱼香肉丝 1 已下单", "拍黄瓜 1 已下单" }, OrderUi.States(f));
+                Assert.Empty(MainUi.Get<ListView>(f, "listView_choose").SelectedIndices);
                 PrintRig.Wait(() => rig.kitchen.Jobs.Any(j => j.Contains("鱼香肉丝")) && rig.kitchen.Jobs.Any(j => j.Contains("拍黄瓜")));
             }
         }

@@ -161,7 +161,7 @@ namespace GarraRex
             this.flowLayoutPanel_virtual.Dock = System.Windows.Forms.DockStyle.Top;
             this.flowLayoutPanel_virtual.Size = new System.Drawing.Size(224, 116);
             this.flowLayoutPanel_virtual.Name = "flowLayoutPanel_virtual";
-            this.flowLayoutPanel_virtual.AutoScroll = true;
+            this.flowLayoutPanel_virtual.AutoSize = true;
             // 
             // panel_menu
             // 

@@ -32,11 +32,6 @@ namespace GarraRex
             loadFtypes();
             pageFoodPanel.setChooseHandle(new FoodControl.sigChooseHandle(foodControl_OnChoose));
             pageFoodPanel.createAllFoodControls();
-            contextMenuStrip_zuofa.Items.Clear();
-            foreach (GlobalVar.ZuofaItem zuofa in GlobalVar._zuofaItems)
-            {
-                contextMenuStrip_zuofa.Items.Add(zuofa.name, null, zuofaMenu_Click);
-            }
             if (_submitButton == null)
             {
                 _submitButton = new xButton(button_submit);
@@ -119,6 +114,7 @@ namespace GarraRex
             {
                 _curSeat = null;
                 GlobalVar._chooseItems.Clear();
+                listView_choose.Items.Clear();
                 loadSeatsByFloor(_curFloorId);
                 return;
             }
@@ -292,6 +288,12 @@ namespace GarraRex
         {
             if (getSelectedLine(true) != null)
             {
+                //做法菜单每次按当前的做法 (后台 做法口味 可能刚改过) 填
+                contextMenuStrip_zuofa.Items.Clear();
+                foreach (GlobalVar.ZuofaItem zuofa in GlobalVar._zuofaItems)
+                {
+                    contextMenuStrip_zuofa.Items.Add(zuofa.name, null, zuofaMenu_Click);
+                }
                 contextMenuStrip_zuofa.Show(button_zuofa, 0, button_zuofa.Height);
             }
         }

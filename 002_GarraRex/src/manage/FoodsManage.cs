@@ -67,7 +67,7 @@ namespace GarraRex.manage
                 }
             }
             label_foods.Text = "出品列表：共 " + thisFoods.Count + " 个出品";
-            int row = Math.Max(0, thisFoods.IndexOf(selectfood));
+            int row = Math.Max(0, selectfood == null ? -1 : thisFoods.FindIndex(f => f.id == selectfood.id));
             if (row < thisFoods.Count)
             {
                 dataGridView_food.CurrentCell = dataGridView_food.Rows[row].Cells[0];

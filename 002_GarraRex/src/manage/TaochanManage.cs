@@ -38,7 +38,7 @@ namespace GarraRex.manage
                     dataGridView_taochan.Rows.Add(new object[] { fi.name, GlobalFunc.getSmartF2(fi.price), fi.unit });
                 }
             }
-            int row = Math.Max(0, thisTaochans.IndexOf(selecttaochan));
+            int row = Math.Max(0, selecttaochan == null ? -1 : thisTaochans.FindIndex(f => f.id == selecttaochan.id));
             if (row < thisTaochans.Count)
             {
                 dataGridView_taochan.CurrentCell = dataGridView_taochan.Rows[row].Cells[0];

@@ -85,6 +85,7 @@ namespace GarraRex.print
             dlg.Document = this.printDoc;
             if (DialogResult.OK == dlg.ShowDialog())
             {
+                this.printDoc.PrintController = new StandardPrintController();//Mono的预览把文档的PrintController留作预览用(不出纸): 打印前换回标准的
                 this.printDoc.Print();
             }
         }
@@ -100,6 +101,7 @@ namespace GarraRex.print
 
         private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
         {
+            if (Type.GetType("Mono.Runtime") != null && !this.printDoc.PrintController.IsPreview) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ScaleTransform(0.72f, 0.72f); }//Mono(libgdiplus)打印到打印机时按1/100英寸画的文字放大了100/72倍: 改用磅为单位, 按1/100英寸缩放
             Font titleFont = new Font("宋体", 14, FontStyle.Bold);
             // The title is measured within the margin width so it can be centred; a title longer
             // than one line wraps and its full height is added below.

@@ -21,7 +21,7 @@ namespace GarraRex.toast
         {
             Controls.Add(new Label { Text = text, Dock = DockStyle.Fill, ForeColor = Color.White, TextAlign = ContentAlignment.MiddleCenter });
             Timer timer = new Timer { Interval = ms };
-            timer.Tick += (s, e) => { timer.Dispose(); Close(); };
+            timer.Tick += (s, e) => { timer.Dispose(); Dispose(); };//模态对话框开着时本窗体被禁用, Mono 不理会它的 Close: 直接释放
             timer.Start();
             Show();
         }

@@ -34,7 +34,7 @@ namespace GarraRex.web
             new Thread(() =>
             {
                 _result = WebRequestHelper.PostData(_param, _url);
-                BeginInvoke(new Action(Close));
+                BeginInvoke(new Action(() => DialogResult = DialogResult.OK));//Mono 在窗口管理器下, 模态循环有时收不到 Close: 用 DialogResult 结束
             }) { IsBackground = true }.Start();
         }
 
