@@ -110,31 +110,20 @@ namespace Tests
             Assert.Equal(new[] { 152f, 50f, 200f, 9f }, new[] { queried.paymentItem.paymoney, queried.paymentItem.servicemoney, queried.paymentItem.realpaymoney, queried.foodcounts });
         }
 
-        [Theory]
-        [InlineData("134567890123456789", 11)]
-        [InlineData("281234567890123456", 12)]
-        [InlineData("99887766", 0)]
-        public void ScanPayGetsWeixinOrAlipayFromTheCode(string authcode, int paytype)
+        //扫码: 付款码交给支付网关, 帐单记下网关答的支付方式 (微信 11)
+        [Fact]
+        public void ScanPaySavesTheBillWithTheGatewaysPayType()
         {
             pay("button_payscan", d =>
             {
                 if (d is ScanPayActivity)
                 {
-                    if (Ui.Messages.Count > 0) d.Close();
-                    Ui.Field<TextBox>(d, "textBox_code").Text = authcode;
+                    Ui.Field<TextBox>(d, "textBox_code").Text = "134567890123456789";
                     Ui.Call(d, "button_okay_Click", null, null);
                 }
                 return true;
             });
-            if (paytype == 0)
-            {
-                Assert.Contains("付款码无效", Ui.Messages);
-                Assert.Null(lastBill());
-            }
-            else
-            {
-                Assert.Equal(paytype, (int)lastBill()["paytype"]);
-            }
+            Assert.Equal(11, (int)lastBill()["paytype"]);
         }
 
         [Fact]

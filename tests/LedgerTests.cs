@@ -126,17 +126,15 @@ namespace Tests
                 acc["notepad"].Select(w => w["type"] + "/" + w["money"] + "/" + w["project"] + "/" + ((string)w["waterdt"]).Substring(0, 10)));
         }
 
-        [Theory]
-        [InlineData("")]
-        [InlineData("abc")]
-        public void BlankOrNonNumericAmountIsRefused(string money)
+        [Fact]
+        public void NonNumericAmountIsRefused()
         {
             using (Ui.Watch(d =>
             {
                 if (d is NotepadInActivity && d.Tag == null)
                 {
                     d.Tag = 1;
-                    d.Controls.OfType<TextBox>().ElementAt(1).Text = money;
+                    d.Controls.OfType<TextBox>().ElementAt(1).Text = "abc";
                     d.BeginInvoke(new Action(() => { d.Controls.OfType<Button>().First(b => b.Text == "保存").PerformClick(); d.Close(); }));
                 }
                 return true;

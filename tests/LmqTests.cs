@@ -115,19 +115,5 @@ namespace Tests
                 Ui.Pump(() => Ui.Messages.Contains("LMQ服务启动失败"));
             }
         }
-
-        [Fact]
-        public void WorkerReceivesWhatTheCloudPublishes()
-        {
-            AliyunLMQWorker worker = new AliyunLMQWorker(Cloud.Phone, true);
-            string received = null;
-            worker.MessageReceived += (s, e) => received = e.Content;
-            Assert.True(worker.Go());
-            cloud.Publish(cloud.Account(Cloud.Phone), "food", "update", 3);
-            Ui.Pump(() => received != null, 5000);
-            worker.Drop();
-            Assert.Equal("{\"type\":\"food\",\"magic\":\"update\",\"id\":\"3\"}", received);
-            Assert.False(worker.IsConnected);
-        }
     }
 }

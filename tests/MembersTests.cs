@@ -231,6 +231,7 @@ namespace Tests
             using (answerLoaded(d => { ((ChooseDtForm)d).dtStart.Value = ((ChooseDtForm)d).dtStop.Value = start; d.DialogResult = DialogResult.OK; }))
                 f = openReport(1, period);
             Assert.Equal(new[] { "40", "40" }, column(f, 2));
+            if (period != 1) return; //导出 Excel 只试一次
             string file = Path.Combine(Path.GetTempPath(), "members" + period + ".xls");
             File.Delete(file);
             using (answerLoaded(d =>

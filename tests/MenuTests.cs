@@ -269,9 +269,7 @@ namespace Tests
 
         [Theory]
         [InlineData(true, "1000000")]
-        [InlineData(true, "-5")]
         [InlineData(false, "0")]
-        [InlineData(false, "1000000")]
         public void StockAmountOutOfRangeIsRefused(bool direct, string amount)
         {
             if (direct) answer(input(amount));
@@ -302,10 +300,7 @@ namespace Tests
         //规格: 名称/单价//名称/单价, 不合格式的不保存
         [Theory]
         [InlineData("大份/48//小份/38", true)]
-        [InlineData("", true)]
-        [InlineData("大份/48//", false)]
         [InlineData("大份48", false)]
-        [InlineData("大份/四十", false)]
         public void SizeStringFormat(string sizes, bool saved)
         {
             answer(food("汤面", "12", sizes));

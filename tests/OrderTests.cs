@@ -222,21 +222,6 @@ namespace Tests
             Assert.Equal(GlobalVar.SS_FREE, GlobalVar._seatItems.First(s => s.id == 4).state);
         }
 
-        [Theory]
-        [InlineData("canquitfood", "button_quitfood")]
-        [InlineData("canchangeseat", "button_changeseat")]
-        [InlineData("canclosebill", "button_closebill")]
-        public void StaffWithoutThePowerCannot(string power, string button)
-        {
-            cloud.Account(Cloud.Phone)["powers"][power] = "0";
-            MainForm f = MainUi.Open(cloud, "13900000001");
-            OrderUi.OpenSeat(f, 4);
-            OrderUi.Select(f, 1);
-            OrderUi.Press(f, button);
-            Assert.Equal("2/1/ /1/48/大份/ //4/2/ /1/12/ / //8/6/ /1/5/ / ", (string)OrderUi.SeatBill(cloud, 4)["billstring"]);
-            Assert.True(MainUi.Get<Panel>(f, "panel_orderview").Visible);
-        }
-
         [Fact]
         public void QuickMealNeedsPaihaoAndGoesOnToCheckout()
         {

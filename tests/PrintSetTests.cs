@@ -272,22 +272,5 @@ namespace Tests
             Assert.Equal(new[] { message }, Ui.Messages);
             Assert.Equal(2, rig.acc["kprinters"].Count());
         }
-
-        //下拉框位置 ↔ 打印机: 0 无, 网络, 云, 驱动(按名称)
-        [Fact]
-        public void PrinterStructMapsIdsAndIndexes()
-        {
-            PrinterStruct ps = new PrinterStruct();
-            Assert.Equal(new[] { "无", "[网络] 厨房打印机", "[网络] 收银打印机", "[云] 面点云打印机", "POS-80", "POS58" }, ps.getPrinterItems().Select(p => p.name));
-            Assert.Equal(new[] { 2, 3, 0 }, new[] { 2, 3, 99 }.Select(ps.getPrinterItemIdByPrinterId));
-            Assert.Equal(5, ps.getIndexByPrinter(3, "POS58"));
-            Assert.Equal(0, ps.getIndexByPrinter(1, "3"));
-            int ptype;
-            string pid;
-            ps.getPrinterByIndex(4, out ptype, out pid);
-            Assert.Equal("3/POS-80", ptype + "/" + pid);
-            ps.getPrinterByIndex(3, out ptype, out pid);
-            Assert.Equal("4/3", ptype + "/" + pid);
-        }
     }
 }

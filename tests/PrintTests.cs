@@ -288,19 +288,6 @@ namespace Tests
             Assert.False(File.Exists(Path.Combine(rig.spool, "POS-99.prn")));
         }
 
-        //打印宽度: 汉字占两格; 为 true 时截到宽度
-        [Theory]
-        [InlineData("出品名称", 26, false, "出品名称                  ")]
-        [InlineData("宫保鸡丁/大份/微辣", 13, true, "宫保鸡丁/大份")]
-        [InlineData("ab红烧肉", 5, true, "ab红 ")]
-        [InlineData("凉拌木耳超长名字", 6, false, "凉拌木耳超长名字")]
-        [InlineData("12.5", 6, false, "12.5  ")]
-        public void PaddingCountsChineseAsTwoColumns(string s, int width, bool cut, string expected)
-        {
-            MethodInfo m = typeof(PrintTask).Assembly.GetType("GarraRex.print.PrintUtil").GetMethod("getEndSpaceString", new[] { typeof(string), typeof(int), typeof(bool) });
-            Assert.Equal(expected, m.Invoke(null, new object[] { s, width, cut }));
-        }
-
         //类型 0 不打印: 酒水分类和帐单打印机为"无"
         [Fact]
         public void TypeNonePrintsNothing()

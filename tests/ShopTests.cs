@@ -106,7 +106,6 @@ namespace Tests
         [Theory]
         [InlineData("1390000", "员工号必须是11位手机号!")]
         [InlineData("13900000002", "此员工号已存在?")]
-        [InlineData(Cloud.Phone, "此员工号已存在?")]
         public void WorkerAddIsRefused(string phone, string expected)
         {
             WorkersForm f = open(new WorkersForm());

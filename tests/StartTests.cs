@@ -106,11 +106,13 @@ namespace Tests
             Assert.Equal("下载失败，是否重试？", Ui.Messages[0]);
         }
 
-        private static int run(string command, string pattern)
+        //本测试进程的子进程 (pgrep -P)
+        private static int[] children()
         {
-            Process p = Process.Start(new ProcessStartInfo(command, "-f " + pattern) { UseShellExecute = false, RedirectStandardOutput = true });
+            Process p = Process.Start(new ProcessStartInfo("pgrep", "-P " + Process.GetCurrentProcess().Id) { UseShellExecute = false, RedirectStandardOutput = true });
+            string pids = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
-            return p.ExitCode;
+            return pids.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
         }
 
         //新版本提示, 或双击隐藏区: 启动 kudu 下载升级文件
@@ -122,6 +124,7 @@ namespace Tests
             cloud.Data["version"] = doubleClick ? "3.6.8" : "3.9.0";
             Ui.Messages.Clear();
             Ui.Answer = DialogResult.Yes;
+            int[] before = children();
             try
             {
                 using (Ui.Watch())
@@ -137,12 +140,10 @@ namespace Tests
             }
             finally
             {
-                //kudu 下载后等在"升级完成": 结束它
-                string kudu = Environment.CurrentDirectory + "/kudu.exe";
-                for (int i = 0; i < 50 && run("pgrep", kudu) == 0; i++)
+                //kudu 下载后等在"升级完成": 结束 LoginForm 启动的那个进程
+                foreach (int pid in children().Except(before))
                 {
-                    run("pkill", kudu);
-                    System.Threading.Thread.Sleep(100);
+                    Process.GetProcessById(pid).Kill();
                 }
             }
         }

@@ -1,3 +1,5 @@
+// The cloud stand-in as a program: serves the demo shop (CloudServer) on 127.0.0.1:<port> and
+// publishes push messages to the MQTT broker on 127.0.0.1:<broker port>.
 using System;
 using System.Threading;
 

@@ -301,7 +301,7 @@ namespace GarraRex.manage
         /// </summary>
         private int getPosappendOnToListByOrderAsDesc(List<PrintItem> pItems, float newcounts)
         {
-            int ret = pItems.Count;//没有更小的:追加到末尾(原为0,会插到最前,打乱从大到小的顺序)
+            int ret = pItems.Count;//没有更小的: 追加到末尾
             //从大到小排序
             for (int j = 0; j < pItems.Count; j++)
             {

@@ -97,7 +97,7 @@ namespace GarraRex.sys
 
         private void listBox1_DrawItem(object sender, DrawItemEventArgs e)
         {
-            //mended: Invalidate() here repainted without end (Mono raises DrawItem while painting); OnPaint draws the items
+            //各项由 OnPaint 画出, 这里不再重画
         }
 
         private void listBox1_MeasureItem(object sender, MeasureItemEventArgs e)
