@@ -208,10 +208,11 @@ namespace Tests
             Assert.DoesNotContain("燃气费", pdf);
         }
 
-        //打印机 PDF (cups-pdf) 打出的文件的文字: ~/PDF 里 started 之后的新文件
+        //打印机 PDF (cups-pdf) 打出的文件的文字: 用户主目录 (按 /etc/passwd, 同 cups-pdf) 下 PDF 里 started 之后的新文件
         private static string printed(DateTime started)
         {
-            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), text = "";
+            string home = File.ReadAllLines("/etc/passwd").Select(l => l.Split(':')).First(f => f[0] == Environment.UserName)[5];
+            string dir = Path.Combine(home, "PDF"), text = "";
             Ui.Pump(() =>
             {
                 FileInfo file = Directory.Exists(dir) ? new DirectoryInfo(dir).GetFiles("*.pdf").Where(i => i.LastWriteTime >= started.AddSeconds(-1)).OrderBy(i => i.LastWriteTime).LastOrDefault() : null;
