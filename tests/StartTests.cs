@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using CloudStandIn;
@@ -75,15 +76,35 @@ namespace Tests
             Assert.Contains("\"success\"", GarraRex.web.WebRequestHelper.PostData(login + "777777", GlobalVar.weburl_connectpermission));
         }
 
-        [Fact]
-        public void KuduDownloadsStartsAndReportsDone()
+        //chunked: 服务器不给 Content-Length
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void KuduDownloadsStartsAndReportsDone(bool chunked)
         {
             string file = KuduForm.getCachePath() + "/__updatefile.exe";
             File.Delete(file);
+            string url = cloud.BaseUrl + "update/GarraRexSetup.exe";
+            HttpListener server = new HttpListener();
+            if (chunked)
+            {
+                url = "http://127.0.0.1:" + Cloud.FreePort() + "/";
+                server.Prefixes.Add(url);
+                server.Start();
+                server.BeginGetContext(r =>
+                {
+                    HttpListenerResponse reply = server.EndGetContext(r).Response;
+                    reply.SendChunked = true;
+                    byte[] setup = File.ReadAllBytes("GarraRexSetup.exe");
+                    reply.OutputStream.Write(setup, 0, setup.Length);
+                    reply.Close();
+                }, null);
+            }
             Ui.Messages.Clear();
+            using (server)
             using (Ui.Watch())
             {
-                KuduForm f = new KuduForm("3.7.0", cloud.BaseUrl + "update/GarraRexSetup.exe");
+                KuduForm f = new KuduForm("3.7.0", url);
                 f.Show();
                 Ui.Pump(() => Ui.Messages.Contains("升级完成"));
             }

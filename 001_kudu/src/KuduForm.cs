@@ -98,13 +98,23 @@ namespace kudu
         void downFileFromServer()
         {
             String savename = getCachePath() + "/__updatefile.exe";
+            WebResponse response = null;
             try
             {
                 WebRequest req = WebRequest.Create(installfilepath);
-                WebResponse response = req.GetResponse();
+                response = req.GetResponse();
 
                 long length = response.ContentLength;
                 Stream open = response.GetResponseStream();
+                if (length < 0)
+                {
+                    //服务器没有给出长度：先整个读进内存
+                    MemoryStream whole = new MemoryStream();
+                    open.CopyTo(whole);
+                    whole.Position = 0;
+                    length = whole.Length;
+                    open = whole;
+                }
                 StreamReader reader = new StreamReader(open);
 
                 byte[] data = new byte[length];
@@ -155,6 +165,7 @@ namespace kudu
 
                 open.Close();
                 reader.Close();
+                response.Close();
                 try
                 {
                     this.Invoke(new webQuestDelegate(questCompleted), data_length == 0 ? savename : "");
@@ -165,6 +176,7 @@ namespace kudu
             catch
             {
                 Console.WriteLine("download file broken!");
+                if (response != null) response.Close();
                 this.Invoke(new webQuestDelegate(questCompleted), "");
 
             }
