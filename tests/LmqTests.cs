@@ -104,7 +104,7 @@ namespace Tests
             cloud.PayAccount(Cloud.Phone, 100);
             GlobalVar.lmq_port = Cloud.FreePort();
             RegistryWork.putdata("last_login_user", Cloud.Phone);
-            RegistryWork.putdata("last_login_pass", Cloud.Password);
+            RegistryWork.putsecret("last_login_pass", Cloud.Password);
             Ui.Messages.Clear();
             using (Ui.Watch())
             {

@@ -23,7 +23,7 @@ namespace Tests
         private static LoginForm openLogin(string user, string pass)
         {
             RegistryWork.putdata("last_login_user", user);
-            RegistryWork.putdata("last_login_pass", pass);
+            RegistryWork.putsecret("last_login_pass", pass);
             LoginForm f = new LoginForm();
             MethodInfo m = typeof(LoginForm).GetMethod("LoginForm_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic);
             f.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), f, m);
@@ -40,7 +40,11 @@ namespace Tests
         {
             LoginForm f = openLogin("", "");
             f.Show();
+            Ui.Call(f, "bt_enter_Click", f, EventArgs.Empty); //连接中再点登录: 不再连一次
             Ui.Pump(() => prompt(f) == "服务器连接正常");
+            System.Threading.Thread.Sleep(500);
+            Application.DoEvents();
+            Assert.Null(Ui.Field<System.Timers.Timer>(f, "timer"));
 
             cloud.Stop();
             cloud = Cloud.Start();
@@ -97,6 +101,10 @@ namespace Tests
             Assert.True(GlobalVar._is_administrator);
             Assert.True(GlobalVar._is_maindevice);
             Assert.Equal(Cloud.Phone, RegistryWork.getdata("last_login_user", "").ToString());
+            //密码加密存放, 下次打开时仍填入
+            Assert.NotEqual(Cloud.Password, RegistryWork.getdata("last_login_pass", "").ToString());
+            using (LoginForm again = new LoginForm())
+                Assert.Equal(Cloud.Password, Ui.Field<TextBox>(again, "tb_password").Text);
         }
     }
 }

@@ -73,7 +73,7 @@ namespace Tests
             File.Delete(MainUi.CacheFile);
             cloud.PayAccount(Cloud.Phone, 100);
             RegistryWork.putdata("last_login_user", Cloud.Phone);
-            RegistryWork.putdata("last_login_pass", Cloud.Password);
+            RegistryWork.putsecret("last_login_pass", Cloud.Password);
             LoginForm login = new LoginForm();
             MethodInfo m = typeof(LoginForm).GetMethod("LoginForm_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic);
             login.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), login, m);

@@ -125,7 +125,7 @@ namespace Tests
             acc["mainonline"] = true; //主机在线
 
             RegistryWork.putdata("last_login_user", "13900000008");
-            RegistryWork.putdata("last_login_pass", "555555");
+            RegistryWork.putsecret("last_login_pass", "555555");
             LoginForm login = new LoginForm();
             MethodInfo m = typeof(LoginForm).GetMethod("LoginForm_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic);
             login.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), login, m);
@@ -271,7 +271,7 @@ namespace Tests
 
             Ui.Messages.Clear();
             RegistryWork.putdata("last_login_user", Cloud.Phone);
-            RegistryWork.putdata("last_login_pass", Cloud.Password);
+            RegistryWork.putsecret("last_login_pass", Cloud.Password);
             LoginForm login = new LoginForm();
             using (Ui.Watch())
             {

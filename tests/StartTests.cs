@@ -142,7 +142,7 @@ namespace Tests
         [InlineData(true)]
         public void UpdateStartsKudu(bool doubleClick)
         {
-            cloud.Data["version"] = doubleClick ? "3.6.8" : "3.9.0";
+            cloud.Data["version"] = doubleClick ? "3.6.8" : "3.6.10";
             Ui.Messages.Clear();
             Ui.Answer = DialogResult.Yes;
             int[] before = children();
@@ -157,7 +157,7 @@ namespace Tests
                     else f.Show();
                     Ui.Pump(() => cloud.Downloads.Contains("update/GarraRexSetup.exe"), 30000);
                 }
-                if (!doubleClick) Assert.StartsWith("有新版本：3.9.0", Ui.Messages[0]);
+                if (!doubleClick) Assert.StartsWith("有新版本：3.6.10", Ui.Messages[0]);
             }
             finally
             {

@@ -42,7 +42,7 @@ namespace GarraRex
             label1.Text += " v" + GlobalVar.cnswy_version;
 
             String str_uer = RegistryWork.getdata("last_login_user", "").ToString();
-            String str_pass = RegistryWork.getdata("last_login_pass", "").ToString();
+            String str_pass = RegistryWork.getsecret("last_login_pass");
             this.tb_user.Text = str_uer;
             this.tb_password.Text = str_pass;
 
@@ -106,7 +106,7 @@ namespace GarraRex
                 if (state.CompareTo("connected") == 0)
                 {
                     bool shouldgo = true;
-                    if (newversion.Length > 0 && newversion.CompareTo(GlobalVar.cnswy_version) > 0)
+                    if (newversion.Length > 0 && new Version(newversion) > new Version(GlobalVar.cnswy_version))
                     {
                         if (updatestate == 1) //强制更新，进入浏览器下载APK
                         {
@@ -285,7 +285,7 @@ namespace GarraRex
                             label_promit.Text = "登录成功";
                             
                             RegistryWork.putdata("last_login_user", this._loginphone);
-                            RegistryWork.putdata("last_login_pass", this._loginpassword);
+                            RegistryWork.putsecret("last_login_pass", this._loginpassword);
 
                             gotoMainUi();
                         }
@@ -326,7 +326,7 @@ namespace GarraRex
 
                         //记录登录信息
                         RegistryWork.putdata("last_login_user", this._loginphone);
-                        RegistryWork.putdata("last_login_pass", this._loginpassword);
+                        RegistryWork.putsecret("last_login_pass", this._loginpassword);
 
                         gotoMainUi();
                     }
@@ -390,6 +390,7 @@ namespace GarraRex
                     }
                 }
                 catch{
+                    this.Visible = true;
                     label_promit.ForeColor = Color.Red;
                     label_promit.Text = "网络访问失败?";
                 }
@@ -403,15 +404,15 @@ namespace GarraRex
 
         private void bt_enter_Click(object sender, EventArgs e)
         {
-            if (!isconnected)
+            if (timer != null && timer.Enabled == true)
             {
-                tryConnectToServer();
+                //连接或登录中......
                 return;
             }
 
-            if (timer != null && timer.Enabled == true)
+            if (!isconnected)
             {
-                //登录中......
+                tryConnectToServer();
                 return;
             }
 
@@ -429,7 +430,7 @@ namespace GarraRex
             String alideviceid = "windows-" + InstallationUtils.Id();
 
             String _homeurl = GlobalVar.weburl_connectpermission;
-            string param = "code=checkpermission&phone=" + str_user + "&password=" + str_pass + "&btmac=" + "&devicename=" + btmac + "&alideviceid=" + alideviceid;
+            string param = "code=checkpermission&phone=" + str_user + "&password=" + Uri.EscapeDataString(str_pass) + "&btmac=" + "&devicename=" + btmac + "&alideviceid=" + alideviceid;
             this._loginphone = str_user;   
             this._loginpassword = str_pass;
                        

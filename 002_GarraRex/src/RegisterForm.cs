@@ -39,7 +39,7 @@ namespace GarraRex
                 return;
             }
 
-            string param = "code=register&phone=" + phone + "&password=" + pass + "&name=" + GlobalFunc.clearSpecialSymbols(textBox_name.Text.Trim())
+            string param = "code=register&phone=" + phone + "&password=" + Uri.EscapeDataString(pass) + "&name=" + GlobalFunc.clearSpecialSymbols(textBox_name.Text.Trim())
                 + "&tel=" + GlobalFunc.clearSpecialSymbols(textBox_tel.Text.Trim()) + "&address=" + GlobalFunc.clearSpecialSymbols(textBox_address.Text.Trim());
             WebAsyncTaskDlg dlg = new WebAsyncTaskDlg("正在注册，请稍候...");
             dlg.Do(GlobalVar.weburl_connectpermission, param);

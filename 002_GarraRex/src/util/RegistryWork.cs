@@ -1,3 +1,6 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
 using Microsoft.Win32;
 
 namespace GarraRex.util
@@ -20,6 +23,25 @@ namespace GarraRex.util
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KEY))
             {
                 key.SetValue(name, value);
+            }
+        }
+
+        //加密存放 (本机当前用户的 DPAPI), 如登录密码
+        public static void putsecret(string name, string value)
+        {
+            putdata(name, Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser)));
+        }
+
+        //读不出 (空, 或不是加密存放的) 时为空
+        public static string getsecret(string name)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(getdata(name, "").ToString()), null, DataProtectionScope.CurrentUser));
+            }
+            catch
+            {
+                return "";
             }
         }
 
