@@ -343,9 +343,10 @@ namespace Tests
             acc["bills"] = new JArray();
             addBill(acc, "C1", 30, 0, DateTime.Now.ToString("yyyy-MM-dd 12:00:00"));
             addBill(acc, "C2", 40, 0, DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 12:00:00"));
-            clear("button_today", null, Cloud.Password);
+            acc["password"] = "56&78"; //修改密码时可含 &
+            clear("button_today", null, "56&78");
             Assert.Equal(new[] { "C2" }, CloudServer.List(acc, "bills").Select(b => (string)b["billid"]));
-            clear("button_clearall", null, Cloud.Password);
+            clear("button_clearall", null, "56&78");
             Assert.Empty(CloudServer.List(acc, "bills"));
         }
 
@@ -359,6 +360,27 @@ namespace Tests
             using (Ui.Watch())
                 clear("button_clearall", code, pass);
             Assert.Equal(expected, Ui.Messages.Last());
+            Assert.Single(CloudServer.List(acc, "bills"));
+        }
+
+        //验证码输错三次即作废, 再输对的也不行
+        [Fact]
+        public void ClearSalesDataCodeVoidAfterThreeWrongTries()
+        {
+            acc["bills"] = new JArray();
+            addBill(acc, "C1", 30, 0, DateTime.Now.ToString("yyyy-MM-dd 12:00:00"));
+            ClearDatasForm f = open(new ClearDatasForm());
+            using (Ui.AnswerOnce(d => { if (d is PassForm) { set(d, "textBox1", Cloud.Password); ok(d); } }))
+            {
+                Ui.Click(f, "button_senddx");
+                string code = cloud.Sms.Last().Split(':')[1];
+                foreach (string typed in new[] { "0000", "0000", "0000", code })
+                {
+                    set(f, "textBox1", typed);
+                    Ui.Click(f, "button_clearall");
+                }
+            }
+            Assert.Equal(4, Ui.Messages.Count(m => m == "验证码错误?"));
             Assert.Single(CloudServer.List(acc, "bills"));
         }
     }

@@ -18,6 +18,7 @@ namespace GarraRex.manage
         private System.Timers.Timer timer;
         private string hadsendyanzhengmaString = "";
         private int waitseconds = 60;
+        private int wrongtimes = 0; //验证码输错次数, 三次后须重新发送
         public ClearDatasForm()
         {
             InitializeComponent();
@@ -71,6 +72,9 @@ namespace GarraRex.manage
         /// <param name="e"></param>
         private void button_senddx_Click(object sender, EventArgs e)
         {
+            //每次发送一个新的验证码
+            hadsendyanzhengmaString = new Random(GetRandomSeed()).Next(1000, 10000).ToString();
+            wrongtimes = 0;
             string param = "code=verifcode" + "&phone=" + GlobalVar._current_phone + "&content=" + 
                 this.hadsendyanzhengmaString;
             string url = GlobalVar.weburl_senddxpage;
@@ -103,8 +107,9 @@ namespace GarraRex.manage
         private void clearDatasByDt(string startdt, string stopdt)
         {
             string yanzhengmaString = this.textBox1.Text;
-            if (this.hadsendyanzhengmaString.CompareTo(yanzhengmaString) != 0)
+            if (wrongtimes >= 3 || this.hadsendyanzhengmaString.CompareTo(yanzhengmaString) != 0)
             {
+                wrongtimes++;
                 MessageBox.Show("验证码错误?");
                 return;
             }
@@ -114,7 +119,7 @@ namespace GarraRex.manage
             if (DialogResult.OK == passform.ShowDialog())
             {
                 string password = passform.getPassword();
-                string param = "code=delete-my-payments-bydt" + "&phone=" + GlobalVar._current_phone + "&password=" + password +
+                string param = "code=delete-my-payments-bydt" + "&phone=" + GlobalVar._current_phone + "&password=" + Uri.EscapeDataString(password) +
                     "&startdt=" + startdt + "&stopdt=" + stopdt;
                 string url = GlobalVar.weburl_querypage;
                 WebAsyncTaskDlg dlg = new WebAsyncTaskDlg("正在清除营业数据，请稍候...");
@@ -197,8 +202,9 @@ namespace GarraRex.manage
         private void button_clearall_Click(object sender, EventArgs e)
         {
             string yanzhengmaString = this.textBox1.Text;
-            if (this.hadsendyanzhengmaString.CompareTo(yanzhengmaString) != 0)
+            if (wrongtimes >= 3 || this.hadsendyanzhengmaString.CompareTo(yanzhengmaString) != 0)
             {
+                wrongtimes++;
                 MessageBox.Show("验证码错误?");
                 return;
             }
@@ -206,7 +212,7 @@ namespace GarraRex.manage
             if (DialogResult.OK == passform.ShowDialog())
             {
                 string password = passform.getPassword();
-                string param = "code=delete-my-payments" + "&phone=" + GlobalVar._current_phone + "&password=" + password;
+                string param = "code=delete-my-payments" + "&phone=" + GlobalVar._current_phone + "&password=" + Uri.EscapeDataString(password);
                 string url = GlobalVar.weburl_querypage;
                 WebAsyncTaskDlg dlg = new WebAsyncTaskDlg("正在清除营业数据，请稍候...");
                 dlg.Do(url, param);
@@ -226,7 +232,7 @@ namespace GarraRex.manage
         {
             if (timer != null)
             {
-                timer.Elapsed += new System.Timers.ElapsedEventHandler(flow);
+                timer.Elapsed -= new System.Timers.ElapsedEventHandler(flow);
                 timer.Close();
             }
         }

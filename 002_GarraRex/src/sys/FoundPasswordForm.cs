@@ -18,6 +18,7 @@ namespace GarraRex.sys
 
         System.Timers.Timer timer;
         int waitseconds = 60;
+        int wrongtimes = 0; //验证码输错次数, 三次后须重新发送
 
         public FoundPasswordForm()
         {
@@ -74,6 +75,9 @@ namespace GarraRex.sys
                 return;
             }
 
+            //每次发送一个新的验证码
+            hadsendyanzhengmaString = new Random(GetRandomSeed()).Next(1000, 10000).ToString();
+            wrongtimes = 0;
             String param = "code=verifcode&phone=" + Uri.EscapeDataString(wantregisterphone) + "&content=" + hadsendyanzhengmaString;
             String context = GlobalVar.weburl_senddxpage;
 
@@ -109,8 +113,9 @@ namespace GarraRex.sys
         private void button_okay_Click(object sender, EventArgs e)
         {
             String yzmstr = this.textBox_yzm.Text;
-            if (this.hadsendyanzhengmaString.CompareTo(yzmstr) != 0)
+            if (wrongtimes >= 3 || this.hadsendyanzhengmaString.CompareTo(yzmstr) != 0)
             {
+                wrongtimes++;
                 MessageBox.Show("验证码错误?");
                 return;
             }
@@ -163,7 +168,7 @@ namespace GarraRex.sys
             }
             else
             {
-                MessageBox.Show(result, "错误");
+                MessageBox.Show("请求失败?", "错误");
             }
         }
 
