@@ -232,10 +232,11 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(Cloud.Password, 0, null)]
+        [InlineData("56&78", 0, null)]
         [InlineData("999999", 4, "清除失败?-errorpassword")]
         public void ClearingNeedsAccountPassword(string password, int left, string message)
         {
+            acc["password"] = "56&78"; //修改密码时可含 &
             using (Ui.Watch(d =>
             {
                 if (d is PassForm && d.Tag == null) { d.Tag = 1; Ui.Field<TextBox>(d, "textBox1").Text = password; d.DialogResult = DialogResult.OK; }

@@ -376,11 +376,13 @@ namespace GarraRex.manage
             PassForm passForm = new PassForm("请输入管理员登录密码");
             if(DialogResult.OK != passForm.ShowDialog())
             {
+                passForm.Dispose();
                 return;
             }
             string password = passForm.getPassword();
+            passForm.Dispose();
 
-            string postStr = "code=blackout-payment-bill&phone=" + GlobalVar._current_phone + "&password=" + password + "&billid=" + billid;
+            string postStr = "code=blackout-payment-bill&phone=" + GlobalVar._current_phone + "&password=" + Uri.EscapeDataString(password) + "&billid=" + billid;
             string urlstr = GlobalVar.weburl_paymentpage;
             WebAsyncTaskDlg dlg = new WebAsyncTaskDlg("正在退除帐单，请稍候...");
             dlg.Do(urlstr, postStr);

@@ -222,7 +222,7 @@ namespace GarraRex.np
                 if (DialogResult.OK == frm.ShowDialog())
                 {
                     string pass = frm.getPassword();
-                    string postStr = "code=clear-notepad-waters&phone=" + GlobalVar._current_phone+"&password="+pass;
+                    string postStr = "code=clear-notepad-waters&phone=" + GlobalVar._current_phone+"&password="+Uri.EscapeDataString(pass);
                     string posturl = GlobalVar.weburl_notepadpage;
                     web.WebAsyncTaskDlg task = new web.WebAsyncTaskDlg("正在清除帐本，请稍候...");
                     task.Do(posturl, postStr);
