@@ -89,10 +89,11 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("123456", DialogResult.OK, null)]
+        [InlineData("56&78", DialogResult.OK, null)]
         [InlineData("999999", DialogResult.None, "密码验证失败?")]
         public void SetMainDeviceNeedsAdminPassword(string password, DialogResult result, string toast)
         {
+            cloud.Account(Cloud.Phone)["password"] = "56&78"; //修改密码时可含 &
             GlobalVar._is_maindevice = false;
             ManagerForm f = new ManagerForm();
             using (Ui.Watch(d => { if (d is PassForm) { Ui.Field<TextBox>(d, "textBox1").Text = password; d.DialogResult = DialogResult.OK; } return true; }))

@@ -307,7 +307,7 @@ namespace GarraRex.sys
                     // Example: an Id() of "abc" gives "windows-abc".
                     string alideviceid = "windows-" + InstallationUtils.Id();
 
-                    string param = "code=setmaindevice&phone=" + GlobalVar._current_phone + "&devicename=" + devicename + "&alideviceid=" + alideviceid + "&password=" + _password;
+                    string param = "code=setmaindevice&phone=" + GlobalVar._current_phone + "&devicename=" + Uri.EscapeDataString(devicename) + "&alideviceid=" + alideviceid + "&password=" + Uri.EscapeDataString(_password);
                     string url = GlobalVar.weburl_connectpermission;
                     WebAsyncTaskDlg taskdlg = new WebAsyncTaskDlg("正在设为主机，请稍候...");
                     taskdlg.Do(url, param);
