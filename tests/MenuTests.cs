@@ -283,15 +283,21 @@ namespace Tests
         public void MustOrderFoodsPerTableAndPerGuest()
         {
             answer(pick("米饭"), d => { Ui.Field<RadioButton>(d, "radioButton_people").Checked = true; d.DialogResult = DialogResult.OK; },
-                pick("拍黄瓜"), d => d.DialogResult = DialogResult.OK, pick("红烧肉"));
+                pick("拍黄瓜"), d => d.DialogResult = DialogResult.OK, pick("红烧肉"), pick("可乐"), d => d.DialogResult = DialogResult.OK);
             PeopleMuster f = new PeopleMuster();
             showDialog(f, () =>
             {
                 Ui.Field<CheckBox>(f, "checkBox1").Checked = true;
-                for (int i = 0; i < 3; i++) click(f, "button_addfood_Click");
+                for (int i = 0; i < 4; i++) click(f, "button_addfood_Click");
+                //点两次"序号"列头后删除可乐那一行
+                DataGridView g = Ui.Field<DataGridView>(f, "dataGridView1");
+                for (int i = 0; i < 2; i++)
+                    Ui.Call(g, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                g.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "可乐").Selected = true;
+                click(f, "button_delfood_Click");
                 click(f, "button_okay_Click");
             });
-            Assert.Equal("只能选择单规格无做法的出品!", Ui.Messages.Single());
+            Assert.Equal("只能选择单规格无做法的出品!", Ui.Messages.First());
             Assert.Equal("True 6/2//4/1", acc["beforehand"]["enabler"] + " " + acc["beforehand"]["foodlist"]);
             Assert.True(GlobalVar._pmust_enable);
             Assert.Equal("米饭/2 拍黄瓜/1", string.Join(" ", GlobalVar._pmustFoods.Select(p => p.fooditem.name + "/" + p.jjtype)));
