@@ -164,6 +164,21 @@ namespace Tests
             Assert.True(Ui.Field<CheckBox>(p, "checkBox_payhuiyuan").Checked);
         }
 
+        //取不到权限 (云端不通, 或答的不是权限): 提示后关闭
+        [Theory]
+        [InlineData(true, "")]
+        [InlineData(false, "error//code")]
+        public void PowersFormClosesWhenPowersCannotBeRead(bool cloudDown, string message)
+        {
+            WorkersForm f = open(new WorkersForm());
+            if (cloudDown) cloud.Stop();
+            else GlobalVar.weburl_dynamicpage = cloud.BaseUrl + "x/dynamic"; //没有这一页: 云端答 error//code
+            using (Ui.Watch())
+                Ui.Click(f, "button_power");
+            Assert.Equal(message, Ui.Messages.Single());
+            Assert.Empty(Application.OpenForms.OfType<PowersForm>());
+        }
+
         private void addBill(JObject account, string billid, float money, int paytype, string paydt)
         {
             CloudServer.List(account, "bills").Add(new JObject

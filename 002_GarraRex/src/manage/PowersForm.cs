@@ -14,12 +14,12 @@ namespace GarraRex.manage
         public PowersForm()
         {
             InitializeComponent();
-            // This runs after InitializeComponent because it sets the checkboxes.
-            GetPosPowerTask();
         }
 
         private void PowersForm_Shown(object sender, EventArgs e)
         {
+            // Loaded once shown, so that a failed load can close the form.
+            GetPosPowerTask();
         }
 
         /// <summary>
@@ -65,12 +65,11 @@ namespace GarraRex.manage
             WebAsyncTaskDlg dlg = new WebAsyncTaskDlg("正在获取数据，请稍候...");
             dlg.Do(posturl, param);
             string strHtml = dlg.getResult();
-            // A null or empty reply shows the error and closes the dialog.
-            if (strHtml != null && strHtml.Length > 0)
+            // A reply that is empty, not JSON or without powers shows the error and closes the dialog.
+            JObject powers = null;
+            try { powers = (JObject)JObject.Parse(strHtml)["powers"]; } catch { }
+            if (powers != null)
             {
-                JObject rss = JObject.Parse(strHtml);
-                JObject powers = (JObject)rss["powers"];
-
                 string canpaycash = powers["canpaycash"].ToString();
                 // Only the member-payment key may be absent; then the value stays empty and its
                 // box is left unchecked. The other keys are read without a null check, so the
