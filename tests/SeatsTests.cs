@@ -258,7 +258,7 @@ namespace Tests
             using (Ui.AnswerOnce(d =>
             {
                 if (d is InputNumber) ((InputNumber)d).setConent("12");
-                else if (d is InputForm) ((InputForm)d).setConent("周一店休");
+                else if (d is InputForm) ((InputForm)d).setConent("周一店休&周二半价");
                 else if (d is OpendoorTimeSet)
                 {
                     Ui.Field<DateTimePicker>(d, "dateTimePicker1").Value = DateTime.Today.AddHours(22);
@@ -285,7 +285,7 @@ namespace Tests
                 Ui.Click(f, "bt_setdynamicinfo");
             }
             Assert.Empty(Ui.Messages);
-            string saved = "True|[堂食营业时段] 22:00-02:00(次日)|[外卖及时段] 打包费：2元；起送费：30元；配送费：6元；营业时段：11:00-20:30|扫码点餐下单确认码：12|周一店休";
+            string saved = "True|[堂食营业时段] 22:00-02:00(次日)|[外卖及时段] 打包费：2元；起送费：30元；配送费：6元；营业时段：11:00-20:30|扫码点餐下单确认码：12|周一店休&周二半价";
             Assert.Equal(saved, settings(f));
             f.Close();
             Assert.Equal(saved, settings(openSettings()));

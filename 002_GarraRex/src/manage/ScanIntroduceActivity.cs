@@ -133,6 +133,10 @@ namespace GarraRex.manage
             String resultstr = mSyncTask.getResult();
             if (resultstr != "success") {
                 MessageBox.Show("设置数据失败?");
+                // The server kept the old setting, so the box goes back to it.
+                this.checkBox1.CheckedChanged -= checkBox1_CheckedChanged;
+                this.checkBox1.Checked = !this.checkBox1.Checked;
+                this.checkBox1.CheckedChanged += checkBox1_CheckedChanged;
             }
         }
 
@@ -302,7 +306,7 @@ namespace GarraRex.manage
                 String code = numberdlg.getContent();
                 // Unchanged text sends no request.
                 if (code != _xcxdynamicinfo) {
-                    String postDataStr = "code=put-xcx-dynamic-info&phone=" + GlobalVar._current_phone + "&dynamicinfo=" + code;
+                    String postDataStr = "code=put-xcx-dynamic-info&phone=" + GlobalVar._current_phone + "&dynamicinfo=" + Uri.EscapeDataString(code);
                     String postBackUrl = GlobalVar.weburl_dynamicpage;
                     WebAsyncTaskDlg mSyncTask = new WebAsyncTaskDlg("正在保存数据，请稍候...");
                     mSyncTask.Do(postBackUrl, postDataStr);
