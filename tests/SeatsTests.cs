@@ -72,6 +72,12 @@ namespace Tests
         public void FloorsAreAddedRenamedAndDeleted()
         {
             SeatsManage f = open<SeatsManage>();
+            //云端答的不是厅楼 JSON: 提示保存失败
+            GlobalVar.weburl_innpage = cloud.BaseUrl + "x/inn"; //没有这一页: 云端答 error//code
+            using (Ui.AnswerOnce(d => { ((InputForm)d).setConent("三楼"); d.DialogResult = DialogResult.OK; }))
+                Ui.Click(f, "button_add_floor");
+            Assert.Equal("数据保存失败?", Ui.Messages.Single());
+            GlobalVar.weburl_innpage = cloud.BaseUrl + "inn";
             string name = "三楼";
             using (Ui.AnswerOnce(d => { ((InputForm)d).setConent(name); d.DialogResult = DialogResult.OK; }))
             {
@@ -98,13 +104,15 @@ namespace Tests
         [InlineData("", 0, "此厅楼中还有台位，请先将厅楼中台位全部删除!")]
         [InlineData("onefloor", 0, "厅楼不能全部删除，至少保留一个，可以修改厅楼!")]
         [InlineData("seatsunknown", 1, "数据删除失败?")]
+        [InlineData("keys", 1, "此厅楼中还有台位，请先将厅楼中台位全部删除!")]
         public void FloorDeleteIsRefused(string setup, int row, string message)
         {
             if (setup == "onefloor") GlobalVar._floorItems.RemoveAt(0);
-            if (setup != "") GlobalVar._seatItems.RemoveAll(s => s.id > 0);
+            if (setup == "keys") GlobalVar._seatItems.RemoveAll(s => s.floorid == 1 && s.id > 0); //显示的大厅没有台位
+            else if (setup != "") GlobalVar._seatItems.RemoveAll(s => s.id > 0);
             SeatsManage f = open<SeatsManage>();
             grid(f, "dataGridView_floor").Rows[row].Selected = true;
-            Ui.Call(f, "dataGridView_floor_CellMouseClick", null, null);
+            if (setup != "keys") Ui.Call(f, "dataGridView_floor_CellMouseClick", null, null); //方向键移动不是点击
             using (Ui.AnswerOnce(d => { }))
                 Ui.Click(f, "button_delete_floor");
             Assert.Equal(message, Ui.Messages.Last());

@@ -121,7 +121,7 @@ namespace GarraRex.manage
                 if (name.Length > 0)
                 {
                     string param = "code=insert-floor&phone=" + GlobalVar._current_phone
-                        + "&name=" + name + "&info=";
+                        + "&name=" + Uri.EscapeDataString(name) + "&info=";
 
                     var newitem = AUFloorToServerTask(param);
                     if (newitem != null)
@@ -156,7 +156,7 @@ namespace GarraRex.manage
                     if (name.Length > 0)
                     {
                         string param = "code=update-floor&phone=" + GlobalVar._current_phone +
-                            "&floorid=" + cell.id + "&name=" + name + "&info=";
+                            "&floorid=" + cell.id + "&name=" + Uri.EscapeDataString(name) + "&info=";
 
                         var newitem = AUFloorToServerTask(param);
                         if (newitem != null)
@@ -179,19 +179,27 @@ namespace GarraRex.manage
             string ress = d.getResult();
             if (ress != null && ress.Length > 0)
             {
-                // Only a null or empty reply returns null. A reply that is not JSON, or one
-                // without an id field, throws out of this method instead.
-                JObject obj = JObject.Parse(ress);
-                int updateid = int.Parse(obj["id"].ToString());
-                string updatename = obj["name"].ToString();
-                string updateinfo = obj["info"].ToString();
-
-                return new GlobalVar.FloorItem()
+                // A reply that is not JSON, or one without id, name and info, fails like an
+                // empty one.
+                try
                 {
-                    id = updateid,
-                    name = updatename,
-                    info = updateinfo
-                };
+                    JObject obj = JObject.Parse(ress);
+                    int updateid = int.Parse(obj["id"].ToString());
+                    string updatename = obj["name"].ToString();
+                    string updateinfo = obj["info"].ToString();
+
+                    return new GlobalVar.FloorItem()
+                    {
+                        id = updateid,
+                        name = updatename,
+                        info = updateinfo
+                    };
+                }
+                catch
+                {
+                    MessageBox.Show("数据保存失败?", "错误");
+                    return null;
+                }
             }
             else
             {
@@ -215,7 +223,7 @@ namespace GarraRex.manage
                 if (MessageBox.Show("你是否确定删除 [" + cell.name + "] 此厅楼?", "厅楼", caption) == DialogResult.OK)
                 {
                     /// 如果厅楼中有正在使用的台位或者空台位
-                    if (selectSeats.Count > 0)
+                    if (GlobalVar._seatItems.Exists(s => s.floorid == cell.id))
                     {
                         MessageBox.Show("此厅楼中还有台位，请先将厅楼中台位全部删除!", "错误");
                         return;
