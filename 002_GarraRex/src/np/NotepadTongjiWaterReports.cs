@@ -120,9 +120,11 @@ namespace GarraRex.np
             WebAsyncTaskDlg webAsyncTaskDlg = new WebAsyncTaskDlg("正在查询数据，请稍候...");
             webAsyncTaskDlg.Do(weburl_notepadpage, postdata);
             string result = webAsyncTaskDlg.getResult();
-            if (result != null && result.Length > 0)
+            // An empty reply or one that is not JSON fails the query.
+            JObject jObject = null;
+            try { jObject = JObject.Parse(result); } catch { }
+            if (jObject != null)
             {
-                JObject jObject = JObject.Parse(result);
                 // A code other than "success" or "error" shows no message and leaves the list
                 // empty.
                 string code = jObject["code"].ToString();
@@ -190,8 +192,7 @@ namespace GarraRex.np
                 {
                     expense += nptongjiReportItem.money;
                 }
-                // Rows are added in dataItems order, so a grid row index is also a dataItems
-                // index. Delete relies on this.
+                // The first cell is the dataItems index + 1. Delete reads it.
                 this.dataGridView1.Rows.Add(new object[]
                 {
                     i + 1,
@@ -354,8 +355,9 @@ namespace GarraRex.np
         private void button_delete_Click(object sender, EventArgs e)
         {
             // With no current row, or an index beyond dataItems, nothing happens. The grid allows
-            // only single, full-row selection.
-            int rowIndex = (this.dataGridView1.CurrentRow != null) ? this.dataGridView1.CurrentRow.Index : -1;
+            // only single, full-row selection. The first cell holds the dataItems index + 1, which
+            // stays with its row when the grid is sorted.
+            int rowIndex = (this.dataGridView1.CurrentRow != null) ? (int)this.dataGridView1.CurrentRow.Cells[0].Value - 1 : -1;
             if (rowIndex >= 0 && rowIndex < this.dataItems.Count)
             {
                 NotepadTongjiWaterReports.nptongjiReportItem nptongjiReportItem = this.dataItems[rowIndex];
