@@ -67,6 +67,19 @@ namespace Tests
             MainUi.Close(cloud);
         }
 
+        //门店资料读到一半出错 (台位人数为空): 提示
+        [Fact]
+        public void BaseDataThatCannotBeReadIsReported()
+        {
+            File.Delete(MainUi.CacheFile);
+            cloud.Account(Cloud.Phone)["seats"][0]["sites"] = "";
+            Ui.Messages.Clear();
+            using (Ui.Watch())
+                MainUi.Open(cloud);
+            File.Delete(MainUi.CacheFile); //坏的缓存不留给后面的测试
+            Assert.Contains("门店资料读取失败?", Ui.Messages);
+        }
+
         [Fact]
         public void LoginShowsFloorsAndSeats()
         {

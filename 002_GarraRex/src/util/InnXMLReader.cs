@@ -14,9 +14,8 @@ namespace GarraRex.util
         public static void decodeInnBaseData(string xmlfile)
         {
             // Any exception here, such as a missing file, bad XML, a failed cast or a failed
-            // parse, is swallowed and ends loading at that point. Items already added to the
-            // GlobalVar lists stay, so a bad record leaves later sections unloaded with no error
-            // shown.
+            // parse, ends loading at that point and is shown. Items already added to the
+            // GlobalVar lists stay.
             try
             {
                 // 加载XML 文件
@@ -88,6 +87,7 @@ namespace GarraRex.util
             }
             catch
             {
+                MessageBox.Show("门店资料读取失败?", "错误");
             }
 
         }
