@@ -2,6 +2,7 @@ using GarraRex.util.Structs;
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using System.Windows.Forms;
 
 namespace GarraRex.util
 {
@@ -15,8 +16,7 @@ namespace GarraRex.util
         public static void decodeHyTypes(String xmlfile, List<HytypeItem> hytypelist)
         {
             // Any failure, from a missing file to a missing node or an unparsable attribute, is
-            // swallowed here; items added before the failure stay in the list, so a bad record
-            // leaves a partial list rather than an empty one.
+            // shown here; items added before the failure stay in the list.
             try
             {
                 XmlDocument doc = new XmlDocument();
@@ -38,14 +38,17 @@ namespace GarraRex.util
                     hytypelist.Add(hytypeitem);
                 }
             }
-            catch { }
+            catch
+            {
+                MessageBox.Show("会员资料读取失败?", "错误");
+            }
         }
 
 
         // 解析会员信息
         public static void decodeHuiyuans(String xmlfile, List<HuiyuanItem> hydatalist)
         {
-            // Same rule as the tier reader: errors are silent and records parsed before the
+            // Same rule as the tier reader: errors are shown and records parsed before the
             // failing one are kept in the caller's list.
             try
             {
@@ -81,6 +84,7 @@ namespace GarraRex.util
             }
             catch
             {
+                MessageBox.Show("会员资料读取失败?", "错误");
             }
         }
     }
