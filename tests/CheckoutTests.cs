@@ -161,10 +161,12 @@ namespace Tests
             Assert.Equal(50, (int)cloud.Account(Cloud.Phone)["huiyuans"][0]["moneys"]);
         }
 
+        //headerClicks: 先点几次"支付名称"列头, 行按显示的名称选
         [Theory]
-        [InlineData(new[] { 0, 1 }, "0:100;1:52")]
-        [InlineData(new[] { 0 }, null)]
-        public void CombinedPaymentMustAddUp(int[] rows, string paylist)
+        [InlineData(new[] { "现金支付", "美团" }, 0, "0:100;1:52")]
+        [InlineData(new[] { "现金支付" }, 0, null)]
+        [InlineData(new[] { "现金支付", "美团" }, 2, "0:100;1:52")]
+        public void CombinedPaymentMustAddUp(string[] rows, int headerClicks, string paylist)
         {
             bool done = false;
             using (Timer amount = Ui.Watch(d =>
@@ -183,9 +185,11 @@ namespace Tests
                     {
                         done = true;
                         DataGridView grid = Ui.Field<DataGridView>(d, "dataGridView1");
-                        foreach (int row in rows)
+                        for (int i = 0; i < headerClicks; i++)
+                            Ui.Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                        foreach (string name in rows)
                         {
-                            grid.Rows[row].Selected = true;
+                            grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == name).Selected = true;
                             Ui.Call(d, "dataGridView1_CellMouseClick", null, null);
                         }
                         Ui.Call(d, "button_okay_Click", null, null);

@@ -52,10 +52,10 @@ namespace GarraRex.sys
             _huiyuan = huiyuan;
             _hytype = hytype;
 
-            // Grid rows are added in the same order as paytypeitems, so a grid row index is used
-            // directly as a list index. Payid codes: 0 is cash; i + 1 is the terminal method at
-            // _pospayItems index i (disabled entries leave gaps); 20 is member balance; 1112 is
-            // the scan placeholder.
+            // Grid rows are added in the same order as paytypeitems and the columns do not sort, so
+            // a grid row index is used directly as a list index. Payid codes: 0 is cash; i + 1 is
+            // the terminal method at _pospayItems index i (disabled entries leave gaps); 20 is
+            // member balance; 1112 is the scan placeholder.
             paytypeitems.Add(new paytypeitem(0, "现金支付"));
             for (int i = 0; i < GlobalVar._pospayItems.Count; i++) {
                 GlobalVar.PosPayItem pi = GlobalVar._pospayItems[i];
@@ -385,12 +385,14 @@ namespace GarraRex.sys
             this.Column1.HeaderText = "支付名称";
             this.Column1.Name = "Column1";
             this.Column1.ReadOnly = true;
+            this.Column1.SortMode = DataGridViewColumnSortMode.NotSortable;
             // Column2
             moneyStyle.ForeColor = Color.Red;
             this.Column2.DefaultCellStyle = moneyStyle;
             this.Column2.HeaderText = "金额";
             this.Column2.Name = "Column2";
             this.Column2.ReadOnly = true;
+            this.Column2.SortMode = DataGridViewColumnSortMode.NotSortable;
             // button_okay
             this.button_okay.BackColor = Color.SteelBlue;
             this.button_okay.FlatAppearance.BorderSize = 0;
