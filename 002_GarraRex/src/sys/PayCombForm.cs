@@ -181,6 +181,7 @@ namespace GarraRex.sys
                         dataGridView1.Rows[idx].Cells[1].Value = GlobalFunc.getSmartF2(money);
                     }
                 }
+                dlg.Dispose();
             }
         }
 
@@ -300,6 +301,7 @@ namespace GarraRex.sys
                             //获取扫描支付到的type_id
                             gotoCombPayment(choose);
                         }
+                        scan.Dispose();
                     } else {
                         MessageBox.Show("本帐号还未开通扫码支付功能。如要开通加微信咨询。\n微信：12300000000"); return;
                     }
