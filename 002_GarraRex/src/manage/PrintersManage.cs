@@ -46,6 +46,10 @@ namespace GarraRex.manage
             this.comboBox_billp.SelectedIndexChanged += comboBox_billp_SelectedIndexChanged;
             this.comboBox_huacaip.SelectedIndexChanged += comboBox_huacaip_SelectedIndexChanged;
 
+            // The handle is made here, so that the IP lookup and the status scans below can Invoke
+            // before the form is shown.
+            IntPtr handle = this.Handle;
+
             System.Threading.Thread thx = new System.Threading.Thread(getipaddressThread);
             thx.Start();
 
