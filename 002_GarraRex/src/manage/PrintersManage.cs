@@ -220,14 +220,16 @@ namespace GarraRex.manage
                 this.dataGridView_printer.Rows[i].Cells[4].Style.ForeColor = Color.Black;
             }
 
-            // Runs on a thread pool thread and probes the printers one at a time, so the grid
-            // fills row by row. Each result is pushed with Invoke rather than BeginInvoke. Invoke
-            // waits, so the shared loop variable i and kitem are read before the loop moves on.
+            // Runs on a thread pool thread and probes a copy of the list one printer at a time, so
+            // the grid fills row by row and a printer added or deleted meanwhile does not shift the
+            // loop. Each result is pushed with Invoke to the row the printer holds at that moment;
+            // a printer deleted meanwhile has no row and is skipped.
+            List<GlobalVar.KPrinterItem> kitems = GlobalVar._kprinterItems.ToList();
             Action action = () =>
             {
-                for (int i = 0; i < GlobalVar._kprinterItems.Count; i++)
+                for (int i = 0; i < kitems.Count; i++)
                 {
-                    GlobalVar.KPrinterItem kitem = GlobalVar._kprinterItems[i];
+                    GlobalVar.KPrinterItem kitem = kitems[i];
                     NetPOSPrinter po = new NetPOSPrinter(kitem.netip, kitem.netport);
                     bool status = po.CheckOnLine();
                     kitem.online = status ? 1 : 0;
@@ -238,7 +240,8 @@ namespace GarraRex.manage
                     {
                         this.Invoke(new Action(() =>
                         {
-                            if (!this.IsDisposed)
+                            int row = GlobalVar._kprinterItems.IndexOf(kitem);
+                            if (!this.IsDisposed && row >= 0)
                             {
                                 string info = "脱机";
                                 Color color = Color.Red;
@@ -253,8 +256,8 @@ namespace GarraRex.manage
                                     color = Color.Black;
                                 }
 
-                                this.dataGridView_printer.Rows[i].Cells[4].Value = info;
-                                this.dataGridView_printer.Rows[i].Cells[4].Style.ForeColor = color;
+                                this.dataGridView_printer.Rows[row].Cells[4].Value = info;
+                                this.dataGridView_printer.Rows[row].Cells[4].Style.ForeColor = color;
                             }
                         }));
                     }
@@ -599,11 +602,14 @@ namespace GarraRex.manage
                 this.dataGridView_clouds.Rows[i].Cells[3].Style.ForeColor = Color.Black;
             }
 
+            // As in the network scan, a copy of the list is queried and each result goes to the row
+            // the printer holds when it arrives.
+            List<GlobalVar.YPrinterItem> yitems = GlobalVar._yprinterItems.ToList();
             Action action = () =>
             {
-                for (int i = 0; i < GlobalVar._yprinterItems.Count; i++)
+                for (int i = 0; i < yitems.Count; i++)
                 {
-                    GlobalVar.YPrinterItem yitem = GlobalVar._yprinterItems[i];
+                    GlobalVar.YPrinterItem yitem = yitems[i];
                     // Queried by serial number, one printer at a time; a false result is shown as
                     // offline.
                     bool status = FeiECloudPrinter.queryPrinterFeiECloudState(yitem.sn);
@@ -612,7 +618,8 @@ namespace GarraRex.manage
                     {
                         this.Invoke(new Action(() =>
                         {
-                            if (!this.IsDisposed)
+                            int row = GlobalVar._yprinterItems.IndexOf(yitem);
+                            if (!this.IsDisposed && row >= 0)
                             {
                                 string info = "脱机";
                                 Color color = Color.Red;
@@ -627,8 +634,8 @@ namespace GarraRex.manage
                                     color = Color.Black;
                                 }
 
-                                this.dataGridView_clouds.Rows[i].Cells[3].Value = info;
-                                this.dataGridView_clouds.Rows[i].Cells[3].Style.ForeColor = color;
+                                this.dataGridView_clouds.Rows[row].Cells[3].Value = info;
+                                this.dataGridView_clouds.Rows[row].Cells[3].Style.ForeColor = color;
                             }
                         }));
                     }
