@@ -377,13 +377,20 @@ namespace GarraRex.manage
                 {
                     //refreshing
                     GetHadStorages();
-                    loadStockFoodsByFtype(selectftypeid);
+                    if (selectftypeid >= 0)
+                    {
+                        loadStockFoodsByFtype(selectftypeid);
+                    }
+                    else
+                    {
+                        textBox1_TextChanged(sender, e);
+                    }
                     //select rows
 
-                    int cc = dataGridView_food.RowCount;
-                    if (cc > 0)
+                    int cc = stockFoods.IndexOf(fi);
+                    if (cc >= 0)
                     {
-                        dataGridView_food.Rows[cc - 1].Selected = true;//选中最后一行
+                        dataGridView_food.Rows[cc].Selected = true;//选中加入的出品
                     }
                 }
                 else
