@@ -267,6 +267,21 @@ namespace Tests
             Assert.Equal(80f, (float)acc["stocks"][0]["kuchun"]);
         }
 
+        //点"库存"列头排序后, 直接改库存改的是所选行的出品
+        [Fact]
+        public void DirectChangeAfterSortingByStock()
+        {
+            answer(input("80"));
+            openKuchun(() =>
+            {
+                DataGridView g = Ui.Field<DataGridView>(kuchun, "dataGridView_food");
+                Ui.Call(g, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(4, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                g.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "米饭").Selected = true;
+                Ui.Call(kuchun, "changeCurrentStock");
+            });
+            Assert.Equal(new[] { "6/80", "8/48" }, acc["stocks"].Select(s => s["foodid"] + "/" + s["kuchun"]));
+        }
+
         [Theory]
         [InlineData(true, "1000000")]
         [InlineData(false, "0")]

@@ -190,8 +190,9 @@ namespace GarraRex.manage
                     }
 
                     stockFoods.Add(fi);
-                    dataGridView_food.Rows.Add(new object[]{name, codeid, ecprice, unit, kuchun,
+                    int row = dataGridView_food.Rows.Add(new object[]{name, codeid, ecprice, unit, kuchun,
                         buyprice, GlobalFunc.getSmartF2(kuchun * buyprice)});
+                    dataGridView_food.Rows[row].Tag = fi;
                 }
             }
             refreshThisTypeStocks();
@@ -296,7 +297,7 @@ namespace GarraRex.manage
             {
                 if (GlobalVar._is_administrator)
                 {
-                    GlobalVar.FoodItem fi = stockFoods[selectrow];
+                    GlobalVar.FoodItem fi = (GlobalVar.FoodItem)dataGridView_food.Rows[selectrow].Tag;
                     //设置库存
                     float kuchun_nearfood0 = 0;
                     StockItem item_currentfood = getStockByFoodId(fi.id);
@@ -407,7 +408,7 @@ namespace GarraRex.manage
             {
                 if (GlobalVar._is_administrator)
                 {
-                    GlobalVar.FoodItem fi = stockFoods[selectrow];
+                    GlobalVar.FoodItem fi = (GlobalVar.FoodItem)dataGridView_food.Rows[selectrow].Tag;
                     string formurlencode = "code=del-stock-foods&phone=" + GlobalVar._current_phone
                         + "&foods=" + fi.id.ToString();//id为出品id
 
@@ -422,7 +423,7 @@ namespace GarraRex.manage
                         {
                             stocklist.Remove(item_currentfood);
                         }
-                        stockFoods.RemoveAt(selectrow);
+                        stockFoods.Remove(fi);
                         dataGridView_food.Rows.RemoveAt(selectrow);
 
                         refreshAllStockTitle();
@@ -512,8 +513,9 @@ namespace GarraRex.manage
                         buyprice = item_currentfood.price;
                     }
                     stockFoods.Add(fi);
-                    dataGridView_food.Rows.Add(new object[]{name, codeid, ecprice, unit, kuchun,
+                    int row = dataGridView_food.Rows.Add(new object[]{name, codeid, ecprice, unit, kuchun,
                         buyprice, GlobalFunc.getSmartF2(kuchun * buyprice)});
+                    dataGridView_food.Rows[row].Tag = fi;
                 }
             }
 
