@@ -86,12 +86,14 @@ namespace Tests
             click(pm, "button_refresh_Click");
             Ui.Pump(() => status(pm, "dataGridView_printer", 4).SequenceEqual(new[] { "脱机", "在线", "脱机" }));
 
+            //先点"端口"列头, 再选吧台打印机那一行删除
             using (Ui.Watch())
             {
-                select(pm, "dataGridView_printer", 2);
+                Ui.Call(Ui.Field<DataGridView>(pm, "dataGridView_printer"), "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(2, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                select(pm, "dataGridView_printer", Array.IndexOf(status(pm, "dataGridView_printer", 0), "吧台打印机"));
                 click(pm, "button_delete_printer_Click");
             }
-            Assert.Equal(2, rig.acc["kprinters"].Count());
+            Assert.Equal(new[] { "厨房打印机", "收银打印机" }, rig.acc["kprinters"].Select(p => (string)p["name"]));
             Assert.Equal(2, GlobalVar._kprinterItems.Count);
             Assert.Equal(2, Ui.Field<DataGridView>(pm, "dataGridView_printer").Rows.Count);
         }

@@ -33,6 +33,12 @@ namespace GarraRex.manage
             GlobalStyle.datagridview_simple(this.dataGridView_clouds);
             GlobalStyle.DoubleBuffered(this.dataGridView_clouds, true);
 
+            // Row i stands for list entry i (edit, delete, status), so neither grid sorts.
+            foreach (DataGridViewColumn column in this.dataGridView_printer.Columns)
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            foreach (DataGridViewColumn column in this.dataGridView_clouds.Columns)
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+
             // The purchase link is hidden in OEM builds.
             if (GlobalFunc.isOEM()) this.linkLabel_usb.Visible = false;
 
