@@ -484,9 +484,11 @@ namespace GarraRex.shop
                             _titleString = "营业时段";
                             _startdtString = chooseDtForm.getStartDt();
                             _stopdtString = chooseDtForm.getStopDt();
+                            chooseDtForm.Dispose();
                             getTongjiDatas();
                             return;
                         }
+                        chooseDtForm.Dispose();
                         // On cancel the combo stays on the custom item, and the prev/next
                         // visibility from the last load is left as it was.
                         label_dt.Text = "";
