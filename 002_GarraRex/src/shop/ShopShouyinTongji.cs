@@ -260,11 +260,11 @@ namespace GarraRex.shop
                     stringBuilder.Append("\n会员付款：" + num10);
                     stringBuilder.Append("\n微信支付：" + num11);
                     stringBuilder.Append("\n支付宝支付：" + num12);
-                    for (int j = 0; j < _pospaytypes.Count; j++)
+                    for (int j = 0; j < _pospaytypes.Count && j < 10; j++)
                     {
                         // Position j in this list is matched to paytype j+1, because
                         // addPaymoneyToPaytype stores paytype n in array[n-1]. The totals array
-                        // has ten slots, so an enabled entry must sit at a position below ten.
+                        // has ten slots; as at checkout, entries after the tenth are not shown.
                         GlobalVar.PosPayItem posPayItem = _pospaytypes[j];
                         if (1 == posPayItem.state)
                         {
