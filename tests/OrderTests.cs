@@ -132,6 +132,23 @@ namespace Tests
             Assert.Equal(new[] { "红烧肉" }, Ui.Field<System.Collections.Generic.List<FoodControl>>(MainUi.Get<PageFoodPanel>(f, "pageFoodPanel"), "_showuiList").Select(c => c.getFoodItem().name));
         }
 
+        //点菜面板拖到最底时, 另一台设备删掉了凉菜、主食和酒水: 面板重排后停在变短的列表末尾
+        [Fact]
+        public void FoodsDeletedElsewhereWhileScrolledDown()
+        {
+            MainForm f = MainUi.Open(cloud);
+            f.Height = 400;
+            OrderUi.OpenSeat(f, 1);
+            PageFoodPanel panel = MainUi.Get<PageFoodPanel>(f, "pageFoodPanel");
+            panel.VerticalScroll.Value = panel.VerticalScroll.Maximum - panel.VerticalScroll.LargeChange + 1;
+            foreach (int id in new[] { 4, 5, 6, 7, 8 })
+            {
+                Ui.Call(f, "applyLmqMessage", "{\"type\":\"food\",\"magic\":\"delete\",\"id\":\"" + id + "\"}");
+            }
+            Assert.Equal(new[] { 1, 2, 3, 9 }, panel.getFoodControls().Select(c => c.getFoodItem().id));
+            Assert.Equal(panel.VerticalScroll.Maximum - panel.VerticalScroll.LargeChange + 1, panel.VerticalScroll.Value);
+        }
+
         [Fact]
         public void ChosenListCountsPracticeAndRemove()
         {

@@ -417,7 +417,7 @@ namespace GarraRex.controls
 
         public void dragHScrollToPosition(int currval)
         {
-            this.VerticalScroll.Value = currval;
+            this.VerticalScroll.Value = Math.Min(currval, this.VerticalScroll.Maximum - this.VerticalScroll.LargeChange + 1);
             this.PerformLayout();
         }
 
