@@ -86,7 +86,9 @@ namespace GarraRex.controls
             ISHeight -= 10;
             int ISLMTH = 20;
 
-            g.FillRectangle(new System.Drawing.SolidBrush(fillrectcolor), new RectangleF(0, 0, size.Width, size.Height));
+            Brush bgbrush = new System.Drawing.SolidBrush(fillrectcolor);
+            g.FillRectangle(bgbrush, new RectangleF(0, 0, size.Width, size.Height));
+            bgbrush.Dispose();
 
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Near;
@@ -97,6 +99,7 @@ namespace GarraRex.controls
 
             if (_fooditem.guqing)
             {
+                fgbrush.Dispose();
                 fgbrush = new SolidBrush(Color.Yellow);
             }
             int offsetY = 5;
@@ -110,10 +113,12 @@ namespace GarraRex.controls
             // is non-empty, and the count shown is the number of entries it decodes to.
             if (_fooditem.guqing)
             {
+                fgbrush.Dispose();
                 fgbrush = new SolidBrush(Color.Yellow);
                 statusStr = "[沽清]";
             }else if(_fooditem.sizemodels.Length>0){
                 List<GarraRex.util.Structs.FoodGuige> guiges = GlobalFunc.DecodeSizeModels(_fooditem.sizemodels);
+                fgbrush.Dispose();
                 fgbrush = new SolidBrush(Color.Cyan);
                 statusStr = "[" + guiges.Count + "种规格]";
             }
@@ -122,6 +127,7 @@ namespace GarraRex.controls
 
             if (_foodcount > 0)
             {
+                fgbrush.Dispose();
                 fgbrush = new SolidBrush(Color.White);
                 // The badge is a 34-pixel circle centred 20 pixels in from the right edge. At
                 // 189x80 its centre is (169, 40) and its top-left is (152, 23).
@@ -139,7 +145,13 @@ namespace GarraRex.controls
                 countformat.LineAlignment = StringAlignment.Center;
                 string foodcount = string.Format("{0}", _foodcount);
                 g.DrawString(foodcount, countfont, fgbrush, rectangle, countformat);
+                countfont.Dispose();
+                countformat.Dispose();
             }
+            font.Dispose();
+            subfont.Dispose();
+            fgbrush.Dispose();
+            stringFormat.Dispose();
         }
 
         private void FoodControl_MouseEnter(object sender, EventArgs e)

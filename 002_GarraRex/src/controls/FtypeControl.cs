@@ -57,7 +57,9 @@ namespace GarraRex.controls
             Brush brush = new SolidBrush(Color.White);
             RectangleF rect = new RectangleF(2, 2, width, height);
             g.DrawString(_title, font, brush, rect, format);
-
+            font.Dispose();
+            brush.Dispose();
+            format.Dispose();
         }
         public delegate void sigChooseHandle(Object sender, int ftypeid);
         public event sigChooseHandle OnChoose;

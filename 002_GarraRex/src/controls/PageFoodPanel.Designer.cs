@@ -128,8 +128,16 @@ namespace GarraRex.controls
         {
             tableLayoutPanel1.RowStyles.Clear();
             tableLayoutPanel1.ColumnStyles.Clear();
+            foreach (Label label in tableLayoutPanel1.Controls.OfType<Label>().ToList())
+            {
+                label.Dispose();
+            }
             tableLayoutPanel1.Controls.Clear();
             tableLayoutPanel1.CellBorderStyle = TableLayoutPanelCellBorderStyle.None;
+            foreach (Control c in panel_page.Controls.Cast<Control>().ToList())
+            {
+                c.Dispose();
+            }
             panel_page.Controls.Clear();
 
             panel_page.Visible = true;
@@ -247,6 +255,7 @@ namespace GarraRex.controls
 
             System.Drawing.Font font = new Font("宋体", 9, System.Drawing.FontStyle.Bold);
             button.Font = font;
+            button.Disposed += (s, e) => font.Dispose();
             button.Text = text;
             button.BackColor = Color.Black;
             button.ForeColor = Color.White;
@@ -284,8 +293,16 @@ namespace GarraRex.controls
         {
             tableLayoutPanel1.RowStyles.Clear();
             tableLayoutPanel1.ColumnStyles.Clear();
+            foreach (Label label in tableLayoutPanel1.Controls.OfType<Label>().ToList())
+            {
+                label.Dispose();
+            }
             tableLayoutPanel1.Controls.Clear();
             tableLayoutPanel1.CellBorderStyle = TableLayoutPanelCellBorderStyle.None;
+            foreach (Control c in panel_page.Controls.Cast<Control>().ToList())
+            {
+                c.Dispose();
+            }
             panel_page.Controls.Clear();
 
             panel_page.Visible = false;
@@ -371,6 +388,7 @@ namespace GarraRex.controls
             label.AutoSize = true;
             System.Drawing.Font font = new Font("宋体", 14, System.Drawing.FontStyle.Bold);
             label.Font = font;
+            label.Disposed += (s, e) => font.Dispose();
             label.Text = ftypename;
             label.ForeColor = Color.Black;
             label.FlatStyle = FlatStyle.Flat;

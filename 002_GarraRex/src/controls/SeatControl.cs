@@ -108,7 +108,11 @@ namespace GarraRex.controls
                 RectangleF lmthrectangleF = new RectangleF(5, offsetY, ISWidth, ISLMTH);
                 string statusStr = string.Format("{0}", _seatitem.sites);
                 g.DrawString(statusStr, subfont, bgbrush, lmthrectangleF, stringFormat);
+                subfont.Dispose();
             }
+            font.Dispose();
+            bgbrush.Dispose();
+            stringFormat.Dispose();
         }
 
         protected override void Dispose(bool disposing)

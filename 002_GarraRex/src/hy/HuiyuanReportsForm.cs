@@ -141,14 +141,19 @@ namespace GarraRex.hy
         {
             // The background is filled first so the highlight colour covers the whole item,
             // including the extra height from listBox1_MeasureItem.
-            e.Graphics.FillRectangle(new SolidBrush(e.BackColor), e.Bounds);
+            Brush bgbrush = new SolidBrush(e.BackColor);
+            e.Graphics.FillRectangle(bgbrush, e.Bounds);
+            bgbrush.Dispose();
             // Index is -1 when there is no item to draw; only the background and focus rectangle
             // are painted then.
             if (e.Index >= 0)
             {
                 StringFormat sf = new StringFormat();
                 sf.LineAlignment = StringAlignment.Center;
-                e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds, sf);
+                Brush fgbrush = new SolidBrush(e.ForeColor);
+                e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, fgbrush, e.Bounds, sf);
+                fgbrush.Dispose();
+                sf.Dispose();
             }
             e.DrawFocusRectangle();
         }

@@ -169,13 +169,18 @@ namespace GarraRex.manage
 
         private void listBox1_DrawItem(object sender, DrawItemEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(e.BackColor), e.Bounds);
+            Brush bgbrush = new SolidBrush(e.BackColor);
+            e.Graphics.FillRectangle(bgbrush, e.Bounds);
+            bgbrush.Dispose();
             // Index is -1 when the list has no items, so only the background is painted.
             if (e.Index >= 0)
             {
                 StringFormat sf = new StringFormat();
                 sf.LineAlignment = StringAlignment.Center;//垂直居中
-                e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds, sf);
+                Brush fgbrush = new SolidBrush(e.ForeColor);
+                e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, fgbrush, e.Bounds, sf);
+                fgbrush.Dispose();
+                sf.Dispose();
             }
             e.DrawFocusRectangle();
         }

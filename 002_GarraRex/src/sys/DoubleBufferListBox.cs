@@ -64,12 +64,16 @@ namespace GarraRex.sys
                 if (SelectedIndex == i)
                 {
                    // 绘制被选中项的背景色
-                    g.FillRectangle(new SolidBrush(Color.DarkRed), rect);
+                    Brush bgbrush = new SolidBrush(Color.DarkRed);
+                    g.FillRectangle(bgbrush, rect);
+                    bgbrush.Dispose();
                }
                 else
                 {
                    // 用 ListBox 背景色填充整个条目区域
-                    g.FillRectangle(new SolidBrush(this.BackColor), rect);
+                    Brush bgbrush = new SolidBrush(this.BackColor);
+                    g.FillRectangle(bgbrush, rect);
+                    bgbrush.Dispose();
                 }
                 // 获取指定项的文本内容
                 String text = Items[i].ToString();
@@ -80,16 +84,22 @@ namespace GarraRex.sys
                 if (SelectedIndex == i)
                 {
                     // 为当前项绘制白色字符串
-                    e.Graphics.DrawString(text, this.Font, new SolidBrush(Color.White), rect, strFormat);
+                    Brush fgbrush = new SolidBrush(Color.White);
+                    e.Graphics.DrawString(text, this.Font, fgbrush, rect, strFormat);
+                    fgbrush.Dispose();
                 }
                 else
                 {
                     // 为非当前项绘制字体颜色的字符串
-                    e.Graphics.DrawString(text, this.Font, new SolidBrush(fontcolor), rect, strFormat);
+                    Brush fgbrush = new SolidBrush(fontcolor);
+                    e.Graphics.DrawString(text, this.Font, fgbrush, rect, strFormat);
+                    fgbrush.Dispose();
                 }
                 Pen pen = new Pen(Color.DarkGray,1.0f) ;
                 pen.DashStyle = DashStyle.Dash;
                 e.Graphics.DrawLine(pen, rect.Left, rect.Bottom-1, rect.Right, rect.Bottom-1);
+                pen.Dispose();
+                strFormat.Dispose();
            }
             
             base.OnPaint(e);

@@ -24,7 +24,9 @@ namespace GarraRex.sys
         public void setCount(float newcount)
         {
             count = newcount;
+            Image old = _button.Image;
             _button.Image = countImage(_button.BackColor);
+            old.Dispose();
             _button.Invalidate();
         }
         /// <summary>
@@ -55,7 +57,11 @@ namespace GarraRex.sys
                 sf.Alignment = StringAlignment.Center;
                 sf.LineAlignment = StringAlignment.Center;
                 gh.DrawString(numstr, ft, bh, rect, sf);
+                bh.Dispose();
+                ft.Dispose();
+                sf.Dispose();
             }
+            gh.Dispose();
             return img;
         }
         /// <summary>
@@ -64,11 +70,15 @@ namespace GarraRex.sys
         /// </summary>
         private void button1_MouseEnter(object sender, EventArgs e)
         {
+            Image old = _button.Image;
             _button.Image = countImage(_button.FlatAppearance.MouseOverBackColor);
+            old.Dispose();
         }
         private void button1_MouseLeave(object sender, EventArgs e)
         {
+            Image old = _button.Image;
             _button.Image = countImage(_button.BackColor);
+            old.Dispose();
         }
 
     }

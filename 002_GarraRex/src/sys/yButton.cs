@@ -23,7 +23,12 @@ namespace GarraRex.sys
         public void setCount(int newcount)
         {
             count = newcount;
+            Image old = _button.Image;
             _button.Image = countImage();
+            if (old != null)
+            {
+                old.Dispose();
+            }
             _button.Invalidate();
         }
         public int getCount()
@@ -54,13 +59,18 @@ namespace GarraRex.sys
                 // 100 or -10; up to 99 keeps size 9 bold.
                 if (count.ToString().Length > 2)
                 {
+                    ft.Dispose();
                     ft = new Font("宋体", 8);
                 }
                 StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Center;
                 sf.LineAlignment = StringAlignment.Center;
                 gh.DrawString(count.ToString(), ft, bh, rect, sf);
+                bh.Dispose();
+                ft.Dispose();
+                sf.Dispose();
             }
+            gh.Dispose();
             return img;
         }
     }

@@ -24,7 +24,12 @@ namespace GarraRex.sys
         public void setState(bool onoff)
         {
             _onoff = onoff;
+            Image old = _button.Image;
             _button.Image = countImage();
+            if (old != null)
+            {
+                old.Dispose();
+            }
             _button.Invalidate();
         }
         private Image countImage()
@@ -45,6 +50,10 @@ namespace GarraRex.sys
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
             gh.DrawString((_onoff ? "on" : "off"), ft, bh, rect, sf);
+            bh.Dispose();
+            ft.Dispose();
+            sf.Dispose();
+            gh.Dispose();
             return img;
         }
     }
