@@ -31,8 +31,8 @@ namespace GarraRex.manage
         {
             InitializeComponent();
             this.seatitem = GlobalFunc.getSeatItemBySeatId(seatid);
-            // When the seat id is unknown the form closes and _qrcodeimage stays null, so the save
-            // and print handlers do nothing.
+            // When the seat id is unknown the form closes as soon as it loads and _qrcodeimage stays
+            // null, so the save and print handlers do nothing.
             if (this.seatitem != null)
             {
                 string floorname = "";
@@ -49,10 +49,11 @@ namespace GarraRex.manage
                 string urlstr = "https://www.qrorder.example?phone=" + GlobalVar._current_phone + "&seatid=" + this.seatitem.id.ToString() + "&codeid=" + this.seatitem.codeid + "&type=-1";
                 Bitmap bitmapQrcode = BarcodeHelper.Generate1(urlstr, 180, 180);
                 this.pictureBox1.Image = _qrcodeimage = this.getTextAndBitmapBoth(bitmapQrcode, this.seatitem.name, floorname);
+                bitmapQrcode.Dispose();
             }
             else
             {
-                Close();
+                this.Load += (s, e) => Close();
             }
 
         }
@@ -94,6 +95,12 @@ namespace GarraRex.manage
             //写底部文字
             RectangleF rectangle_bottom = new RectangleF(0, bitmap.Height + 60, width, 20);
             g.DrawString("微信扫一扫，开始点菜", font_floorname, brush_floorname, rectangle_bottom, strFormat);
+            font_seatname.Dispose();
+            brush_seatname.Dispose();
+            font_floorname.Dispose();
+            brush_floorname.Dispose();
+            strFormat.Dispose();
+            g.Dispose();
             return bm;
         }
 
