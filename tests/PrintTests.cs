@@ -177,16 +177,26 @@ namespace Tests
 
             Assert.Contains("拍黄瓜", rig.Spooled("POS-80"));
             Assert.Contains("<B>米饭", rig.CloudJobs("916500001"));
+            Assert.Contains("<BR><CUT>后厨点菜单(复件)<BR>", rig.CloudJobs("916500001"));
             Assert.DoesNotContain("宫保鸡丁", rig.CloudJobs("916500001"));
         }
 
-        [Fact]
-        public void OneDishPerSlipCutsEachDish()
+        //一菜一单: 网络打印机每道菜切纸; 云打印机 (编号第4位 5: 58毫米, 8: 80毫米) 每张单子之后换行切纸
+        [Theory]
+        [InlineData("916500001")]
+        [InlineData("916800001")]
+        public void OneDishPerSlipCutsEachDish(string sn)
         {
+            if (rig.feie.Printer(sn) == null) rig.feie.Printers.Add(new JObject { ["sn"] = sn, ["key"] = "k8s7d6f8", ["online"] = true });
+            rig.acc["yprinters"][0]["sn"] = sn;
+            rig.LoadShop();
             RegistryWork.putdata("openkichenonefoodonepaper", "True");
-            PrintTask.gotoKitchenPrintTask(Order, "A1", 1, "", "", "", "", "", "", "");
-            PrintRig.Wait(() => rig.kitchen.Jobs.Count == 1);
+            PrintTask.gotoKitchenPrintTask(Order + "//7/1/ /1", "A1", 1, "", "", "", "", "", "", "");
+            PrintRig.Wait(() => rig.kitchen.Jobs.Count == 1 && rig.CloudJobs(sn).Length > 0);
             Assert.Equal(3, PrintRig.Count(PrintRig.Text(rig.kitchen), "[GS V 66 0]"));
+            string[] slips = rig.CloudJobs(sn).Split(new[] { "<BR><CUT>" }, StringSplitOptions.None);
+            Assert.Equal(2, slips.Length);
+            Assert.All(slips, slip => Assert.Matches("^后厨点菜单<BR>.*下单时间:[^<]+$", slip));
         }
 
         //退品(3) 厨房打印机; 传菜(4) 分类的传菜打印机; 划菜(5) 划菜打印机; 换台(6) 出品所在的厨房打印机

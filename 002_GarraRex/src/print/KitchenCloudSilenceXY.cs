@@ -239,6 +239,7 @@ namespace GarraRex.print
                 }
 
 
+                if (content.Length > 0) content.Append("<BR><CUT>");//每张单子之后换行切纸, 再打下一张
                 content.Append(printString1);
                 // Check-off slips print the table and the item lines in the large tag. All other
                 // types use bold.
@@ -374,8 +375,8 @@ namespace GarraRex.print
 
             }
 
-            // The copies are joined with no separator, so each copy's time line runs straight into
-            // the next copy's title.
+            // The copies are joined by a line break and a cut, so each copy comes out as its own
+            // slip.
             return content.ToString();
         }
 
@@ -418,6 +419,7 @@ namespace GarraRex.print
                     }
 
 
+                    if (content.Length > 0) content.Append("<BR><CUT>");//每张单子之后换行切纸, 再打下一张
                     content.Append(printString1);
                     if (5 == type)
                     {
@@ -562,6 +564,7 @@ namespace GarraRex.print
                 }
 
 
+                if (content.Length > 0) content.Append("<BR><CUT>");//每张单子之后换行切纸, 再打下一张
                 content.Append(printString1);
                 content.Append("<B>" + seatname + "</B><BR>");
 
@@ -712,6 +715,7 @@ namespace GarraRex.print
                     }
 
 
+                    if (content.Length > 0) content.Append("<BR><CUT>");//每张单子之后换行切纸, 再打下一张
                     content.Append(printString1);
                     content.Append("<B>" + seatname + "</B><BR>");
 
