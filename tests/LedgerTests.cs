@@ -181,16 +181,7 @@ namespace Tests
                     c.dtStop.Value = now;
                     c.DialogResult = DialogResult.OK;
                 }
-                else if (d is PrintPreviewDialog)
-                {
-                    d.Tag = 1;
-                    d.BeginInvoke(new Action(() => { d.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == "打印").PerformClick(); d.Close(); }));
-                }
-                else if (d.Text == "Print")
-                {
-                    d.Tag = 1;
-                    d.AcceptButton.PerformClick();
-                }
+                else printing(d);
                 return true;
             }))
             {
@@ -202,26 +193,66 @@ namespace Tests
             Assert.Equal(new[] { 1, 2, 4, 5, 6 }, acc["notepad"].Select(w => (int)w["id"]));
             Assert.Equal(3, after.Length);
             Assert.Equal("收入：200；支出：153；结余：47", total);
-            string pdf = printed(started);
+            string pdf = printed(started, "电费");
             Assert.Contains("记帐本统计报表", pdf);
             Assert.All(new[] { "买菜", "废品回收", "电费" }, p => Assert.Contains(p, pdf));
             Assert.DoesNotContain("燃气费", pdf);
         }
 
-        //打印机 PDF (cups-pdf) 打出的文件的文字: 用户主目录 (按 /etc/passwd, 同 cups-pdf) 下 PDF 里 started 之后的新文件
-        private static string printed(DateTime started)
+        //打印预览里点"打印", 打印对话框里确定
+        private static void printing(Form d)
+        {
+            if (d is PrintPreviewDialog)
+            {
+                d.Tag = 1;
+                d.BeginInvoke(new Action(() => { d.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == "打印").PerformClick(); d.Close(); }));
+            }
+            else if (d.Text == "Print")
+            {
+                d.Tag = 1;
+                d.AcceptButton.PerformClick();
+            }
+        }
+
+        //统计报表的打印: 每页都有流水, 页脚的总页数是打出的页数 (流水正好排满一页; 后面的长项目名折行, 行更高)
+        [Theory]
+        [InlineData(0, 42, "房租")]
+        [InlineData(42, 84, "水费")]
+        public void ReportPrintFootsItsPageCount(int wrapped, int rows, string project)
+        {
+            acc["notepad"] = new JArray(Enumerable.Range(1, rows).Select(i => water(i, 1, i, i > rows - wrapped ? project + "和店面物业管理及公共区域的保洁费用" : project, now)));
+            DateTime started = DateTime.Now;
+            using (Ui.Watch(d =>
+            {
+                if (busy() || d.Tag != null) return true;
+                if (d is NotepadTongjiWaterReports && Ui.Field<DataGridView>(d, "dataGridView1").Rows.Count == rows)
+                {
+                    d.Tag = 1;
+                    d.BeginInvoke(new Action(() => { Ui.Field<Button>(d, "button_print").PerformClick(); d.Close(); }));
+                }
+                else printing(d);
+                return true;
+            }))
+            {
+                Ui.Field<Button>(open(), "button_report").PerformClick();
+            }
+            string[] pages = printed(started, project).Split('\f').Where(p => p.Trim().Length > 0).ToArray();
+            Assert.All(pages, p => Assert.Contains(project, p));
+            Assert.All(pages, p => Assert.Contains("共 " + pages.Length + " 页", p));
+        }
+
+        //打印机 PDF (cups-pdf) 打出的含 part 的文件的文字: 用户主目录 (按 /etc/passwd, 同 cups-pdf) 下 PDF 里 started 之后的新文件
+        private static string printed(DateTime started, string part)
         {
             string home = File.ReadAllLines("/etc/passwd").Select(l => l.Split(':')).First(f => f[0] == Environment.UserName)[5];
             string dir = Path.Combine(home, "PDF"), text = "";
-            Ui.Pump(() =>
+            Ui.Pump(() => Directory.Exists(dir) && new DirectoryInfo(dir).GetFiles("*.pdf").Where(i => i.LastWriteTime >= started.AddSeconds(-1)).Any(file =>
             {
-                FileInfo file = Directory.Exists(dir) ? new DirectoryInfo(dir).GetFiles("*.pdf").Where(i => i.LastWriteTime >= started.AddSeconds(-1)).OrderBy(i => i.LastWriteTime).LastOrDefault() : null;
-                if (file == null) return false;
                 Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + file.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
                 text = p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
-                return p.ExitCode == 0 && text.Length > 0;
-            }, 30000);
+                return p.ExitCode == 0 && text.Contains(part);
+            }), 30000);
             return text;
         }
 

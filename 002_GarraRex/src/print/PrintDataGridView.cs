@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace GarraRex.print
 {
     /// <summary>
-    /// Prints a DataGridView through a print preview; paging state (rowIndex, page, rowsPerPage)
+    /// Prints a DataGridView through a print preview; paging state (rowIndex, page, pageCount)
     /// lives on the instance and is carried from one PrintPage call to the next.
     /// </summary>
     public class PrintDataGridView
@@ -16,7 +16,7 @@ namespace GarraRex.print
         private DataGridView dgv;
         private int page = 1;
         private int rowIndex;
-        private int rowsPerPage;
+        private int pageCount;
         /// <summary>
         /// One PrintDocument per instance, so preview and real print render the same document and
         /// share the paging state.
@@ -68,6 +68,7 @@ namespace GarraRex.print
                 main_tool.Items.Add(btn);
 
                 preview.ShowDialog();
+                preview.Dispose();
             }
             catch (Exception ex)
             {
@@ -88,6 +89,7 @@ namespace GarraRex.print
                 this.printDoc.PrintController = new StandardPrintController();//Mono的预览把文档的PrintController留作预览用(不出纸): 打印前换回标准的
                 this.printDoc.Print();
             }
+            dlg.Dispose();
         }
 
         private void printDoc_EndPrint(object sender, PrintEventArgs e)
@@ -96,7 +98,7 @@ namespace GarraRex.print
             // and print nothing or a wrong page count.
             this.rowIndex = 0;
             this.page = 1;
-            this.rowsPerPage = 0;
+            this.pageCount = 0;
         }
 
         private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
@@ -104,14 +106,15 @@ namespace GarraRex.print
             if (Type.GetType("Mono.Runtime") != null && !this.printDoc.PrintController.IsPreview) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ScaleTransform(0.72f, 0.72f); }//Mono(libgdiplus)打印到打印机时按1/100英寸画的文字放大了100/72倍: 改用磅为单位, 按1/100英寸缩放
             Font titleFont = new Font("宋体", 14, FontStyle.Bold);
             // The title is measured within the margin width so it can be centred; a title longer
-            // than one line wraps and its full height is added below.
+            // than one line is drawn wrapped within the margin and its full height is added below.
             System.Drawing.SizeF titleSize = e.Graphics.MeasureString(titleName, titleFont, e.MarginBounds.Width);
             float titleleft = e.MarginBounds.Left;
             int tableleft = e.MarginBounds.Left;
             int tabletop = e.MarginBounds.Top;
             int tablewidth = e.MarginBounds.Right - e.MarginBounds.Left;
-            e.Graphics.DrawString(titleName, titleFont, System.Drawing.Brushes.Black, titleleft + (tablewidth - titleSize.Width) / 2, tabletop);
+            e.Graphics.DrawString(titleName, titleFont, System.Drawing.Brushes.Black, new RectangleF(titleleft + (tablewidth - titleSize.Width) / 2, tabletop, (tablewidth + titleSize.Width) / 2, titleSize.Height));
             tabletop += (int)titleSize.Height;
+            titleFont.Dispose();
 
             // The second title is optional and is right-aligned under the main title.
             if (this.titleName2 != null && this.titleName2 != "")
@@ -123,6 +126,8 @@ namespace GarraRex.print
                 SizeF titleSize2 = e.Graphics.MeasureString(this.titleName2, format2, tablewidth);
                 e.Graphics.DrawString(this.titleName2, format2, System.Drawing.Brushes.Black, new RectangleF(e.MarginBounds.Left, tabletop, tablewidth, titleSize2.Height), sf);
                 tabletop += (int)titleSize2.Height;
+                format2.Dispose();
+                sf.Dispose();
             }
 
             // The header height is the tallest wrapped header text plus 6 units of padding above
@@ -141,10 +146,10 @@ namespace GarraRex.print
                 }
             }
 
-            // Hidden columns are measured here as well, so a long hidden header can still make the
-            // header row taller.
+            // Only visible columns are measured, as only they are printed.
             foreach (DataGridViewColumn column in dgv.Columns)//计算列头高度
             {
+                if (!column.Visible) continue;
                 //打印单元格文本与列头相适应 
                 int wid = (int)Math.Floor((column.Width / (double)totalWidth * tablewidth));
                 int totalHeight = (int)e.Graphics.MeasureString(column.HeaderText, column.InheritedStyle.Font, wid).Height + 2 * columnHeaderPadding;
@@ -174,9 +179,9 @@ namespace GarraRex.print
                     {
                         measureHeight = 0f;
                     }
-                    e.Graphics.FillRectangle(new SolidBrush(System.Drawing.Color.LightGray), new RectangleF(titleleft, tabletop, width, totalColumnsHeaderHeight));
+                    e.Graphics.FillRectangle(System.Drawing.Brushes.LightGray, new RectangleF(titleleft, tabletop, width, totalColumnsHeaderHeight));
                     e.Graphics.DrawRectangle(System.Drawing.Pens.Black, titleleft, tabletop, width, totalColumnsHeaderHeight);
-                    e.Graphics.DrawString(column.HeaderText, column.InheritedStyle.Font, new SolidBrush(column.InheritedStyle.ForeColor), new RectangleF((float)titleleft + measureWidth, (float)((float)tabletop + measureHeight), width, totalColumnsHeaderHeight));
+                    using (SolidBrush brush = new SolidBrush(column.InheritedStyle.ForeColor)) e.Graphics.DrawString(column.HeaderText, column.InheritedStyle.Font, brush, new RectangleF((float)titleleft + measureWidth, (float)((float)tabletop + measureHeight), width, totalColumnsHeaderHeight));
                     titleleft += width;
                 }
             }
@@ -184,6 +189,33 @@ namespace GarraRex.print
             // Drawing returns to the left margin and moves below the header before the rows start.
             titleleft = e.MarginBounds.Left;
             tabletop += totalColumnsHeaderHeight;
+
+            // The first page lays out all rows with the same row heights and page break as below,
+            // to count the pages for the footer.
+            if (this.page == 1)
+            {
+                this.pageCount = 1;
+                int top = tabletop;
+                for (int i = 0; i < this.dgv.Rows.Count; i++)
+                {
+                    if (!this.dgv.Rows[i].Visible) continue;
+                    int rowHeight = 0;
+                    foreach (DataGridViewCell cell in this.dgv.Rows[i].Cells)
+                    {
+                        DataGridViewColumn column = dgv.Columns[cell.ColumnIndex];
+                        if (column.Visible && cell.Value != null)
+                        {
+                            rowHeight = Math.Max(rowHeight, (int)e.Graphics.MeasureString(cell.Value.ToString(), column.InheritedStyle.Font, (int)Math.Floor((column.Width / (double)totalWidth * tablewidth))).Height + 2 * columnHeaderPadding);
+                        }
+                    }
+                    top += rowHeight;
+                    if (top + rowHeight > e.MarginBounds.Bottom && this.dgv.Rows.GetNextRow(i, DataGridViewElementStates.Visible) != -1)
+                    {
+                        this.pageCount++;
+                        top = tabletop;
+                    }
+                }
+            }
 
             //打印（DataGridView）每行数据 
             while (this.rowIndex < this.dgv.Rows.Count)
@@ -227,7 +259,7 @@ namespace GarraRex.print
                                 if (measureWidth < 0f) { measureWidth = 0f; }
                                 measureHeight = (float)((totalRowHeight + columnHeaderPadding - e.Graphics.MeasureString(cell.Value.ToString(), cell.InheritedStyle.Font, (int)wid).Height) / 2f);
                                 if (measureHeight < 0f) { measureHeight = 0f; }
-                                e.Graphics.DrawString(cell.Value.ToString(), column.InheritedStyle.Font, new SolidBrush(cell.InheritedStyle.ForeColor), new RectangleF(titleleft + measureWidth, tabletop + measureHeight, wid, totalRowHeight));
+                                using (SolidBrush brush = new SolidBrush(cell.InheritedStyle.ForeColor)) e.Graphics.DrawString(cell.Value.ToString(), column.InheritedStyle.Font, brush, new RectangleF(titleleft + measureWidth, tabletop + measureHeight, wid, totalRowHeight));
                             }
                             titleleft += wid;
                         }
@@ -236,19 +268,14 @@ namespace GarraRex.print
                     titleleft = e.MarginBounds.Left;
                     tabletop += totalRowHeight;
 
-                    //保存每页打印行数 
-                    if (this.page == 1)
-                    {
-                        this.rowsPerPage++;
-                    }
                     // The page break is checked after drawing, assuming the next row has this
-                    // row's height; a taller next row is drawn on the following page.
+                    // row's height; a new page follows only while a visible row is left.
                     if (tabletop + totalRowHeight > e.MarginBounds.Bottom)
                     {
                         // rowIndex is advanced before the break because the increment at the end
                         // of the loop is skipped.
+                        e.HasMorePages = this.dgv.Rows.GetNextRow(this.rowIndex, DataGridViewElementStates.Visible) != -1;
                         this.rowIndex++;
-                        e.HasMorePages = true;
                         break;
                     }
 
@@ -257,7 +284,7 @@ namespace GarraRex.print
             }
 
             //打印页脚 
-            string str = System.Convert.ToString(" 第 " + page.ToString() + " 页，共 " + Math.Ceiling((double)dgv.Rows.Count / (double)rowsPerPage) + " 页");
+            string str = System.Convert.ToString(" 第 " + page.ToString() + " 页，共 " + this.pageCount + " 页");
             // The footer is drawn at the bottom margin line, so it sits in the bottom margin and
             // not inside the table area.
             e.Graphics.DrawString(str, dgv.Font, System.Drawing.Brushes.Black, titleleft + (tablewidth - e.Graphics.MeasureString(str, dgv.Font).Width) / 2f, e.MarginBounds.Bottom);
