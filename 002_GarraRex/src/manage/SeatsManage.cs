@@ -19,6 +19,9 @@ namespace GarraRex.manage
 
             GlobalStyle.datagridview_simple(dataGridView_seat);
             GlobalStyle.DoubleBuffered(dataGridView_seat, true);
+            // Seat row i stands for selectSeats[i], so the seat grid does not sort.
+            foreach (DataGridViewColumn column in dataGridView_seat.Columns)
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
 
             /// init use.
             loadFloorTypesDatas(0);
