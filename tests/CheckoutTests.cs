@@ -185,8 +185,7 @@ namespace Tests
                     {
                         done = true;
                         DataGridView grid = Ui.Field<DataGridView>(d, "dataGridView1");
-                        for (int i = 0; i < headerClicks; i++)
-                            Ui.Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                        Ui.ClickHeader(grid, 0, headerClicks);
                         foreach (string name in rows)
                         {
                             grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == name).Selected = true;

@@ -167,8 +167,7 @@ namespace Tests
                         period.SelectedIndex = 6;
                         before = rows(d);
                         DataGridView grid = Ui.Field<DataGridView>(d, "dataGridView1");
-                        for (int i = 0; i < 2; i++) //点两次"序号"列头: 倒排后删燃气费
-                            Ui.Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                        Ui.ClickHeader(grid, 0, 2); //点两次"序号"列头: 倒排后删燃气费
                         grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[2].Value == "燃气费").Cells[0];
                         Ui.Field<Button>(d, "button_delete").PerformClick();
                         after = rows(d);

@@ -275,7 +275,7 @@ namespace Tests
             openKuchun(() =>
             {
                 DataGridView g = Ui.Field<DataGridView>(kuchun, "dataGridView_food");
-                Ui.Call(g, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(4, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                Ui.ClickHeader(g, 4, 1);
                 g.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "米饭").Selected = true;
                 Ui.Call(kuchun, "changeCurrentStock");
             });
@@ -306,8 +306,7 @@ namespace Tests
                 for (int i = 0; i < 4; i++) click(f, "button_addfood_Click");
                 //点两次"序号"列头后删除可乐那一行
                 DataGridView g = Ui.Field<DataGridView>(f, "dataGridView1");
-                for (int i = 0; i < 2; i++)
-                    Ui.Call(g, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                Ui.ClickHeader(g, 0, 2);
                 g.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "可乐").Selected = true;
                 click(f, "button_delfood_Click");
                 click(f, "button_okay_Click");

@@ -89,7 +89,7 @@ namespace Tests
             //先点"端口"列头, 再选吧台打印机那一行删除
             using (Ui.Watch())
             {
-                Ui.Call(Ui.Field<DataGridView>(pm, "dataGridView_printer"), "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(2, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                Ui.ClickHeader(Ui.Field<DataGridView>(pm, "dataGridView_printer"), 2, 1);
                 select(pm, "dataGridView_printer", Array.IndexOf(status(pm, "dataGridView_printer", 0), "吧台打印机"));
                 click(pm, "button_delete_printer_Click");
             }

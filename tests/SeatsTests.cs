@@ -158,8 +158,7 @@ namespace Tests
                 grid(f, "dataGridView_floor").Rows[1].Selected = true;
                 Ui.Call(f, "dataGridView_floor_CellMouseClick", null, null);
                 //点两次"台位名称"列头后选窗边4号删除
-                for (int i = 0; i < 2; i++)
-                    Ui.Call(grid(f, "dataGridView_seat"), "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                Ui.ClickHeader(grid(f, "dataGridView_seat"), 0, 2);
                 grid(f, "dataGridView_seat").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "窗边4号").Selected = true;
                 Ui.Click(f, "button_delete_seat");
             }

@@ -98,6 +98,13 @@ namespace Tests
             Field<Button>(f, button).PerformClick();
         }
 
+        //点列头 times 次 (可排序的列: 升序, 再点降序)
+        public static void ClickHeader(DataGridView grid, int column, int times)
+        {
+            for (int i = 0; i < times; i++)
+                Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+        }
+
         //关闭所有窗体; 先解开已关闭的对话框与其所有者, 免得它们的终结器去动已释放的所有者 (Mono)
         public static void CloseAll()
         {
