@@ -20,6 +20,13 @@ namespace GarraRex
             dgv.DefaultCellStyle.SelectionBackColor = Color.SteelBlue;
         }
 
+        //不按列头排序: 行号即列表下标的表格
+        public static void datagridview_nosort(DataGridView dgv)
+        {
+            foreach (DataGridViewColumn column in dgv.Columns)
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+        }
+
         public static void datagridview_style_xx(DataGridView dgv)
         {
             datagridview_simple(dgv);

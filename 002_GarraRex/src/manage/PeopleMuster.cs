@@ -38,8 +38,7 @@ namespace GarraRex.manage
             GlobalStyle.datagridview_simple(dataGridView1);
             GlobalStyle.DoubleBuffered(dataGridView1, true);
             // Row i stands for selectFoods[i], so the grid does not sort.
-            foreach (DataGridViewColumn column in dataGridView1.Columns)
-                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            GlobalStyle.datagridview_nosort(dataGridView1);
         }
 
         protected override CreateParams CreateParams

@@ -34,10 +34,8 @@ namespace GarraRex.manage
             GlobalStyle.DoubleBuffered(this.dataGridView_clouds, true);
 
             // Row i stands for list entry i (edit, delete, status), so neither grid sorts.
-            foreach (DataGridViewColumn column in this.dataGridView_printer.Columns)
-                column.SortMode = DataGridViewColumnSortMode.NotSortable;
-            foreach (DataGridViewColumn column in this.dataGridView_clouds.Columns)
-                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            GlobalStyle.datagridview_nosort(this.dataGridView_printer);
+            GlobalStyle.datagridview_nosort(this.dataGridView_clouds);
 
             // The purchase link is hidden in OEM builds.
             if (GlobalFunc.isOEM()) this.linkLabel_usb.Visible = false;

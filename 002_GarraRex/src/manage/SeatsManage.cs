@@ -20,8 +20,7 @@ namespace GarraRex.manage
             GlobalStyle.datagridview_simple(dataGridView_seat);
             GlobalStyle.DoubleBuffered(dataGridView_seat, true);
             // Seat row i stands for selectSeats[i], so the seat grid does not sort.
-            foreach (DataGridViewColumn column in dataGridView_seat.Columns)
-                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            GlobalStyle.datagridview_nosort(dataGridView_seat);
 
             /// init use.
             loadFloorTypesDatas(0);
