@@ -55,16 +55,11 @@ namespace Tests
             return $"当日收入：{v[0]} 当日支出：{v[1]} 当日结余：{v[0] - v[1]} 本月收入：{v[2]} 本月支出：{v[3]} 本月结余：{v[2] - v[3]} 本年收入：{v[4]} 本年支出：{v[5]} 本年结余：{v[4] - v[5]}";
         }
 
-        private static bool busy()
-        {
-            return Application.OpenForms.OfType<WebAsyncTaskDlg>().Any();
-        }
-
         private static NotepadForm open()
         {
             NotepadForm f = new NotepadForm();
             f.Show();
-            Ui.Pump(() => !busy() && Ui.Field<Label>(f, "label_year_jiyu").Text != "本年结余：");
+            Ui.Pump(() => !Ui.Loading() && Ui.Field<Label>(f, "label_year_jiyu").Text != "本年结余：");
             return f;
         }
 
@@ -103,7 +98,7 @@ namespace Tests
             string[] entry = null;
             using (Ui.Watch(d =>
             {
-                if (d is NotepadInActivity && d.Tag == null && !busy())
+                if (d is NotepadInActivity && d.Tag == null && !Ui.Loading())
                 {
                     d.Tag = d.Text;
                     TextBox[] boxes = d.Controls.OfType<TextBox>().ToArray();
@@ -157,7 +152,7 @@ namespace Tests
             DateTime started = DateTime.Now;
             using (Ui.Watch(d =>
             {
-                if (busy() || d.Tag != null) return true;
+                if (Ui.Loading() || d.Tag != null) return true;
                 if (d is NotepadTongjiWaterReports)
                 {
                     d.Tag = 1;
@@ -225,7 +220,7 @@ namespace Tests
             DateTime started = DateTime.Now;
             using (Ui.Watch(d =>
             {
-                if (busy() || d.Tag != null) return true;
+                if (Ui.Loading() || d.Tag != null) return true;
                 if (d is NotepadTongjiWaterReports && Ui.Field<DataGridView>(d, "dataGridView1").Rows.Count == rows)
                 {
                     d.Tag = 1;

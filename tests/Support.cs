@@ -86,11 +86,23 @@ namespace Tests
             return t;
         }
 
-        //每个模态窗体(等待框除外)在 ready 后应答一次; 应答在计时器之外执行, 其中再打开的对话框也能被应答
+        //每个模态窗体(等待框除外)在 ready 后应答一次; 应答在计时器之外执行, 其中再打开的对话框也能被应答.
+        //应答时还有等待框开着 (窗体正在加载), 就留到下一次再答
         public static Timer AnswerOnce(Action<Form> act, Func<Form, bool> ready = null)
         {
             HashSet<Form> seen = new HashSet<Form>();
-            return Watch(d => { if (!(d is GarraRex.web.WebAsyncTaskDlg) && (ready == null || ready(d)) && seen.Add(d)) d.BeginInvoke(act, d); return true; });
+            return Watch(d =>
+            {
+                if (!(d is GarraRex.web.WebAsyncTaskDlg) && (ready == null || ready(d)) && seen.Add(d))
+                    d.BeginInvoke(new Action(() => { if (Loading()) seen.Remove(d); else act(d); }));
+                return true;
+            });
+        }
+
+        //有等待框开着: 请求还没有回来
+        public static bool Loading()
+        {
+            return Application.OpenForms.OfType<GarraRex.web.WebAsyncTaskDlg>().Any(w => w.Visible);
         }
 
         public static void Click(Form f, string button)
