@@ -115,8 +115,6 @@ namespace kudu
                     length = whole.Length;
                     open = whole;
                 }
-                StreamReader reader = new StreamReader(open);
-
                 byte[] data = new byte[length];
                 int data_length = data.Length;//能够读取的字节数
                 int offset = 0;//偏移量
@@ -164,7 +162,6 @@ namespace kudu
                 }
 
                 open.Close();
-                reader.Close();
                 response.Close();
                 try
                 {
