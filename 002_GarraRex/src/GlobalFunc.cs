@@ -233,15 +233,15 @@ namespace GarraRex
                 int online = -10;
                 int width = int.Parse(curobj["width"].ToString());
                 String info = curobj["info"].ToString();
-                GlobalVar.KPrinterItem zuofaitem = new GlobalVar.KPrinterItem();
-                zuofaitem.id = id;
-                zuofaitem.name = name;
-                zuofaitem.netip = netip;
-                zuofaitem.netport = netport;
-                zuofaitem.online = online;
-                zuofaitem.width = width;
-                zuofaitem.info = info;
-                GlobalVar._kprinterItems.Add(zuofaitem);
+                GlobalVar.KPrinterItem kprinteritem = new GlobalVar.KPrinterItem();
+                kprinteritem.id = id;
+                kprinteritem.name = name;
+                kprinteritem.netip = netip;
+                kprinteritem.netport = netport;
+                kprinteritem.online = online;
+                kprinteritem.width = width;
+                kprinteritem.info = info;
+                GlobalVar._kprinterItems.Add(kprinteritem);
             }
 
 
@@ -255,24 +255,24 @@ namespace GarraRex
                 int online = -10;
                 int width = int.Parse(curobj["width"].ToString());
                 String info = curobj["info"].ToString();
-                GlobalVar.YPrinterItem zuofaitem = new GlobalVar.YPrinterItem();
-                zuofaitem.id = id;
-                zuofaitem.name = name;
-                zuofaitem.sn = sn;
-                zuofaitem.key = key;
-                zuofaitem.online = online;
-                zuofaitem.width = width;
-                zuofaitem.info = info;
-                GlobalVar._yprinterItems.Add(zuofaitem);
+                GlobalVar.YPrinterItem yprinteritem = new GlobalVar.YPrinterItem();
+                yprinteritem.id = id;
+                yprinteritem.name = name;
+                yprinteritem.sn = sn;
+                yprinteritem.key = key;
+                yprinteritem.online = online;
+                yprinteritem.width = width;
+                yprinteritem.info = info;
+                GlobalVar._yprinterItems.Add(yprinteritem);
             }
 
             //解析工作信息
-            string name1 = jinnobj["name"].ToString();
-            string tel1 = jinnobj["tel"].ToString();
-            string address1 = jinnobj["address"].ToString();
-            GlobalVar._innItem.innname = name1;
-            GlobalVar._innItem.inntel = tel1;
-            GlobalVar._innItem.innaddress = address1;
+            string innname = jinnobj["name"].ToString();
+            string inntel = jinnobj["tel"].ToString();
+            string innaddress = jinnobj["address"].ToString();
+            GlobalVar._innItem.innname = innname;
+            GlobalVar._innItem.inntel = inntel;
+            GlobalVar._innItem.innaddress = innaddress;
 
             //套餐设置
             GlobalVar._taochanpItem.state = int.Parse(jtaochanobj["state"].ToString());
@@ -465,7 +465,7 @@ namespace GarraRex
                     {
                         int foodid = int.Parse(fooddatas[0]);
                         float fcounts = float.Parse(fooddatas[1]);
-                        String fstate = fooddatas[2].Trim();
+                        String fpractice = fooddatas[2].Trim();
                         
                         int fchoosestate = int.Parse(fooddatas[3]);
 
@@ -496,7 +496,7 @@ namespace GarraRex
                             GlobalVar.ChooseItem downfoodItem = new GlobalVar.ChooseItem();
                             downfoodItem.foodItem = foodItem;
                             downfoodItem.counts = fcounts;
-                            downfoodItem.practice = fstate;
+                            downfoodItem.practice = fpractice;
                             downfoodItem.state = fchoosestate;
 
                             downfoodItem.price = fprice;
@@ -553,7 +553,7 @@ namespace GarraRex
         public static List<GlobalVar.ChooseItem> combineSampleFoods(List<GlobalVar.ChooseItem> oldfoodlist)
         {
             List<GlobalVar.ChooseItem> newfoodlist = new List<GlobalVar.ChooseItem>();
-            foreach (GlobalVar.ChooseItem olditemitem in oldfoodlist)
+            foreach (GlobalVar.ChooseItem olditem in oldfoodlist)
             {
                 GlobalVar.ChooseItem newitem = null;
                 foreach (GlobalVar.ChooseItem xitem in newfoodlist)
@@ -561,10 +561,10 @@ namespace GarraRex
                     // Lines merge when name, price, state and size all match. Taste and practice
                     // are not compared, so lines that differ only in those are merged and keep the
                     // first line's values.
-                    if ((olditemitem.foodItem.name.CompareTo(xitem.foodItem.name) == 0) &&
-                            (olditemitem.price == xitem.price) &&
-                            (olditemitem.state == xitem.state) &&
-                            (olditemitem.sizemodels.CompareTo(xitem.sizemodels) == 0))
+                    if ((olditem.foodItem.name.CompareTo(xitem.foodItem.name) == 0) &&
+                            (olditem.price == xitem.price) &&
+                            (olditem.state == xitem.state) &&
+                            (olditem.sizemodels.CompareTo(xitem.sizemodels) == 0))
                     {
                         newitem = xitem;
                         break;
@@ -572,12 +572,12 @@ namespace GarraRex
                 }
                 if (newitem != null)
                 {
-                    newitem.counts += olditemitem.counts;
+                    newitem.counts += olditem.counts;
                 }
                 else
                 {
                     //使用深复制方式
-                    newfoodlist.Add(PublicWork.CloneObject<GlobalVar.ChooseItem>(olditemitem));
+                    newfoodlist.Add(PublicWork.CloneObject<GlobalVar.ChooseItem>(olditem));
                 }
             }
             return newfoodlist;
@@ -673,21 +673,21 @@ namespace GarraRex
 
                 // Entries are name/price joined by "//". id is the entry's position in the split,
                 // so skipped malformed entries leave gaps in the ids.
-                String[] taochans = sizemodels.Split(new string[] { "//" }, StringSplitOptions.None);
-                if (taochans.Length > 0)
+                String[] guiges = sizemodels.Split(new string[] { "//" }, StringSplitOptions.None);
+                if (guiges.Length > 0)
                 {
-                    for (int i = 0; i < taochans.Length; i++)
+                    for (int i = 0; i < guiges.Length; i++)
                     {
-                        String[] taochan = taochans[i].Split('/');//分割
+                        String[] guige = guiges[i].Split('/');//分割
 
                         // Exactly two fields are required; anything else is skipped. The price
                         // must parse as a float or this throws.
-                        if (taochan.Length == 2)
+                        if (guige.Length == 2)
                         {
                             FoodGuige item = new FoodGuige();
                             item.id = i;
-                            item.name = taochan[0];
-                            item.price = float.Parse(taochan[1]);
+                            item.name = guige[0];
+                            item.price = float.Parse(guige[1]);
                             guigelist.Add(item);
                         }
                     }
@@ -1047,7 +1047,6 @@ namespace GarraRex
 
         private static String lastModifiedTime(String xmlfile)
         {
-            StringBuilder timeresult = new StringBuilder();
             // Returns "" when the file does not exist. Reparsing the local time string drops
             // fractions of a second.
             if (File.Exists(xmlfile))
@@ -1069,15 +1068,15 @@ namespace GarraRex
         //解析打包出去的菜品列表
         public static List<FoodOrder> DecodeOrderList(String orderlist)
         {
-            List<FoodOrder> foodcounts = new List<FoodOrder>();
+            List<FoodOrder> foodorders = new List<FoodOrder>();
             // A malformed element or missing key stops parsing. The entries read before it are
             // still returned, and the error is swallowed.
             try
             {
-                JArray jsonrcount = JArray.Parse(orderlist);//将字符串转化为jarray数组
-                for (int i = 0; i < jsonrcount.Count; i++)
+                JArray jorders = JArray.Parse(orderlist);//将字符串转化为jarray数组
+                for (int i = 0; i < jorders.Count; i++)
                 {
-                    JObject oneobj = (JObject)jsonrcount[i];
+                    JObject oneobj = (JObject)jorders[i];
                     FoodOrder foodorder = new FoodOrder();
                     foodorder.foodid = int.Parse(oneobj["id"].ToString());
                     // Count and price use decimal here, unlike the float fields elsewhere.
@@ -1085,14 +1084,14 @@ namespace GarraRex
                     foodorder.price = decimal.Parse(oneobj["price"].ToString());
                     foodorder.sizemodel = oneobj["sizemodel"].ToString();
                     foodorder.taste = oneobj["taste"].ToString();
-                    foodcounts.Add(foodorder);
+                    foodorders.Add(foodorder);
                 }
                 
             }
             catch (Exception)
             {
             }
-            return foodcounts;
+            return foodorders;
         }
 
 
@@ -1121,26 +1120,26 @@ namespace GarraRex
 
 
         //解析必点菜列表
-        public static List<FoodPMust> DecodeBeforeHandList(String taochanlist)
+        public static List<FoodPMust> DecodeBeforeHandList(String beforehandlist)
         {
             List<FoodPMust> pmsutlist = new List<FoodPMust>();
-            if (taochanlist.Length > 0)
+            if (beforehandlist.Length > 0)
             {
-                String[] taochanstrings = taochanlist.Split(new string[] { "//" }, StringSplitOptions.None);
-                if (taochanstrings.Length > 0)
+                String[] pmuststrings = beforehandlist.Split(new string[] { "//" }, StringSplitOptions.None);
+                if (pmuststrings.Length > 0)
                 {
-                    for (int i = 0; i < taochanstrings.Length; i++)
+                    for (int i = 0; i < pmuststrings.Length; i++)
                     {
-                        String[] taochandata = taochanstrings[i].Split('/');//分割
+                        String[] pmustdata = pmuststrings[i].Split('/');//分割
 
                         // Fields are foodid/type with extra fields ignored. Unknown food ids are
                         // skipped, but a non-numeric id or type throws.
-                        if (taochandata.Length >= 2)
+                        if (pmustdata.Length >= 2)
                         {
-                            GlobalVar.FoodItem fooditem = getFoodItemByFoodId(int.Parse(taochandata[0]));
+                            GlobalVar.FoodItem fooditem = getFoodItemByFoodId(int.Parse(pmustdata[0]));
                             if (fooditem!=null)
                             {
-                                int foodtype = int.Parse(taochandata[1]);
+                                int foodtype = int.Parse(pmustdata[1]);
                                 pmsutlist.Add(new FoodPMust(fooditem, foodtype));
                             }
                         }
