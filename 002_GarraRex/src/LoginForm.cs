@@ -192,8 +192,8 @@ namespace GarraRex
             bool isstatred = GlobalVar._aliyunmns.Go();
             if(isstatred)
             {
-                CancellationTokenSource tokenSource2 = new CancellationTokenSource();
-                PrintTask.Start(tokenSource2.Token);
+                CancellationTokenSource tokenSource = new CancellationTokenSource();
+                PrintTask.Start(tokenSource.Token);
 
                 this.Visible = false;
                 MainForm f = new MainForm();
@@ -204,7 +204,7 @@ namespace GarraRex
                     GlobalVar._aliyunmns.Drop();
                 }
 
-                tokenSource2.Cancel();
+                tokenSource.Cancel();
             }
             else
             {

@@ -47,7 +47,7 @@ namespace GarraRex.manage
                 // Printed codes keep this exact link, so a change to its format only affects codes
                 // generated afterwards.
                 string urlstr = "https://www.qrorder.example?phone=" + GlobalVar._current_phone + "&seatid=" + this.seatitem.id.ToString() + "&codeid=" + this.seatitem.codeid + "&type=-1";
-                Bitmap bitmapQrcode = BarcodeHelper.Generate1(urlstr, 180, 180);
+                Bitmap bitmapQrcode = BarcodeHelper.Generate(urlstr, 180, 180);
                 this.pictureBox1.Image = _qrcodeimage = this.getTextAndBitmapBoth(bitmapQrcode, this.seatitem.name, floorname);
                 bitmapQrcode.Dispose();
             }

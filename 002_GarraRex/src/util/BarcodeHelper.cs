@@ -7,7 +7,7 @@ namespace GarraRex.util
     //二维码生成
     public static class BarcodeHelper
     {
-        public static Bitmap Generate1(string text, int width, int height)
+        public static Bitmap Generate(string text, int width, int height)
         {
             BarcodeWriter writer = new BarcodeWriter();
             writer.Format = BarcodeFormat.QR_CODE;

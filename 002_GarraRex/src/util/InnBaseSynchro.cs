@@ -157,7 +157,7 @@ namespace GarraRex.util
                     String info = jo["info"].ToString();
                     int recommend = int.Parse(jo["recommend"].ToString());
                     int chuancaiptype = int.Parse(jo["chuancaiptype"].ToString());
-                    String chuancaipid2 = jo["chuancaipid"].ToString();
+                    String chuancaipid = jo["chuancaipid"].ToString();
                     if (magic.Equals("insert"))
                     {
                         GlobalVar.FtypeItem ftypeItem = new GlobalVar.FtypeItem();
@@ -168,7 +168,7 @@ namespace GarraRex.util
                         ftypeItem.info = info;
                         ftypeItem.recommend = recommend;
                         ftypeItem.chuancaiptype = chuancaiptype;
-                        ftypeItem.chuancaipid = chuancaipid2;
+                        ftypeItem.chuancaipid = chuancaipid;
                         GlobalFunc.insertFtypeLock(ftypeItem);
                     }
                     else
@@ -182,7 +182,7 @@ namespace GarraRex.util
                             ftypeItem.info = info;
                             ftypeItem.recommend = recommend;
                             ftypeItem.chuancaiptype = chuancaiptype;
-                            ftypeItem.chuancaipid = chuancaipid2;
+                            ftypeItem.chuancaipid = chuancaipid;
                         }
                     }
                 }
