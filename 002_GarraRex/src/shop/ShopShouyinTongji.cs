@@ -26,7 +26,7 @@ namespace GarraRex.shop
                 CreateParams createParams = base.CreateParams;
                 // ORs one extra bit into the base extended style, so the styles the base already
                 // sets are kept.
-                createParams.ExStyle |= 33554432;
+                createParams.ExStyle |= 0x02000000;
                 return createParams;
             }
         }
@@ -61,12 +61,12 @@ namespace GarraRex.shop
         {
             string sData = "code=get-paytype&phone=" + _account;
             string url = GlobalVar.weburl_dynamicpage;
-            string url2 = WebRequestHelper.PostData(sData, url);
+            string result = WebRequestHelper.PostData(sData, url);
             // A null or empty reply leaves _pospaytypes empty, so the report shows only the four
             // fixed payment lines.
-            if (url2 != null && url2.Length > 0)
+            if (result != null && result.Length > 0)
             {
-                string s = HttpUtility.UrlDecode(url2, Encoding.UTF8);
+                string s = HttpUtility.UrlDecode(result, Encoding.UTF8);
                 decodePaytypes(s);
             }
         }
@@ -75,28 +75,28 @@ namespace GarraRex.shop
             // Expected input is entries separated by "//", each one "alias/state". Pieces that do
             // not split into exactly two parts are skipped. A non-numeric state makes int.Parse
             // throw, and nothing here catches it.
-            string[] array = paytypevaluestring.Split(new string[] { "//" }, StringSplitOptions.None);
-            if (array.Length > 0)
+            string[] paytypelist = paytypevaluestring.Split(new string[] { "//" }, StringSplitOptions.None);
+            if (paytypelist.Length > 0)
             {
-                for (int i = 0; i < array.Length; i++)
+                for (int i = 0; i < paytypelist.Length; i++)
                 {
-                    string[] array2 = array[i].Split(new char[] { '/' });
-                    if (array2.Length == 2)
+                    string[] paytypedata = paytypelist[i].Split(new char[] { '/' });
+                    if (paytypedata.Length == 2)
                     {
-                        string text = array2[0].Trim();
-                        int state = int.Parse(array2[1]);
+                        string alias = paytypedata[0].Trim();
+                        int state = int.Parse(paytypedata[1]);
                         GlobalVar.PosPayItem posPayItem = new GlobalVar.PosPayItem();
                         // id is the position among all "//" pieces, including skipped ones, while
                         // the report looks entries up by their position in _pospaytypes.
                         posPayItem.id = i;
-                        posPayItem.alias = text;
+                        posPayItem.alias = alias;
                         posPayItem.state = state;
                         _pospaytypes.Add(posPayItem);
                     }
                 }
             }
         }
-        private void ReportsTongjiForm_Shown(object sender, EventArgs e)
+        private void ShopShouyinTongji_Shown(object sender, EventArgs e)
         {
             _titleString = "今日";
             DateTime now = DateTime.Now;
@@ -168,151 +168,148 @@ namespace GarraRex.shop
             if (result != null && result.Length > 0)
             {
                 JObject jObject = JObject.Parse(result);
-                string text = jObject["code"].ToString();
-                if (text.CompareTo("success") == 0)
+                string code = jObject["code"].ToString();
+                if (code.CompareTo("success") == 0)
                 {
-                    List<GlobalVar.BillItem> list = new List<GlobalVar.BillItem>();
+                    List<GlobalVar.BillItem> allBillItems = new List<GlobalVar.BillItem>();
                     JArray jArray = (JArray)jObject["contents"];
-                    foreach (JObject jObject2 in jArray)
+                    foreach (JObject jsonitem in jArray)
                     {
-                        int num = int.Parse(jObject2["state"].ToString());
+                        int state = int.Parse(jsonitem["state"].ToString());
                         // Bills in state -2 are dropped before any counting, so they add to no
                         // total and never create a day row.
-                        if (-2 != num)
+                        if (-2 != state)
                         {
                             GlobalVar.PaymentItem paymentItem = new GlobalVar.PaymentItem();
-                            paymentItem.billid = jObject2["billid"].ToString();
+                            paymentItem.billid = jsonitem["billid"].ToString();
                             // float.Parse reads the decimal separator of the current culture.
-                            paymentItem.paymoney = float.Parse(jObject2["paymoney"].ToString());
-                            paymentItem.paydt = jObject2["paydt"].ToString();
-                            paymentItem.paytype = int.Parse(jObject2["paytype"].ToString());
-                            paymentItem.kouchumoney = float.Parse(jObject2["kouchumoney"].ToString());
-                            paymentItem.clearmoney = float.Parse(jObject2["clearmoney"].ToString());
-                            paymentItem.paylist = jObject2["paylist"].ToString();
+                            paymentItem.paymoney = float.Parse(jsonitem["paymoney"].ToString());
+                            paymentItem.paydt = jsonitem["paydt"].ToString();
+                            paymentItem.paytype = int.Parse(jsonitem["paytype"].ToString());
+                            paymentItem.kouchumoney = float.Parse(jsonitem["kouchumoney"].ToString());
+                            paymentItem.clearmoney = float.Parse(jsonitem["clearmoney"].ToString());
+                            paymentItem.paylist = jsonitem["paylist"].ToString();
                             GlobalVar.BillItem billItem = new GlobalVar.BillItem();
-                            billItem.foodcounts = float.Parse(jObject2["foodcounts"].ToString());
-                            billItem.state = num;
+                            billItem.foodcounts = float.Parse(jsonitem["foodcounts"].ToString());
+                            billItem.state = state;
                             billItem.paymentItem = paymentItem;
-                            list.Add(billItem);
+                            allBillItems.Add(billItem);
                         }
                     }
-                    // num2 holds sales money, num3 items, num4 bills, num5 discount and num6
-                    // rounding. num7/num8 hold the refund count and refund money. num9..num12 hold
-                    // cash, member, WeChat and Alipay.
-                    float num2 = 0f;
-                    float num3 = 0f;
-                    int num4 = 0;
-                    float num5 = 0f;
-                    float num6 = 0f;
-                    int num7 = 0;
-                    float num8 = 0f;
-                    float num9 = 0f;
-                    float num10 = 0f;
-                    float num11 = 0f;
-                    float num12 = 0f;
+                    float payed_moneys = 0f;
+                    float foods_counts = 0f;
+                    int billcount = 0;
+                    float payed_youhui = 0f;
+                    float payed_cleared = 0f;
+                    int tuidancount = 0;
+                    float tuidanmoneys = 0f;
+                    float cashmoneys = 0f;
+                    float huiyuanzfmoneys = 0f;
+                    float wx_paymoneys = 0f;
+                    float zfb_paymoneys = 0f;
                     // One slot for each POS paytype 1..10.
-                    float[] array = new float[10];
-                    for (int i = 0; i < list.Count; i++)
+                    float[] pospaymoneys = new float[10];
+                    for (int i = 0; i < allBillItems.Count; i++)
                     {
-                        GlobalVar.PaymentItem paymentItem2 = list[i].paymentItem;
+                        GlobalVar.PaymentItem paymentItem = allBillItems[i].paymentItem;
                         // state >= 0 counts as a sale and -1 counts as a refund; the two never
                         // overlap. Other negative states still open a day row in the grid but add
                         // nothing to it.
-                        if (list[i].state >= 0)
+                        if (allBillItems[i].state >= 0)
                         {
-                            num2 += paymentItem2.paymoney;
+                            payed_moneys += paymentItem.paymoney;
                             // Paytype 100 is a split payment whose paylist holds two "type:money"
                             // parts. The full paymoney always goes into the sales total. If the
                             // paylist does not parse, neither part reaches any method total.
-                            if (100 == paymentItem2.paytype)
+                            if (100 == paymentItem.paytype)
                             {
-                                PaylistItem payListItem = getPayListItem(paymentItem2.paylist);
+                                PaylistItem payListItem = getPayListItem(paymentItem.paylist);
                                 if (payListItem.okay)
                                 {
-                                    addPaymoneyToPaytype(payListItem.paytype1, payListItem.paymoney1, ref num9, ref num10, ref num11, ref num12, ref array);
-                                    addPaymoneyToPaytype(payListItem.paytype2, payListItem.paymoney2, ref num9, ref num10, ref num11, ref num12, ref array);
+                                    addPaymoneyToPaytype(payListItem.paytype1, payListItem.paymoney1, ref cashmoneys, ref huiyuanzfmoneys, ref wx_paymoneys, ref zfb_paymoneys, ref pospaymoneys);
+                                    addPaymoneyToPaytype(payListItem.paytype2, payListItem.paymoney2, ref cashmoneys, ref huiyuanzfmoneys, ref wx_paymoneys, ref zfb_paymoneys, ref pospaymoneys);
                                 }
                             }
                             else
                             {
-                                addPaymoneyToPaytype(paymentItem2.paytype, paymentItem2.paymoney, ref num9, ref num10, ref num11, ref num12, ref array);
+                                addPaymoneyToPaytype(paymentItem.paytype, paymentItem.paymoney, ref cashmoneys, ref huiyuanzfmoneys, ref wx_paymoneys, ref zfb_paymoneys, ref pospaymoneys);
                             }
-                            num5 += paymentItem2.kouchumoney;
-                            num6 += paymentItem2.clearmoney;
-                            num3 += list[i].foodcounts;
-                            num4++;
+                            payed_youhui += paymentItem.kouchumoney;
+                            payed_cleared += paymentItem.clearmoney;
+                            foods_counts += allBillItems[i].foodcounts;
+                            billcount++;
                         }
-                        if (-1 == list[i].state)
+                        if (-1 == allBillItems[i].state)
                         {
-                            num7++;
-                            num8 += paymentItem2.paymoney;
+                            tuidancount++;
+                            tuidanmoneys += paymentItem.paymoney;
                         }
                     }
                     StringBuilder stringBuilder = new StringBuilder();
-                    stringBuilder.Append("销售金额：" + num2);
-                    stringBuilder.Append("\n出品数量：" + num3);
-                    stringBuilder.Append("\n帐单数量：" + num4);
-                    stringBuilder.Append("\n优惠金额：" + GlobalFunc.getSmartF2(num5));
-                    stringBuilder.Append("\n抹零金额：" + GlobalFunc.getSmartF2(num6));
-                    stringBuilder.Append("\n退单数量：" + num7);
-                    stringBuilder.Append("\n退单金额：" + num8);
-                    stringBuilder.Append("\n现金支付：" + num9);
-                    stringBuilder.Append("\n会员付款：" + num10);
-                    stringBuilder.Append("\n微信支付：" + num11);
-                    stringBuilder.Append("\n支付宝支付：" + num12);
+                    stringBuilder.Append("销售金额：" + payed_moneys);
+                    stringBuilder.Append("\n出品数量：" + foods_counts);
+                    stringBuilder.Append("\n帐单数量：" + billcount);
+                    stringBuilder.Append("\n优惠金额：" + GlobalFunc.getSmartF2(payed_youhui));
+                    stringBuilder.Append("\n抹零金额：" + GlobalFunc.getSmartF2(payed_cleared));
+                    stringBuilder.Append("\n退单数量：" + tuidancount);
+                    stringBuilder.Append("\n退单金额：" + tuidanmoneys);
+                    stringBuilder.Append("\n现金支付：" + cashmoneys);
+                    stringBuilder.Append("\n会员付款：" + huiyuanzfmoneys);
+                    stringBuilder.Append("\n微信支付：" + wx_paymoneys);
+                    stringBuilder.Append("\n支付宝支付：" + zfb_paymoneys);
                     for (int j = 0; j < _pospaytypes.Count && j < 10; j++)
                     {
                         // Position j in this list is matched to paytype j+1, because
-                        // addPaymoneyToPaytype stores paytype n in array[n-1]. The totals array
+                        // addPaymoneyToPaytype stores paytype n in pospaymoneys[n-1]. The totals array
                         // has ten slots; as at checkout, entries after the tenth are not shown.
                         GlobalVar.PosPayItem posPayItem = _pospaytypes[j];
                         if (1 == posPayItem.state)
                         {
-                            stringBuilder.Append("\n" + posPayItem.alias + "：" + GlobalFunc.getSmartF2(array[j]));
+                            stringBuilder.Append("\n" + posPayItem.alias + "：" + GlobalFunc.getSmartF2(pospaymoneys[j]));
                         }
                     }
                     richTextBox1.Text = stringBuilder.ToString();
-                    List<GarraRex.util.Structs.DaySaleItem> list2 = new List<GarraRex.util.Structs.DaySaleItem>();
-                    string b = "";
+                    List<GarraRex.util.Structs.DaySaleItem> diejiaDays = new List<GarraRex.util.Structs.DaySaleItem>();
+                    string paydt = "";
                     GarraRex.util.Structs.DaySaleItem daySaleItem = null;
-                    for (int k = 0; k < list.Count; k++)
+                    for (int k = 0; k < allBillItems.Count; k++)
                     {
-                        GlobalVar.BillItem billItem2 = list[k];
-                        string text2 = billItem2.paymentItem.paydt;
+                        GlobalVar.BillItem billitem = allBillItems[k];
+                        string paydt2 = billitem.paymentItem.paydt;
                         // Keeps the first 11 characters, the "yyyy-MM-dd" date plus the following
                         // space. paydt must be at least 11 characters long or Substring throws. A
                         // new day row starts only when the date differs from the previous bill's
                         // date, so bills that arrive out of date order produce more than one row
                         // for the same date.
-                        text2 = text2.Substring(0, 11);
-                        if (text2.CompareTo(b) != 0)
+                        paydt2 = paydt2.Substring(0, 11);
+                        if (paydt2.CompareTo(paydt) != 0)
                         {
                             daySaleItem = new GarraRex.util.Structs.DaySaleItem();
-                            daySaleItem.paydt = text2;
-                            b = text2;
-                            list2.Add(daySaleItem);
+                            daySaleItem.paydt = paydt2;
+                            paydt = paydt2;
+                            diejiaDays.Add(daySaleItem);
                         }
-                        if (billItem2.state >= 0)
+                        if (billitem.state >= 0)
                         {
-                            daySaleItem.moneys += billItem2.paymentItem.paymoney;
-                            float num13 = billItem2.foodcounts;
-                            daySaleItem.foodcounts += num13;
+                            daySaleItem.moneys += billitem.paymentItem.paymoney;
+                            float foodcount = billitem.foodcounts;
+                            daySaleItem.foodcounts += foodcount;
                             daySaleItem.billcounts++;
-                            float num14 = billItem2.paymentItem.kouchumoney;
-                            daySaleItem.youhuimoneys += num14;
-                            float num15 = billItem2.paymentItem.clearmoney;
-                            daySaleItem.molingsmoneys += num15;
+                            float youhui = billitem.paymentItem.kouchumoney;
+                            daySaleItem.youhuimoneys += youhui;
+                            float clear = billitem.paymentItem.clearmoney;
+                            daySaleItem.molingsmoneys += clear;
                         }
-                        if (-1 == billItem2.state)
+                        if (-1 == billitem.state)
                         {
-                            daySaleItem.tuidanmoneys += billItem2.paymentItem.paymoney;
+                            daySaleItem.tuidanmoneys += billitem.paymentItem.paymoney;
                             daySaleItem.tuidancounts++;
                         }
                     }
-                    for (int l = 0; l < list2.Count; l++)
+                    for (int l = 0; l < diejiaDays.Count; l++)
                     {
-                        GarraRex.util.Structs.DaySaleItem daySaleItem2 = list2[l];
-                        dataGridView1.Rows.Add(daySaleItem2.paydt.Substring(0, 11), daySaleItem2.moneys, daySaleItem2.foodcounts, daySaleItem2.billcounts, daySaleItem2.tuidanmoneys, daySaleItem2.tuidancounts);
+                        GarraRex.util.Structs.DaySaleItem item = diejiaDays[l];
+                        dataGridView1.Rows.Add(item.paydt.Substring(0, 11), item.moneys, item.foodcounts, item.billcounts, item.tuidanmoneys, item.tuidancounts);
                     }
                     return;
                 }
@@ -358,21 +355,21 @@ namespace GarraRex.shop
             // Needs exactly two ';' parts, each with exactly two ':' parts. For example,
             // "0:30;11:20" adds 30 to the cash total and 20 to the WeChat total. A trailing ';'
             // gives three parts, so okay stays false.
-            string[] array = paylist.Split(new char[] { ';' });
-            if (2 == array.Length)
+            string[] paytypes = paylist.Split(new char[] { ';' });
+            if (2 == paytypes.Length)
             {
-                string[] array2 = array[0].Split(new char[] { ':' });
-                string[] array3 = array[1].Split(new char[] { ':' });
-                if (2 == array2.Length && 2 == array3.Length)
+                string[] paylist1 = paytypes[0].Split(new char[] { ':' });
+                string[] paylist2 = paytypes[1].Split(new char[] { ':' });
+                if (2 == paylist1.Length && 2 == paylist2.Length)
                 {
-                    int paytype = int.Parse(array2[0]);
-                    float num = float.Parse(array2[1]);
-                    int paytype2 = int.Parse(array3[0]);
-                    float num2 = float.Parse(array3[1]);
+                    int paytype = int.Parse(paylist1[0]);
+                    float paymoney = float.Parse(paylist1[1]);
+                    int paytype2 = int.Parse(paylist2[0]);
+                    float paymoney2 = float.Parse(paylist2[1]);
                     paylistItem.paytype1 = paytype;
-                    paylistItem.paymoney1 = num;
+                    paylistItem.paymoney1 = paymoney;
                     paylistItem.paytype2 = paytype2;
-                    paylistItem.paymoney2 = num2;
+                    paylistItem.paymoney2 = paymoney2;
                     paylistItem.okay = true;
                 }
             }
@@ -386,18 +383,18 @@ namespace GarraRex.shop
                 case 0:
                     {
                         _titleString = "昨日";
-                        DateTime dateTime2 = DateTime.Now.AddDays(-1.0);
-                        _startdtString = dateTime2.ToString("yyyy-MM-dd 0:0:0");
-                        _stopdtString = dateTime2.ToString("yyyy-MM-dd 23:59:59");
+                        DateTime dt = DateTime.Now.AddDays(-1.0);
+                        _startdtString = dt.ToString("yyyy-MM-dd 0:0:0");
+                        _stopdtString = dt.ToString("yyyy-MM-dd 23:59:59");
                         getTongjiDatas();
                         return;
                     }
                 case 1:
                     {
                         _titleString = "今日";
-                        DateTime dateTime3 = DateTime.Now;
-                        _startdtString = dateTime3.ToString("yyyy-MM-dd 0:0:0");
-                        _stopdtString = dateTime3.ToString("yyyy-MM-dd 23:59:59");
+                        DateTime dt = DateTime.Now;
+                        _startdtString = dt.ToString("yyyy-MM-dd 0:0:0");
+                        _stopdtString = dt.ToString("yyyy-MM-dd 23:59:59");
                         getTongjiDatas();
                         return;
                     }
@@ -407,16 +404,16 @@ namespace GarraRex.shop
                         DateTime now = DateTime.Now;
                         // This makes the week start on Monday. DayOfWeek Sunday is 0 and goes back
                         // 6 days; Wednesday is 3 and goes back 2 days.
-                        int num = (int)now.DayOfWeek;
-                        if (num == 0)
+                        int wd = (int)now.DayOfWeek;
+                        if (wd == 0)
                         {
-                            num = 6;
+                            wd = 6;
                         }
                         else
                         {
-                            num--;
+                            wd--;
                         }
-                        now = now.AddDays(-1 * num);
+                        now = now.AddDays(-1 * wd);
                         _startdtString = now.ToString("yyyy-MM-dd 0:0:0");
                         _stopdtString = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
                         getTongjiDatas();
@@ -436,36 +433,36 @@ namespace GarraRex.shop
                         DateTime now = DateTime.Now;
                         int year = now.Year;
                         int month = now.Month;
-                        int num2 = 0;
+                        int firstmonth = 0;
                         if (month >= 1 && month <= 3)
                         {
-                            num2 = 1;
+                            firstmonth = 1;
                         }
                         else
                         {
                             if (month >= 4 && month <= 6)
                             {
-                                num2 = 4;
+                                firstmonth = 4;
                             }
                             else
                             {
                                 if (month >= 7 && month <= 9)
                                 {
-                                    num2 = 7;
+                                    firstmonth = 7;
                                 }
                                 else
                                 {
                                     if (month >= 10 && month <= 12)
                                     {
-                                        num2 = 10;
+                                        firstmonth = 10;
                                     }
                                 }
                             }
                         }
-                        int num3 = 1;
+                        int firstday = 1;
                         // The month and day are not zero-padded. A May date gives start month 4
                         // and a string of the form year-4-1 0:0:0.
-                        _startdtString = year + "-" + num2 + "-" + num3 + " 0:0:0";
+                        _startdtString = year + "-" + firstmonth + "-" + firstday + " 0:0:0";
                         _stopdtString = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
                         getTongjiDatas();
                         return;
@@ -502,26 +499,26 @@ namespace GarraRex.shop
         }
         private void button_excel_Click(object sender, EventArgs e)
         {
-            string text = "";
+            string filename = "";
             if (_reportid == 0)
             {
                 // Only report 0 sets a file name, and loadReport is only ever called with 0.
-                text = "收银汇总报表.xls";
+                filename = "收银汇总报表.xls";
             }
-            List<string> list = new List<string>();
-            list.Add(label_dt.Text);
-            List<string> list2 = new List<string>();
+            List<string> titles = new List<string>();
+            titles.Add(label_dt.Text);
+            List<string> tails = new List<string>();
             if (_reportid == 0)
             {
                 // The summary text is built with "\n", so each summary line becomes one extra
                 // export line.
-                string[] array = richTextBox1.Text.Split(new char[] { '\n' });
-                for (int i = 0; i < array.Length; i++)
+                string[] lines = richTextBox1.Text.Split(new char[] { '\n' });
+                for (int i = 0; i < lines.Length; i++)
                 {
-                    list2.Add(array[i]);
+                    tails.Add(lines[i]);
                 }
             }
-            ExcelWork.ExportExcels(text, dataGridView1, list, list2);
+            ExcelWork.ExportExcels(filename, dataGridView1, titles, tails);
         }
         private void button_print_Click(object sender, EventArgs e)
         {
@@ -531,13 +528,13 @@ namespace GarraRex.shop
         }
         private void printDataGridViewDatasToBillPaper()
         {
-            string text = "";
+            string title = "";
             if (_reportid == 0)
             {
-                text = "收银汇总报表(" + _account + ")";
+                title = "收银汇总报表(" + _account + ")";
             }
             StringBuilder stringBuilder = new StringBuilder();
-            stringBuilder.Append(text + "\n\n");
+            stringBuilder.Append(title + "\n\n");
             string str = "时段:" + label_dt.Text + "\n打印时间:" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             stringBuilder.Append(str + "\n");
             if (_reportid == 0)
@@ -547,7 +544,7 @@ namespace GarraRex.shop
             stringBuilder.Append("\n");
             // Three columns go on each printed line. The six report columns therefore print as two
             // lines per row: date/sales/items, then bills/refund money/refund count.
-            int[] array = new int[]
+            int[] widthMap = new int[]
 			{
 				12,
 				10,
@@ -560,7 +557,7 @@ namespace GarraRex.shop
                     stringBuilder.Append("\n");
                 }
                 DataGridViewColumn dataGridViewColumn = dataGridView1.Columns[i];
-                stringBuilder.Append(PrintUtil.getEndSpaceString(dataGridViewColumn.HeaderText, array[i % 3], false));
+                stringBuilder.Append(PrintUtil.getEndSpaceString(dataGridViewColumn.HeaderText, widthMap[i % 3], false));
             }
             stringBuilder.Append("\n");
             for (int j = 0; j < dataGridView1.Rows.Count; j++)
@@ -574,7 +571,7 @@ namespace GarraRex.shop
                     }
                     DataGridViewCell dataGridViewCell = dataGridViewRow.Cells[k];
                     // Every row is added with six values, so each cell has a Value to print.
-                    stringBuilder.Append(PrintUtil.getEndSpaceString(dataGridViewCell.Value.ToString(), array[k % 3], false));
+                    stringBuilder.Append(PrintUtil.getEndSpaceString(dataGridViewCell.Value.ToString(), widthMap[k % 3], false));
                 }
                 stringBuilder.Append("\n");
             }
@@ -591,23 +588,23 @@ namespace GarraRex.shop
             _titleString = "营业时段";
             // Both ends move back a whole day, which keeps the span length and the times of day. A
             // range from 08:00 to 02:00 the next day stays 08:00 to 02:00, one day earlier.
-            DateTime dateTime = DateTime.Parse(_startdtString);
-            DateTime dateTime2 = DateTime.Parse(_stopdtString);
-            dateTime = dateTime.AddDays(-1.0);
-            dateTime2 = dateTime2.AddDays(-1.0);
-            _startdtString = dateTime.ToString("yyyy-MM-dd HH:mm:ss");
-            _stopdtString = dateTime2.ToString("yyyy-MM-dd HH:mm:ss");
+            DateTime start = DateTime.Parse(_startdtString);
+            DateTime stop = DateTime.Parse(_stopdtString);
+            start = start.AddDays(-1.0);
+            stop = stop.AddDays(-1.0);
+            _startdtString = start.ToString("yyyy-MM-dd HH:mm:ss");
+            _stopdtString = stop.ToString("yyyy-MM-dd HH:mm:ss");
             getTongjiDatas();
         }
         private void button_next_Click(object sender, EventArgs e)
         {
             _titleString = "营业时段";
-            DateTime dateTime = DateTime.Parse(_startdtString);
-            DateTime dateTime2 = DateTime.Parse(_stopdtString);
-            dateTime = dateTime.AddDays(1.0);
-            dateTime2 = dateTime2.AddDays(1.0);
-            _startdtString = dateTime.ToString("yyyy-MM-dd HH:mm:ss");
-            _stopdtString = dateTime2.ToString("yyyy-MM-dd HH:mm:ss");
+            DateTime start = DateTime.Parse(_startdtString);
+            DateTime stop = DateTime.Parse(_stopdtString);
+            start = start.AddDays(1.0);
+            stop = stop.AddDays(1.0);
+            _startdtString = start.ToString("yyyy-MM-dd HH:mm:ss");
+            _stopdtString = stop.ToString("yyyy-MM-dd HH:mm:ss");
             getTongjiDatas();
         }
         protected override void Dispose(bool disposing)
@@ -743,7 +740,7 @@ namespace GarraRex.shop
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Text = "收银汇总报表";
-            Shown += ReportsTongjiForm_Shown;
+            Shown += ShopShouyinTongji_Shown;
             ((ISupportInitialize)dataGridView1).EndInit();
             ResumeLayout(false);
         }
