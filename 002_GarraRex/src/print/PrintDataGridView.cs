@@ -181,7 +181,7 @@ namespace GarraRex.print
                     }
                     e.Graphics.FillRectangle(System.Drawing.Brushes.LightGray, new RectangleF(titleleft, tabletop, width, totalColumnsHeaderHeight));
                     e.Graphics.DrawRectangle(System.Drawing.Pens.Black, titleleft, tabletop, width, totalColumnsHeaderHeight);
-                    using (SolidBrush brush = new SolidBrush(column.InheritedStyle.ForeColor)) e.Graphics.DrawString(column.HeaderText, column.InheritedStyle.Font, brush, new RectangleF((float)titleleft + measureWidth, (float)((float)tabletop + measureHeight), width, totalColumnsHeaderHeight));
+                    using (SolidBrush brush = new SolidBrush(column.InheritedStyle.ForeColor)) e.Graphics.DrawString(column.HeaderText, column.InheritedStyle.Font, brush, new RectangleF(titleleft + measureWidth, tabletop + measureHeight, width, totalColumnsHeaderHeight));
                     titleleft += width;
                 }
             }
@@ -255,9 +255,9 @@ namespace GarraRex.print
                             if (cell.Value != null)
                             {
                                 float measureWidth, measureHeight;
-                                measureWidth = (float)((wid - e.Graphics.MeasureString(cell.Value.ToString(), cell.InheritedStyle.Font, (int)wid).Width) / 2f);
+                                measureWidth = (wid - e.Graphics.MeasureString(cell.Value.ToString(), cell.InheritedStyle.Font, (int)wid).Width) / 2f;
                                 if (measureWidth < 0f) { measureWidth = 0f; }
-                                measureHeight = (float)((totalRowHeight + columnHeaderPadding - e.Graphics.MeasureString(cell.Value.ToString(), cell.InheritedStyle.Font, (int)wid).Height) / 2f);
+                                measureHeight = (totalRowHeight + columnHeaderPadding - e.Graphics.MeasureString(cell.Value.ToString(), cell.InheritedStyle.Font, (int)wid).Height) / 2f;
                                 if (measureHeight < 0f) { measureHeight = 0f; }
                                 using (SolidBrush brush = new SolidBrush(cell.InheritedStyle.ForeColor)) e.Graphics.DrawString(cell.Value.ToString(), column.InheritedStyle.Font, brush, new RectangleF(titleleft + measureWidth, tabletop + measureHeight, wid, totalRowHeight));
                             }
