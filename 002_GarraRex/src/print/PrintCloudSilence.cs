@@ -137,7 +137,7 @@ namespace GarraRex.print
                 {
                     printData = PrintSampleString(papaerwidth);
                 }
-                else if (printtype == 2)
+                else if (printtype == CMD_OPENCASHBOX)
                 {
                     printData = OpenCashBox();
                 }
