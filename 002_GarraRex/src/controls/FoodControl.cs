@@ -79,12 +79,12 @@ namespace GarraRex.controls
             Graphics g = e.Graphics;
             Size size = this.Size;
             int AmountWidth = 40;
-            int ISWidth = size.Width;
-            int ISHeight = size.Height;
+            int width = size.Width;
+            int height = size.Height;
             // Only the height loses 10. At the default 189x80 size the name gets y 5 to 55 and the
             // status line starts at y 55.
-            ISHeight -= 10;
-            int ISLMTH = 20;
+            height -= 10;
+            int lineHeight = 20;
 
             Brush bgbrush = new System.Drawing.SolidBrush(fillrectcolor);
             g.FillRectangle(bgbrush, new RectangleF(0, 0, size.Width, size.Height));
@@ -103,11 +103,11 @@ namespace GarraRex.controls
                 fgbrush = new SolidBrush(Color.Yellow);
             }
             int offsetY = 5;
-            RectangleF rectangleF = new RectangleF(4, offsetY, ISWidth - 7, ISHeight - ISLMTH);
+            RectangleF rectangleF = new RectangleF(4, offsetY, width - 7, height - lineHeight);
             g.DrawString(_fooditem.name, font, fgbrush, rectangleF, stringFormat);
 
             Font subfont = new Font("宋体", 10);
-            offsetY += ISHeight - ISLMTH;
+            offsetY += height - lineHeight;
             string statusStr = "￥" + _fooditem.price.ToString() + "/" + _fooditem.unit;
             // guqing takes precedence over the variant count. sizemodels is decoded only when it
             // is non-empty, and the count shown is the number of entries it decodes to.
@@ -131,11 +131,11 @@ namespace GarraRex.controls
                 fgbrush = new SolidBrush(Color.White);
                 // The badge is a 34-pixel circle centred 20 pixels in from the right edge. At
                 // 189x80 its centre is (169, 40) and its top-left is (152, 23).
-                int AmountX = ISWidth - AmountWidth;
-                int buffrend = 17;
+                int AmountX = width - AmountWidth;
+                int radius = 17;
                 Point leftup = new Point(AmountX + AmountWidth / 2, size.Height / 2);
-                leftup.Offset(-buffrend, -buffrend);
-                RectangleF rectangle = new RectangleF(leftup, new SizeF(buffrend * 2, buffrend * 2));
+                leftup.Offset(-radius, -radius);
+                RectangleF rectangle = new RectangleF(leftup, new SizeF(radius * 2, radius * 2));
                 g.FillEllipse(Brushes.Red, rectangle);
 
                 Font countfont = new Font("宋体", 9, System.Drawing.FontStyle.Bold);

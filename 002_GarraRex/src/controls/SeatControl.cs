@@ -75,11 +75,11 @@ namespace GarraRex.controls
         {
             Graphics g = e.Graphics;
             Size size = this.Size;
-            int ISWidth = size.Width;
-            ISWidth -= 10;
-            int ISHeight = size.Height;
-            ISHeight -= 10;
-            int ISLMTH = 20;
+            int width = size.Width;
+            width -= 10;
+            int height = size.Height;
+            height -= 10;
+            int lineHeight = 20;
 
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Center;
@@ -94,24 +94,24 @@ namespace GarraRex.controls
             }
 
             Font font = new Font("宋体", 12, System.Drawing.FontStyle.Bold);
-            Brush bgbrush = new SolidBrush(fgcolor);
+            Brush fgbrush = new SolidBrush(fgcolor);
             int offsetY = 5;
 
-            RectangleF rectangleF = new RectangleF(5, offsetY, ISWidth, ISHeight - ISLMTH);
-            g.DrawString(_seatitem.name, font, bgbrush, rectangleF, stringFormat);
+            RectangleF rectangleF = new RectangleF(5, offsetY, width, height - lineHeight);
+            g.DrawString(_seatitem.name, font, fgbrush, rectangleF, stringFormat);
 
             if (_seatitem.id != -1001 && _seatitem.id != -1002 && _seatitem.sites > 0)
             {
                 Font subfont = new Font("宋体", 10);
-                offsetY += ISHeight - ISLMTH;
+                offsetY += height - lineHeight;
 
-                RectangleF lmthrectangleF = new RectangleF(5, offsetY, ISWidth, ISLMTH);
+                RectangleF lineRectangleF = new RectangleF(5, offsetY, width, lineHeight);
                 string statusStr = string.Format("{0}", _seatitem.sites);
-                g.DrawString(statusStr, subfont, bgbrush, lmthrectangleF, stringFormat);
+                g.DrawString(statusStr, subfont, fgbrush, lineRectangleF, stringFormat);
                 subfont.Dispose();
             }
             font.Dispose();
-            bgbrush.Dispose();
+            fgbrush.Dispose();
             stringFormat.Dispose();
         }
 
