@@ -95,12 +95,12 @@ namespace GarraRex.controls
                 LoadOnePage();
                 if (dragposition >= 0)
                 {
-                    dragHScrollToPosition(dragposition);
+                    dragVScrollToPosition(dragposition);
                     dragposition = -1;
                 }
                 else
                 {
-                    dragHScrollToFtype(ftypeid);
+                    dragVScrollToFtype(ftypeid);
                 }
             }
         }
@@ -177,13 +177,13 @@ namespace GarraRex.controls
 
             int ui_offset = pageindex * totalitems;
             int count_i = ui_offset + currPageItems;
-            int currseat = 0;
+            int cell = 0;
             for (int i = ui_offset; i < count_i; i++)
             {
-                FoodControl fc = _showuiList[i] as FoodControl;
+                FoodControl fc = _showuiList[i];
                 fc.Dock = DockStyle.Fill;
-                tableLayoutPanel1.Controls.Add(fc, currseat % column, currseat / column);
-                currseat++;
+                tableLayoutPanel1.Controls.Add(fc, cell % column, cell / column);
+                cell++;
             }
 
             addPageNagator(totalPages);
@@ -398,7 +398,7 @@ namespace GarraRex.controls
             return label;
         }
 
-        private int dragHScrollToFtype(int ftypeid)
+        private int dragVScrollToFtype(int ftypeid)
         {
             int ftypeheight = 40;
             int rowheight = 80;
@@ -433,7 +433,7 @@ namespace GarraRex.controls
             return currval;
         }
 
-        public void dragHScrollToPosition(int currval)
+        public void dragVScrollToPosition(int currval)
         {
             this.VerticalScroll.Value = Math.Min(currval, this.VerticalScroll.Maximum - this.VerticalScroll.LargeChange + 1);
             this.PerformLayout();
