@@ -57,21 +57,21 @@ namespace GarraRex.controls
 
             for (int i = 0; i < chooseItemList.Count; i++)
             {
-                GlobalVar.ChooseItem tn = chooseItemList[i];
-                string foodname = tn.foodItem.name;
-                if (tn.sizemodels.Length > 0)
+                GlobalVar.ChooseItem line = chooseItemList[i];
+                string foodname = line.foodItem.name;
+                if (line.sizemodels.Length > 0)
                 {
-                    foodname += "/" + tn.sizemodels;
+                    foodname += "/" + line.sizemodels;
                 }
-                if (tn.tastes.Length > 0)
+                if (line.tastes.Length > 0)
                 {
-                    foodname += "/" + tn.tastes;
+                    foodname += "/" + line.tastes;
                 }
-                string foodpractice = tn.practice;
+                string foodpractice = line.practice;
                 if (foodpractice.Length > 0)
                     foodname += "[" + foodpractice + "]";
 
-                string priceto = "￥" + tn.price.ToString() + "*" + tn.counts.ToString() + tn.foodItem.unit;
+                string priceto = "￥" + line.price.ToString() + "*" + line.counts.ToString() + line.foodItem.unit;
 
                 dataGridView1.Rows.Add(i + 1, foodname, priceto);
             }
@@ -85,7 +85,7 @@ namespace GarraRex.controls
                 CreateParams cp = base.CreateParams;
                 // WS_EX_COMPOSITED paints child controls in one double-buffered pass, which cuts
                 // flicker when many cards redraw.
-                cp.ExStyle = cp.ExStyle | 33554432;  // Turn on WS_EX_COMPOSITED  
+                cp.ExStyle = cp.ExStyle | 0x02000000;  // Turn on WS_EX_COMPOSITED  
                 return cp;
             }
         }
@@ -125,8 +125,8 @@ namespace GarraRex.controls
                 button_delete.Enabled = false;
                 String param = "code=remove-one-xcxxiadan-water&phone=" + GlobalVar._current_phone
                     + "&waterid=" + _xxwitem.id.ToString();
-                SyncContextTask syncTaskx = new SyncContextTask() ;
-                syncTaskx.Do(GlobalVar.weburl_xcxxiadanpage, param, SynchronizationContext.Current, new SendOrPostCallback(syncwebrequeststring));
+                SyncContextTask syncTask = new SyncContextTask() ;
+                syncTask.Do(GlobalVar.weburl_xcxxiadanpage, param, SynchronizationContext.Current, new SendOrPostCallback(syncwebrequeststring));
             }
         }
 
