@@ -47,8 +47,8 @@ namespace GarraRex.sys
                 }
             }
 
-            Point label1rand1 = this.label1.Location;
-            Point panel1rand1 = this.flowLayoutPanel1.Location;
+            Point label1Location = this.label1.Location;
+            Point panel1Location = this.flowLayoutPanel1.Location;
             if (guigelist.Count == 0)
             {
                 this.label1.Visible = false;
@@ -72,8 +72,8 @@ namespace GarraRex.sys
             {
                 if (guigelist.Count <= 0)
                 {
-                    this.label2.Location = label1rand1;
-                    this.flowLayoutPanel2.Location = panel1rand1;
+                    this.label2.Location = label1Location;
+                    this.flowLayoutPanel2.Location = panel1Location;
 
                     this.flowLayoutPanel2.Height = 310;
                 }

@@ -79,16 +79,16 @@ namespace GarraRex.sys
             hadsendyanzhengmaString = new Random(GetRandomSeed()).Next(1000, 10000).ToString();
             wrongtimes = 0;
             String param = "code=verifcode&phone=" + Uri.EscapeDataString(wantregisterphone) + "&content=" + hadsendyanzhengmaString;
-            String context = GlobalVar.weburl_senddxpage;
+            String url = GlobalVar.weburl_senddxpage;
 
             WebAsyncTaskDlg dlg = new WebAsyncTaskDlg("正在发送，请稍候...");
-            dlg.Do(context, param);
+            dlg.Do(url, param);
             String result = dlg.getResult();
             if (result != null)
             {
                 if (result.Equals("success"))
                 {
-                    Notification nt = new Notification("发送成功!",1700);
+                    new Notification("发送成功!",1700);
 
                     this.button_senddx.Enabled = false;
                     waitseconds = 60;
@@ -140,16 +140,16 @@ namespace GarraRex.sys
             }
 
             String param = "code=updatepassword&phone=" + Uri.EscapeDataString(phoneStr) + "&newpassword=" + Uri.EscapeDataString(a);
-            String context = GlobalVar.weburl_passwordpage;
+            String url = GlobalVar.weburl_passwordpage;
 
             WebAsyncTaskDlg dlg = new WebAsyncTaskDlg("正在更改密码，请稍候...");
-            dlg.Do(context, param);
+            dlg.Do(url, param);
             String result = dlg.getResult();
             if (result != null && result.Length > 0)
             {
                 if (result.CompareTo("success") == 0)
                 {
-                    Notification nt = new Notification("密码修改成功!", 1700);
+                    new Notification("密码修改成功!", 1700);
                     this.Close();
                 }
                 else

@@ -314,14 +314,14 @@ namespace GarraRex.sys
                     // The server answer is matched as a whole string. Only "success" closes the
                     // form. "errorpassword" and every other answer leave the form open with a
                     // short notice.
-                    String tag = taskdlg.getResult();
-                    if (tag.CompareTo("success") == 0)
+                    String result = taskdlg.getResult();
+                    if (result.CompareTo("success") == 0)
                     {
                         // GlobalVar._is_maindevice is not changed here. The form only reports OK
                         // to its caller.
                         DialogResult = DialogResult.OK;
                     }
-                    else if (tag.CompareTo("errorpassword") == 0)
+                    else if (result.CompareTo("errorpassword") == 0)
                     {
                         new miniToast().popUp("密码验证失败?", 1700);
                     }

@@ -74,10 +74,10 @@ namespace GarraRex.sys
             }
             dataGridView1.Rows[0].Selected = true;
             // Whenever the button loses focus, focus is pulled back to it.
-            button_okay.LostFocus += new EventHandler(textbar_LostFocus);
+            button_okay.LostFocus += new EventHandler(button_okay_LostFocus);
         }
 
-        private void textbar_LostFocus(object sender, EventArgs e)
+        private void button_okay_LostFocus(object sender, EventArgs e)
         {
             button_okay.Focus();
         }
@@ -190,14 +190,14 @@ namespace GarraRex.sys
             paytypeitem item1 = choose[0];
             paytypeitem item2 = choose[1];
             //判断是否使用会员 组建数据包
-            bool flag = true;
+            bool huiyuanOk = true;
             if (20 == item1.payid || 20 == item2.payid) {
                 float hypaymoney = (20 == item1.payid ? item1.payvalue : item2.payvalue);
-                flag = buildJiFenForHuiyuan(_billmoney, hypaymoney);
+                huiyuanOk = buildJiFenForHuiyuan(_billmoney, hypaymoney);
             } else if (_huiyuan != null && _hytype != null) {
-                flag = buildJiFenForHuiyuan(_billmoney, 0);
+                huiyuanOk = buildJiFenForHuiyuan(_billmoney, 0);
             }
-            if (true == flag) {
+            if (true == huiyuanOk) {
                 gotoCompleteCombPay(choose);
             } else {
                 new GarraRex.toast.miniToast().popUp("支付失败?", 1700);

@@ -25,14 +25,14 @@ namespace GarraRex.sys
         {
             _onoff = onoff;
             Image old = _button.Image;
-            _button.Image = countImage();
+            _button.Image = stateImage();
             if (old != null)
             {
                 old.Dispose();
             }
             _button.Invalidate();
         }
-        private Image countImage()
+        private Image stateImage()
         {
             Image img = new Bitmap(32, 32);
             Graphics gh = Graphics.FromImage(img);
