@@ -245,10 +245,10 @@ namespace GarraRex.manage
                     {
                         // Line money is quantity times unit price, e.g. 2 × 18 = 36. It is stored
                         // in the price field as a running money total, not a unit price.
-                        float discount = it.counts * it.price;
+                        float linemoney = it.counts * it.price;
                         if (it.state == 2)//已退单未退菜的情况--只统计数量，不统计金额!
-                            discount = 0;
-                        diejiaOneFoodToOnlyList(it.name, it.counts, discount);
+                            linemoney = 0;
+                        diejiaOneFoodToOnlyList(it.name, it.counts, linemoney);
                     }
                 }
             }
@@ -264,14 +264,14 @@ namespace GarraRex.manage
                 {
                     for (int j = 0; j < inner_taochans.Length; j++)
                     {
-                        string[] test = inner_taochans[j].Split('/');
+                        string[] fields = inner_taochans[j].Split('/');
                         // Pieces that do not split into exactly two fields are skipped, so an
                         // empty list or a name containing '/' adds nothing. A non-numeric count
                         // makes float.Parse throw.
-                        if (test.Length == 2)
+                        if (fields.Length == 2)
                         {
-                            string name = test[0];
-                            float counts = float.Parse(test[1]);
+                            string name = fields[0];
+                            float counts = float.Parse(fields[1]);
                             diejiaOneFoodToOnlyList(name, counts, 0);//注意：散点里面的是不计算金额的!
                         }
                     }
@@ -292,10 +292,10 @@ namespace GarraRex.manage
                 {
                     if (it.foodtype == 1 && it.state != -1)//只统计套餐
                     {
-                        float discount = it.counts * it.price;
+                        float linemoney = it.counts * it.price;
                         if (it.state == 2)//已退单未退菜的情况--只统计数量，不统计金额!
-                            discount = 0;
-                        diejiaOneFoodToOnlyList(it.name, it.counts, discount);
+                            linemoney = 0;
+                        diejiaOneFoodToOnlyList(it.name, it.counts, linemoney);
                     }
                 }
             }
