@@ -148,23 +148,23 @@ namespace GarraRex.manage
             int currRow = dataGridView_floor.SelectedRows[0].Index;
             if (currRow >= 0 && currRow < GlobalVar._floorItems.Count)
             {
-                var cell = GlobalVar._floorItems[currRow];
+                var floor = GlobalVar._floorItems[currRow];
 
                 var frm = new InputForm("输入厅楼名称：");
-                frm.setConent(cell.name);
+                frm.setConent(floor.name);
                 if (DialogResult.OK == frm.ShowDialog())
                 {
                     string name = frm.getContent();
                     if (name.Length > 0)
                     {
                         string param = "code=update-floor&phone=" + GlobalVar._current_phone +
-                            "&floorid=" + cell.id + "&name=" + Uri.EscapeDataString(name) + "&info=";
+                            "&floorid=" + floor.id + "&name=" + Uri.EscapeDataString(name) + "&info=";
 
                         var newitem = AUFloorToServerTask(param);
                         if (newitem != null)
                         {
                             // The name shown is the one the server returned, not the one typed.
-                            cell.name = newitem.name;
+                            floor.name = newitem.name;
                             dataGridView_floor.Rows[currRow].Cells[0].Value = newitem.name;
                         }
                     }
@@ -219,13 +219,13 @@ namespace GarraRex.manage
             int currRow = dataGridView_floor.SelectedRows[0].Index;
             if (currRow >= 0 && currRow < GlobalVar._floorItems.Count)
             {
-                var cell = GlobalVar._floorItems[currRow];
+                var floor = GlobalVar._floorItems[currRow];
 
-                var caption = MessageBoxButtons.OKCancel;
-                if (MessageBox.Show("你是否确定删除 [" + cell.name + "] 此厅楼?", "厅楼", caption) == DialogResult.OK)
+                var buttons = MessageBoxButtons.OKCancel;
+                if (MessageBox.Show("你是否确定删除 [" + floor.name + "] 此厅楼?", "厅楼", buttons) == DialogResult.OK)
                 {
                     /// 如果厅楼中有正在使用的台位或者空台位
-                    if (GlobalVar._seatItems.Exists(s => s.floorid == cell.id))
+                    if (GlobalVar._seatItems.Exists(s => s.floorid == floor.id))
                     {
                         MessageBox.Show("此厅楼中还有台位，请先将厅楼中台位全部删除!", "错误");
                         return;
@@ -238,7 +238,7 @@ namespace GarraRex.manage
                     }
 
                     string param = "code=del-floor&phone=" + GlobalVar._current_phone
-                        + "&floorid=" + cell.id;
+                        + "&floorid=" + floor.id;
 
                     string weburl = GlobalVar.weburl_innpage;
                     WebAsyncTaskDlg d = new WebAsyncTaskDlg("正在删除数据，请稍候...");
@@ -248,7 +248,7 @@ namespace GarraRex.manage
                     // The delete counts as successful when the reply contains "success" anywhere.
                     if (ress != null && ress.Contains("success"))
                     {
-                        GlobalVar._floorItems.Remove(cell);
+                        GlobalVar._floorItems.Remove(floor);
                         int seldel = currRow;
                         // The hall is already removed, so this compares against the new count.
                         // Example: with 3 halls, deleting row 2 leaves 2 halls, and 2 >= 2 moves
@@ -314,11 +314,11 @@ namespace GarraRex.manage
             int currRow = dataGridView_seat.SelectedRows[0].Index;
             if (currRow >= 0 && currRow < selectSeats.Count)
             {
-                var cell = selectSeats[currRow];
-                int floorid = cell.floorid;
+                var seat = selectSeats[currRow];
+                int floorid = seat.floorid;
 
                 var frm = new AUSeatActivity(floorid, false);
-                frm.setUpdateData(cell);
+                frm.setUpdateData(seat);
                 if (DialogResult.OK == frm.ShowDialog())
                 {
                     /// 添加面板已经确认，则表示这是需要刷新数据的;
@@ -355,13 +355,13 @@ namespace GarraRex.manage
             int currRow = dataGridView_seat.SelectedRows[0].Index;
             if (currRow >= 0 && currRow < selectSeats.Count)
             {
-                var cell = selectSeats[currRow];
+                var seat = selectSeats[currRow];
 
-                var caption = MessageBoxButtons.OKCancel;
-                if (MessageBox.Show("你是否确定删除 [" + cell.name + "] 此台位?", "台位", caption) == DialogResult.OK)
+                var buttons = MessageBoxButtons.OKCancel;
+                if (MessageBox.Show("你是否确定删除 [" + seat.name + "] 此台位?", "台位", buttons) == DialogResult.OK)
                 {
                     string param = "code=del-seat&phone=" + GlobalVar._current_phone
-                        + "&seatid=" + cell.id;
+                        + "&seatid=" + seat.id;
 
                     string weburl = GlobalVar.weburl_innpage;
                     WebAsyncTaskDlg d = new WebAsyncTaskDlg("正在删除数据，请稍候...");
@@ -370,11 +370,11 @@ namespace GarraRex.manage
                     string ress = d.getResult();
                     if (ress != null && ress.Contains("success"))
                     {
-                        GlobalVar._seatItems.Remove(cell);
+                        GlobalVar._seatItems.Remove(seat);
 
                         // The open bill is closed only after the server confirms the seat
                         // deletion. The reply to this second request is not read.
-                        deleteTheBillInServerWhereThisSeat(cell);
+                        deleteTheBillInServerWhereThisSeat(seat);
 
                         int seldel = currRow;
                         // selectSeats still holds the deleted seat here, so its Count is the old
@@ -388,7 +388,7 @@ namespace GarraRex.manage
 
                         if (dataGridView_floor.SelectedRows.Count > 0)
                         {
-                            loadSeatsByFloor(cell.floorid, seldel);
+                            loadSeatsByFloor(seat.floorid, seldel);
                         }
                         else
                         {
@@ -419,9 +419,9 @@ namespace GarraRex.manage
             int currRow = dataGridView_seat.SelectedRows[0].Index;
             if (currRow >= 0 && currRow < selectSeats.Count)
             {
-                var cell = selectSeats[currRow];
+                var seat = selectSeats[currRow];
 
-                var frm = new PrintQrcodeActivity(cell.id);
+                var frm = new PrintQrcodeActivity(seat.id);
                 frm.ShowDialog();
             }
         }
