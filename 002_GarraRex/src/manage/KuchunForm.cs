@@ -299,23 +299,23 @@ namespace GarraRex.manage
                 {
                     GlobalVar.FoodItem fi = (GlobalVar.FoodItem)dataGridView_food.Rows[selectrow].Tag;
                     //设置库存
-                    float kuchun_nearfood0 = 0;
+                    float oldkuchun = 0;
                     StockItem item_currentfood = getStockByFoodId(fi.id);
                     //find food
                     if (item_currentfood != null)
                     {
-                        kuchun_nearfood0 = item_currentfood.kuchun;
+                        oldkuchun = item_currentfood.kuchun;
                     }
-                    InputNumber ipn = new InputNumber("输入新库存：" + fi.name, string.Format("{0}", kuchun_nearfood0));
+                    InputNumber ipn = new InputNumber("输入新库存：" + fi.name, string.Format("{0}", oldkuchun));
                     if (DialogResult.OK == ipn.ShowDialog())
                     {
-                        float kuchun1 = 0;
-                        float.TryParse(ipn.getContent(), out kuchun1);
+                        float newkuchun = 0;
+                        float.TryParse(ipn.getContent(), out newkuchun);
 
-                        if (kuchun1 >= 0 && kuchun1 < 1000000f && kuchun1 != kuchun_nearfood0)
+                        if (newkuchun >= 0 && newkuchun < 1000000f && newkuchun != oldkuchun)
                         {
                             string formurlencode = "code=change-one-storage&phone=" + GlobalVar._current_phone
-                               + "&foodid=" + fi.id.ToString() + "&kuchun=" + kuchun1.ToString();
+                               + "&foodid=" + fi.id.ToString() + "&kuchun=" + newkuchun.ToString();
 
                             WebAsyncTaskDlg web = new WebAsyncTaskDlg("正在设置，请稍候...");
                             web.Do(GlobalVar.weburl_stockpage, formurlencode);
@@ -329,20 +329,20 @@ namespace GarraRex.manage
                             //更新内存数据
                             if (item_currentfood != null)
                             {
-                                item_currentfood.kuchun = kuchun1;
+                                item_currentfood.kuchun = newkuchun;
                             }
                             else//很正常，全新的菜一般走这里
                             {
                                 StockItem newstock = new StockItem();
                                 newstock.foodid = fi.id;
-                                newstock.kuchun = kuchun1;
+                                newstock.kuchun = newkuchun;
                                 newstock.price = 0;
                                 stocklist.Add(newstock);
                             }
 
                             refreshAllStockTitle();
                             refreshThisTypeStocks();
-                            dataGridView_food.Rows[selectrow].Cells[4].Value = kuchun1;//当前单元格
+                            dataGridView_food.Rows[selectrow].Cells[4].Value = newkuchun;//当前单元格
                             if (item_currentfood != null)
                             {
                                 dataGridView_food.Rows[selectrow].Cells[6].Value = GlobalFunc.getSmartF2(item_currentfood.kuchun * item_currentfood.price);
