@@ -24,8 +24,8 @@ namespace GarraRex.manage
         /// Returned by the getters. They change only after the server replies "success", so a
         /// failed or cancelled save leaves these defaults.
         /// </summary>
-        private string _wmbegintime = "00:00";
-        private string _wmendtime = "23:59";
+        private string _dinnerbegintime = "00:00";
+        private string _dinnerendtime = "23:59";
 
         ///构造函数
         public OpendoorTimeSet(string begintime,string endtime)
@@ -38,12 +38,12 @@ namespace GarraRex.manage
 
         public string getBeginTime()
         {
-            return _wmbegintime;
+            return _dinnerbegintime;
         }
 
         public string getEndTime()
         {
-            return _wmendtime;
+            return _dinnerendtime;
         }
 
         private void button_okay_Click(object sender, EventArgs e)
@@ -65,8 +65,8 @@ namespace GarraRex.manage
             // keeps the dialog open.
             if (result != null && result.CompareTo("success") == 0)
             {
-                _wmbegintime = begintime;
-                _wmendtime = endtime;
+                _dinnerbegintime = begintime;
+                _dinnerendtime = endtime;
                 DialogResult = DialogResult.OK;
                 return;
             }

@@ -86,7 +86,7 @@ namespace GarraRex.manage
                 this.button_waimaifee.Enabled = false;
                 String postDataStr1 = "code=get-waimai-fee&phone=" + GlobalVar._current_phone;
                 WebAsyncTask mSyncTask1 = new WebAsyncTask();
-                mSyncTask1.Do(postBackUrl, postDataStr1, this, slotwebrequeststring);
+                mSyncTask1.Do(postBackUrl, postDataStr1, this, slotwaimaifeerequeststring);
 
                 this.button_xcxdowncode.Text = "";
                 this.button_xcxdowncode.Enabled = false;
@@ -186,7 +186,7 @@ namespace GarraRex.manage
         }
 
 
-        private void slotwebrequeststring(String result)
+        private void slotwaimaifeerequeststring(String result)
         {
             if (result != null && result.Length > 0)
             {
@@ -296,25 +296,25 @@ namespace GarraRex.manage
 
         private void bt_setdynamicinfo_Click(object sender, EventArgs e)
         {
-            InputForm numberdlg = new InputForm("请输入小程序显示的动态信息：");
+            InputForm inputdlg = new InputForm("请输入小程序显示的动态信息：");
             // The input is prefilled only when some text is already stored.
             if (_xcxdynamicinfo != "") {
-                numberdlg.setConent(_xcxdynamicinfo);
+                inputdlg.setConent(_xcxdynamicinfo);
             }
-            if (DialogResult.OK == numberdlg.ShowDialog())
+            if (DialogResult.OK == inputdlg.ShowDialog())
             {
-                String code = numberdlg.getContent();
+                String info = inputdlg.getContent();
                 // Unchanged text sends no request.
-                if (code != _xcxdynamicinfo) {
-                    String postDataStr = "code=put-xcx-dynamic-info&phone=" + GlobalVar._current_phone + "&dynamicinfo=" + Uri.EscapeDataString(code);
+                if (info != _xcxdynamicinfo) {
+                    String postDataStr = "code=put-xcx-dynamic-info&phone=" + GlobalVar._current_phone + "&dynamicinfo=" + Uri.EscapeDataString(info);
                     String postBackUrl = GlobalVar.weburl_dynamicpage;
                     WebAsyncTaskDlg mSyncTask = new WebAsyncTaskDlg("正在保存数据，请稍候...");
                     mSyncTask.Do(postBackUrl, postDataStr);
                     String resultstr = mSyncTask.getResult();
                     if (resultstr != null && resultstr.CompareTo("success") == 0)
                     {
-                        _xcxdynamicinfo = code;
-                        this.richTextBox1.Text = code;
+                        _xcxdynamicinfo = info;
+                        this.richTextBox1.Text = info;
                     }
                     else {
                         MessageBox.Show("保存失败?", "错误");
