@@ -83,7 +83,7 @@ namespace GarraRex.manage
             string resultStr = dlg.getResult();
             if (resultStr != null && resultStr.Equals("success"))
             {
-                Notification notificationform = new Notification("发送成功!", 1700);
+                new Notification("发送成功!", 1700);
                 this.button_senddx.Enabled = false;
                 this.waitseconds = 60;
                 startTimer();
@@ -127,7 +127,7 @@ namespace GarraRex.manage
                 string resultStr = dlg.getResult();
                 if (resultStr != null && resultStr.Contains("success"))
                 {
-                    Notification notificationform = new Notification("清除成功!", 1700);
+                    new Notification("清除成功!", 1700);
                 }
                 else
                 {
@@ -219,7 +219,7 @@ namespace GarraRex.manage
                 string resultStr = dlg.getResult();
                 if (resultStr != null && resultStr.Contains("success"))
                 {
-                    Notification notificationform = new Notification("清除成功!", 1700);
+                    new Notification("清除成功!", 1700);
                 }
                 else
                 {

@@ -48,7 +48,7 @@ namespace GarraRex.manage
             // open so the choices are not lost.
             if (strHtml != null && strHtml.CompareTo("success") == 0)
             {
-                Notification notice = new Notification("保存成功!", 1700);
+                new Notification("保存成功!", 1700);
                 this.Close();
             }
             else

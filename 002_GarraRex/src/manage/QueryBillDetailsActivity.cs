@@ -323,7 +323,7 @@ namespace GarraRex.manage
 
                 for (int i = 0; i < print_items.Count; i++)
                 {
-                    PrintItem pi = (PrintItem)print_items[i];
+                    PrintItem pi = print_items[i];
 
                     string namestring = pi.name;
                     if (pi.sizemodels.Length > 0)
