@@ -64,7 +64,7 @@ namespace GarraRex.np
 
         private ToolTip toolTip1;
 
-        private List<NotepadTongjiWaterReports.nptongjiReportItem> dataItems = new List<NotepadTongjiWaterReports.nptongjiReportItem>();
+        private List<nptongjiReportItem> dataItems = new List<nptongjiReportItem>();
 
         private string titleString = "";
 
@@ -81,7 +81,7 @@ namespace GarraRex.np
                 CreateParams createParams = base.CreateParams;
                 // OR-ing keeps every style the base class already set and adds one more
                 // extended-style bit.
-                createParams.ExStyle |= 33554432;
+                createParams.ExStyle |= 0x02000000;
                 return createParams;
             }
         }
@@ -116,21 +116,21 @@ namespace GarraRex.np
             // zero totals.
             this.dataItems.Clear();
             string postdata = "code=query-notepad-waters-bydt&phone=" + GlobalVar._current_phone + "&startdt=" + leftString + "&stopdt=" + rightString;
-            string weburl_notepadpage = GlobalVar.weburl_notepadpage;
-            WebAsyncTaskDlg webAsyncTaskDlg = new WebAsyncTaskDlg("正在查询数据，请稍候...");
-            webAsyncTaskDlg.Do(weburl_notepadpage, postdata);
-            string result = webAsyncTaskDlg.getResult();
+            string posturl = GlobalVar.weburl_notepadpage;
+            WebAsyncTaskDlg dlg = new WebAsyncTaskDlg("正在查询数据，请稍候...");
+            dlg.Do(posturl, postdata);
+            string result = dlg.getResult();
             // An empty reply or one that is not JSON fails the query.
-            JObject jObject = null;
-            try { jObject = JObject.Parse(result); } catch { }
-            if (jObject != null)
+            JObject json = null;
+            try { json = JObject.Parse(result); } catch { }
+            if (json != null)
             {
                 // A code other than "success" or "error" shows no message and leaves the list
                 // empty.
-                string code = jObject["code"].ToString();
+                string code = json["code"].ToString();
                 if (code.CompareTo("success") == 0)
                 {
-                    foreach (JObject current in (JArray)jObject["waters"])
+                    foreach (JObject current in (JArray)json["waters"])
                     {
                         // int.Parse and float.Parse throw on a missing or non-numeric field.
                         // float.Parse uses the current culture.
@@ -144,7 +144,7 @@ namespace GarraRex.np
                         // matches every project, because Contains("") is true.
                         if (project.CompareTo("_payment_") != 0 && project.CompareTo("_payquit_") != 0 && project.Contains(this.querykey))
                         {
-                            NotepadTongjiWaterReports.nptongjiReportItem item = new NotepadTongjiWaterReports.nptongjiReportItem
+                            nptongjiReportItem item = new nptongjiReportItem
                             {
                                 id = id,
                                 type = type,
@@ -159,7 +159,7 @@ namespace GarraRex.np
                 }
                 else if (code.CompareTo("error") == 0)
                 {
-                    string errorString = jObject["error-string"].ToString();
+                    string errorString = json["error-string"].ToString();
                     MessageBox.Show("查询失败?-" + errorString, "错误");
                 }
             }
@@ -167,15 +167,7 @@ namespace GarraRex.np
             {
                 MessageBox.Show("查询失败?", "错误");
             }
-            this.label_dt.Text = string.Concat(new string[]
-            {
-                this.titleString,
-                "[",
-                leftString,
-                " 至 ",
-                rightString,
-                "]"
-            });
+            this.label_dt.Text = this.titleString + "[" + leftString + " 至 " + rightString + "]";
             this.dataGridView1.Rows.Clear();
             // Types other than 0 and 1 are listed but counted in neither total. For example,
             // incomes 100 and 50 with an expense of 30 give a balance of 120.
@@ -183,34 +175,26 @@ namespace GarraRex.np
             float expense = 0f;
             for (int i = 0; i < this.dataItems.Count; i++)
             {
-                NotepadTongjiWaterReports.nptongjiReportItem nptongjiReportItem = this.dataItems[i];
-                if (nptongjiReportItem.type == 0)
+                nptongjiReportItem item = this.dataItems[i];
+                if (item.type == 0)
                 {
-                    income += nptongjiReportItem.money;
+                    income += item.money;
                 }
-                else if (1 == nptongjiReportItem.type)
+                else if (1 == item.type)
                 {
-                    expense += nptongjiReportItem.money;
+                    expense += item.money;
                 }
                 // The first cell is the dataItems index + 1. Delete reads it.
                 this.dataGridView1.Rows.Add(new object[]
                 {
                     i + 1,
-                    nptongjiReportItem.money,
-                    nptongjiReportItem.project,
-                    (nptongjiReportItem.type == 0) ? "收入" : "支出",
-                    nptongjiReportItem.waterdt
+                    item.money,
+                    item.project,
+                    (item.type == 0) ? "收入" : "支出",
+                    item.waterdt
                 });
             }
-            this.label_total.Text = string.Concat(new string[]
-            {
-                "收入：",
-                income.ToString(),
-                "；支出：",
-                expense.ToString(),
-                "；结余：",
-                (income - expense).ToString()
-            });
+            this.label_total.Text = "收入：" + income.ToString() + "；支出：" + expense.ToString() + "；结余：" + (income - expense).ToString();
         }
 
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
@@ -236,11 +220,11 @@ namespace GarraRex.np
                 case 3:
                     {
                         this.titleString = "本周";
-                        DateTime dateTime2 = DateTime.Now;
+                        DateTime dateTime = DateTime.Now;
                         // DayOfWeek counts Sunday as 0. This maps it to days since Monday: Sunday
                         // gives 6 and Monday gives 0. Wednesday (3) gives 2, so the week starts
                         // two days back.
-                        int daysSinceMonday = (int)dateTime2.DayOfWeek;
+                        int daysSinceMonday = (int)dateTime.DayOfWeek;
                         if (daysSinceMonday == 0)
                         {
                             daysSinceMonday = 6;
@@ -249,10 +233,10 @@ namespace GarraRex.np
                         {
                             daysSinceMonday--;
                         }
-                        dateTime2 = dateTime2.AddDays((double)(-1 * daysSinceMonday));
-                        string leftString2 = dateTime2.ToString("yyyy-MM-dd 0:0:0");
-                        string rightString2 = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
-                        this.getTongjiDatas(leftString2, rightString2);
+                        dateTime = dateTime.AddDays(-1 * daysSinceMonday);
+                        string leftString = dateTime.ToString("yyyy-MM-dd 0:0:0");
+                        string rightString = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
+                        this.getTongjiDatas(leftString, rightString);
                         break;
                     }
                 case 4:
@@ -260,9 +244,9 @@ namespace GarraRex.np
                         this.titleString = "本月";
                         // The day is a literal 01, so the range runs from the first of the month
                         // to the end of today.
-                        string leftString3 = DateTime.Now.ToString("yyyy-MM-01 0:0:0");
-                        string rightString3 = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
-                        this.getTongjiDatas(leftString3, rightString3);
+                        string leftString = DateTime.Now.ToString("yyyy-MM-01 0:0:0");
+                        string rightString = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
+                        this.getTongjiDatas(leftString, rightString);
                         break;
                     }
                 case 5:
@@ -293,17 +277,17 @@ namespace GarraRex.np
                         int firstDay = 1;
                         // This string is built by hand without zero padding, so month 4 gives
                         // "-4-1 0:0:0".
-                        string leftString4 = year.ToString() + "-" + quarterStartMonth.ToString() + "-" + firstDay.ToString() + " 0:0:0";
-                        string rightString4 = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
-                        this.getTongjiDatas(leftString4, rightString4);
+                        string leftString = year.ToString() + "-" + quarterStartMonth.ToString() + "-" + firstDay.ToString() + " 0:0:0";
+                        string rightString = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
+                        this.getTongjiDatas(leftString, rightString);
                         break;
                     }
                 case 6:
                     {
                         this.titleString = "本年度";
-                        string leftString5 = DateTime.Now.ToString("yyyy-01-01 0:0:0");
-                        string rightString5 = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
-                        this.getTongjiDatas(leftString5, rightString5);
+                        string leftString = DateTime.Now.ToString("yyyy-01-01 0:0:0");
+                        string rightString = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
+                        this.getTongjiDatas(leftString, rightString);
                         break;
                     }
                 case 7:
@@ -331,11 +315,11 @@ namespace GarraRex.np
         {
             // Exports the grid as it is shown, with the range label above it and the totals label
             // below it.
-            List<string> list = new List<string>();
-            list.Add(this.label_dt.Text);
-            List<string> list2 = new List<string>();
-            list2.Add(this.label_total.Text);
-            ExcelWork.ExportExcels("记帐本统计报表.xls", this.dataGridView1, list, list2);
+            List<string> titles = new List<string>();
+            titles.Add(this.label_dt.Text);
+            List<string> tails = new List<string>();
+            tails.Add(this.label_total.Text);
+            ExcelWork.ExportExcels("记帐本统计报表.xls", this.dataGridView1, titles, tails);
         }
 
         private void button_query_Click(object sender, EventArgs e)
@@ -360,11 +344,11 @@ namespace GarraRex.np
             int rowIndex = (this.dataGridView1.CurrentRow != null) ? (int)this.dataGridView1.CurrentRow.Cells[0].Value - 1 : -1;
             if (rowIndex >= 0 && rowIndex < this.dataItems.Count)
             {
-                NotepadTongjiWaterReports.nptongjiReportItem nptongjiReportItem = this.dataItems[rowIndex];
+                nptongjiReportItem item = this.dataItems[rowIndex];
                 MessageBoxButtons buttons = MessageBoxButtons.OKCancel;
                 // Short-circuit order matters here: the server is called only after OK, and the
                 // list is reloaded only when the delete succeeded.
-                if (MessageBox.Show("确定删除此条流水，删除后无法恢复?", "云食", buttons) == DialogResult.OK && this.DeleteOneWaterTask(nptongjiReportItem.id))
+                if (MessageBox.Show("确定删除此条流水，删除后无法恢复?", "云食", buttons) == DialogResult.OK && this.DeleteOneWaterTask(item.id))
                 {
                     this.getTongjiDatas(this._leftstring, this._rightstring);
                 }
@@ -373,17 +357,11 @@ namespace GarraRex.np
 
         private bool DeleteOneWaterTask(int id)
         {
-            string postdata = string.Concat(new string[]
-            {
-                "code=delete-water-item&phone=",
-                GlobalVar._current_phone,
-                "&id=",
-                id.ToString()
-            });
-            string weburl_notepadpage = GlobalVar.weburl_notepadpage;
-            WebAsyncTaskDlg webAsyncTaskDlg = new WebAsyncTaskDlg("正在删除数据，请稍候...");
-            webAsyncTaskDlg.Do(weburl_notepadpage, postdata);
-            string result = webAsyncTaskDlg.getResult();
+            string postdata = "code=delete-water-item&phone=" + GlobalVar._current_phone + "&id=" + id.ToString();
+            string posturl = GlobalVar.weburl_notepadpage;
+            WebAsyncTaskDlg dlg = new WebAsyncTaskDlg("正在删除数据，请稍候...");
+            dlg.Do(posturl, postdata);
+            string result = dlg.getResult();
             bool deleted;
             // Unlike the query, this reply is compared as the plain text "success". A null result
             // or any other text counts as failure.
