@@ -55,7 +55,7 @@ namespace GarraRex.np
 
                 
                 JObject jsonObj = JObject.Parse(result);
-                string codeString = ((object)jsonObj["code"]).ToString();
+                string codeString = jsonObj["code"].ToString();
                 // Any code other than "success" or "error" falls through to the generic warning
                 // below.
                 if (codeString.CompareTo("success") == 0)
@@ -66,10 +66,10 @@ namespace GarraRex.np
                         // Type 0 is added to income and type 1 to expense. Any other type is
                         // parsed but counted nowhere. A value that fails to parse throws out of
                         // this callback.
-                        int _type = int.Parse(((object)jo["type"]).ToString());
-                        float _money = float.Parse(((object)jo["money"]).ToString());
-                        string _water_dt = ((object)jo["waterdt"]).ToString();
-                        string _project = ((object)jo["project"]).ToString();
+                        int _type = int.Parse(jo["type"].ToString());
+                        float _money = float.Parse(jo["money"].ToString());
+                        string _water_dt = jo["waterdt"].ToString();
+                        string _project = jo["project"].ToString();
                         // Records whose project is "_payment_" or "_payquit_" are left out of
                         // every day, month and year total.
                         if (_project.CompareTo("_payment_") != 0 && _project.CompareTo("_payquit_") != 0)
@@ -142,7 +142,7 @@ namespace GarraRex.np
                 }
                 if (codeString.CompareTo("error") == 0)
                 {
-                    MessageBox.Show(((object)jsonObj["error-string"]).ToString());
+                    MessageBox.Show(jsonObj["error-string"].ToString());
                     return;
                 }
                 //提示警告
