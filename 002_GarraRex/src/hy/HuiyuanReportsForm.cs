@@ -42,7 +42,7 @@ namespace GarraRex.hy
             GlobalStyle.DoubleBuffered(dataGridView1, true);
             label_detail.Visible = false;
             // Setting these selections fires no query, because the change handlers are only
-            // attached in HuiyuanTypeActivity's Shown handler below.
+            // attached in HuiyuanReportsForm_Shown below.
             listBox1.SelectedIndex = 0;
             comboBox1.SelectedIndex = 1;
         }

@@ -11,7 +11,7 @@ namespace GarraRex.hy
     public partial class HuiyuanTypeActivity : Form
     {
         /// <summary>
-        /// Same list instance the caller passed in; QueryHuiyuanTask clears and refills it, so the
+        /// Same list instance the caller passed in; QueryHytypeTask clears and refills it, so the
         /// caller sees the reloaded categories too.
         /// </summary>
         private List<HytypeItem> hytypelist;
@@ -51,7 +51,7 @@ namespace GarraRex.hy
         /// List and grid are emptied before the request, so a failed load leaves both empty; an
         /// error reply or an empty response closes the window.
         /// </summary>
-        private void QueryHuiyuanTask()
+        private void QueryHytypeTask()
         {
             hytypelist.Clear();
             dataGridView1.Rows.Clear();
@@ -66,8 +66,8 @@ namespace GarraRex.hy
                 string code = json["code"].ToString();
                 if (code.CompareTo("success") == 0)
                 {
-                    JArray _waterjs = (JArray)json["hytypes"];
-                    foreach (JObject content in _waterjs)
+                    JArray hytypes = (JArray)json["hytypes"];
+                    foreach (JObject content in hytypes)
                     {
                         int id = int.Parse(content["id"].ToString());
                         string name = content["name"].ToString();
@@ -102,7 +102,7 @@ namespace GarraRex.hy
             {
                 // Reloads only when the dialog returns OK; a cancelled dialog leaves the list as
                 // it was.
-                QueryHuiyuanTask();
+                QueryHytypeTask();
             }
         }
 
@@ -121,7 +121,7 @@ namespace GarraRex.hy
                 dlg.setUpdateData(upitem);
                 if (DialogResult.OK == dlg.ShowDialog())
                 {
-                    QueryHuiyuanTask();
+                    QueryHytypeTask();
                 }
             }
         }
@@ -153,7 +153,7 @@ namespace GarraRex.hy
                         {
                             // Reloads from the server rather than removing the row locally,
                             // keeping row indexes aligned with hytypelist.
-                            QueryHuiyuanTask();
+                            QueryHytypeTask();
                             new Notification("删除成功", 1700);
                         }
                         else if (code.CompareTo("error") == 0)
