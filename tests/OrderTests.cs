@@ -170,11 +170,16 @@ namespace Tests
             Assert.Equal(new[] { "拍黄瓜<免辣> 2 未下单" }, OrderUi.States(f));
         }
 
+        //热菜的传菜单打到收银打印机, 划菜单打到驱动打印机 POS-80; 凉菜没有传菜打印机
         [Fact]
         public void SubmitSavesTheSeatBillAndReopeningShowsIt()
         {
             using (PrintRig rig = printers())
             {
+                rig.acc["ftypes"][0]["chuancaiptype"] = 1;
+                rig.acc["ftypes"][0]["chuancaipid"] = "2";
+                rig.acc["billhuas"]["huacaiptype"] = 3;
+                rig.acc["billhuas"]["huacaipid"] = "POS-80";
                 MainForm f = MainUi.Open(cloud);
                 OrderUi.OpenSeat(f, 2, 3);
                 OrderUi.Click(f, 3);
@@ -191,7 +196,11 @@ namespace Tests
                 OrderUi.OpenSeat(f, 2);
                 Assert.Equal(new[] { "鱼香肉丝 1 已下单", "拍黄瓜 1 已下单" }, OrderUi.States(f));
                 Assert.Empty(MainUi.Get<ListView>(f, "listView_choose").SelectedIndices);
-                PrintRig.Wait(() => rig.kitchen.Jobs.Any(j => j.Contains("鱼香肉丝")) && rig.kitchen.Jobs.Any(j => j.Contains("拍黄瓜")));
+                PrintRig.Wait(() => rig.kitchen.Jobs.Any(j => j.Contains("鱼香肉丝")) && rig.kitchen.Jobs.Any(j => j.Contains("拍黄瓜"))
+                    && rig.cashier.Jobs.Count == 1 && rig.Spooled("POS-80").Contains("拍黄瓜"));
+                Assert.Matches("(?s)传菜单.*鱼香肉丝", PrintRig.Text(rig.cashier));
+                Assert.DoesNotContain("拍黄瓜", PrintRig.Text(rig.cashier));
+                Assert.Matches("(?s)划菜单.*鱼香肉丝.*拍黄瓜", rig.Spooled("POS-80"));
             }
         }
 

@@ -344,7 +344,7 @@ namespace GarraRex
                 textBox_wmaddress.Text.Trim(), textBox_wmtime.Text.Trim(), textBox_paihao.Text.Trim(), GlobalVar.staff_name, remarks);
         }
 
-        //下单: 保存帐单, 新出品送厨房; 快餐与外卖接着结帐
+        //下单: 保存帐单, 新出品送厨房, 并打传菜单和划菜单; 快餐与外卖接着结帐
         private void button_submit_Click(object sender, EventArgs e)
         {
             List<GlobalVar.ChooseItem> newlines = GlobalVar._chooseItems.Where(c => c.state == LINE_NEW).ToList();
@@ -370,6 +370,8 @@ namespace GarraRex
                 return;
             }
             printKitchen(newlines, 1, "");
+            printKitchen(newlines, 4, "");
+            printKitchen(newlines, 5, "");
             refreshChooseList();
             if (_curSeat.id > 0)
             {
