@@ -87,16 +87,23 @@ namespace Tests
         }
 
         //每个模态窗体(等待框除外)在 ready 后应答一次; 应答在计时器之外执行, 其中再打开的对话框也能被应答.
-        //应答时还有等待框开着 (窗体正在加载), 就留到下一次再答
+        //应答时还有等待框开着 (窗体正在加载), 或窗体的 Shown 还没有走完, 就留到下一次再答
         public static Timer AnswerOnce(Action<Form> act, Func<Form, bool> ready = null)
         {
             HashSet<Form> seen = new HashSet<Form>();
             return Watch(d =>
             {
                 if (!(d is GarraRex.web.WebAsyncTaskDlg) && (ready == null || ready(d)) && seen.Add(d))
-                    d.BeginInvoke(new Action(() => { if (Loading()) seen.Remove(d); else act(d); }));
+                    d.BeginInvoke(new Action(() => { if (Loading() || !Shown(d)) seen.Remove(d); else act(d); }));
                 return true;
             });
+        }
+
+        //Mono 等窗口映射时已在处理消息 (计时器, BeginInvoke), 窗体已可见而 Shown (其中多在加载数据) 还没有引发;
+        //shown_raised 在 Shown 处理完后才置上
+        private static bool Shown(Form f)
+        {
+            return (bool)typeof(Form).GetField("shown_raised", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
         }
 
         //有等待框开着: 请求还没有回来
