@@ -37,7 +37,7 @@ namespace Tests
             Ui.Messages.Clear();
             watch = Ui.Watch(d =>
             {
-                if (d != top && !(d is WebAsyncTaskDlg) && answers.Count > 0 && answered.Add(d))
+                if (d != top && !(d is WebAsyncTaskDlg) && Ui.Shown(d) && answers.Count > 0 && answered.Add(d))
                 {
                     Action<Form> a = answers.Dequeue();
                     d.BeginInvoke(new Action(() => a(d)));

@@ -101,7 +101,7 @@ namespace Tests
 
         //Mono 等窗口映射时已在处理消息 (计时器, BeginInvoke), 窗体已可见而 Shown (其中多在加载数据) 还没有引发;
         //shown_raised 在 Shown 处理完后才置上
-        private static bool Shown(Form f)
+        public static bool Shown(Form f)
         {
             return (bool)typeof(Form).GetField("shown_raised", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
         }
